@@ -1,0 +1,3235 @@
+namespace Renralio.Core.Common.Generic
+{
+    using RENRALIO.Utils;
+    using AxTx4oleLib;
+    using Renralio.Core.Common;
+    using Renralio.Core.Common.DbModal;
+    using Renralio.Core.Common.TestFile;
+    using System;
+    using System.Collections.Generic;
+    using System.Threading;
+    using G_Session = MainContexts.Info.G_Session;
+
+    /// <summary>
+    /// Splits a rich-text test file into questions, classifies each one from the markers at the
+    /// start of its first line, and builds question-bank rows. Work runs on worker threads and
+    /// results come back only through the two events. Handlers therefore run on a worker thread,
+    /// not the UI thread.
+    /// </summary>
+    public sealed class TestFileEngine
+    {
+        /// <summary>
+        /// Used for QID values in the short essay branch.
+        /// </summary>
+        private Random rn = new Random();
+        /// <summary>
+        /// Used only by GetRandomQuestionList.
+        /// </summary>
+        private Random rn2 = new Random();
+
+        public event TestFileEngineChanged TestFileEngineChanging;
+
+        /// <summary>
+        /// Raises the progress event. It is raised once per counted question, and also from inside
+        /// GetCharPositions for each match after the first.
+        /// </summary>
+        public void OnTestFileEngineChanging(RenralioChangedEventArgs e)
+        {
+            // The delegate is copied to a local first, so a handler removed on another thread
+            // between the null check and the call cannot cause a null invocation.
+            TestFileEngineChanged testFileEngineChangedHelper = this.TestFileEngineChanging;
+            if (testFileEngineChangedHelper != null)
+            {
+                testFileEngineChangedHelper(this, e);
+            }
+        }
+
+        public event TestFileEngine.QuestionCountCompleted QuestionCountCompleting;
+
+        /// <summary>
+        /// Raises the completion event, which carries both success and failure. Every exit path of
+        /// the worker methods ends here, so a caller waiting on this event is always told.
+        /// </summary>
+        public void OnQuestionCountCompleting(RenralioCompletedEventArgs e)
+        {
+            TestFileEngine.QuestionCountCompleted questionCountCompletedHelper = this.QuestionCountCompleting;
+            if (questionCountCompletedHelper != null)
+            {
+                questionCountCompletedHelper(this, e);
+            }
+        }
+
+        /// <summary>
+        /// Counts questions only, without classifying them by type.
+        /// </summary>
+        public void QuestionCount(AxTXTextControl txMainQuestionContent, AxTXTextControl txOneQuestionContent)
+        {
+            this.QuestionCount(txMainQuestionContent, txOneQuestionContent, false);
+        }
+
+        /// <summary>
+        /// Returns at once. The result arrives later through QuestionCountCompleting, raised from a
+        /// new thread that reads the passed controls.
+        /// </summary>
+        public void QuestionCount(AxTXTextControl txMainQuestionContent, AxTXTextControl txOneQuestionContent, bool isSplitCategory)
+        {
+            new Thread(delegate (object m_args) {
+                this.QuestionCountProcess(txMainQuestionContent, txOneQuestionContent, isSplitCategory);
+            }).Start();
+        }
+
+        /// <summary>
+        /// Finds every StartContentChar that begins a line, and reports the question count. When
+        /// isSplitCategory is set, it also classifies each question.
+        /// </summary>
+        private void QuestionCountProcess(AxTXTextControl txMainQuestionContent, AxTXTextControl txOneQuestionContent, bool isSplitCategory)
+        {
+            try
+            {
+                ReportEngine positionEngine = new ReportEngine();
+                // An empty or whitespace-only document is reported as an error and never reaches
+                // the position search.
+                if (txMainQuestionContent.CtlText.Trim() == "")
+                {
+                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(true, new Exception(EncodedStrings.Get(2148))));
+                }
+                else
+                {
+                    positionEngine.Positions = this.GetCharPositions(txMainQuestionContent, G_Session.OptionProperties.TextEditorChar.StartContentChar);
+                    // A null result means GetCharPositions threw. An empty list means no marker
+                    // begins a line. Both count as an error.
+                    if ((positionEngine.Positions == null) || (positionEngine.Positions.Count <= 0))
+                    {
+                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(true, new Exception(EncodedStrings.Get(2209))));
+                    }
+                    else
+                    {
+                        // GetCharPositions appends the text length as an end sentinel, so the
+                        // question count is one less than the list size. Example: markers at 0,
+                        // 120 and 300 in a 450-character text give [0, 120, 300, 450], which is 3
+                        // questions.
+                        positionEngine.ItemReport.NumberOfQuestion = positionEngine.Positions.Count - 1;
+                        if (isSplitCategory)
+                        {
+                            this.QuestionCountProcess(txMainQuestionContent, txOneQuestionContent, positionEngine);
+                        }
+                        else
+                        {
+                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(positionEngine, (object)null));
+                        }
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(true, exception));
+            }
+        }
+
+        /// <summary>
+        /// Classifies each question segment by the markers on its first line. It fills
+        /// positionEngine.Questions and the per-type counters in ItemReport. It also overwrites
+        /// QuesType and QuesContentType in the shared session options as it goes.
+        /// </summary>
+        private void QuestionCountProcess(AxTXTextControl txMainQuestionContent, AxTXTextControl txOneQuestionContent, ReportEngine positionEngine)
+        {
+            try
+            {
+                if (txMainQuestionContent.CtlText.Trim() == "")
+                {
+                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(true, new Exception(EncodedStrings.Get(2148))));
+                }
+                else
+                {
+                    string text = "";
+                    QuestionDetail item = null;
+                    // Stops one short of Positions.Count, because the last entry is the end
+                    // sentinel and not a question start.
+                    for (int i = 0; i < (positionEngine.Positions.Count - 1); i++)
+                    {
+                        int[] numArray = new int[2];
+                        int num3 = 0;
+                        item = new QuestionDetail();
+                        item.StartPosition = positionEngine.Positions[i];
+                        // Segment length is the distance to the next start. Example: starts 120
+                        // and 300 give a length of 180.
+                        item.LengthPosition = positionEngine.Positions[i + 1] - positionEngine.Positions[i];
+                        txMainQuestionContent.SelStart = positionEngine.Positions[i];
+                        txMainQuestionContent.SelLength = positionEngine.Positions[i + 1] - positionEngine.Positions[i];
+                        // Copies the selected segment in format 5 and reloads it into the scratch
+                        // control, so that all later Find offsets are relative to the single
+                        // question.
+                        text = txMainQuestionContent.SaveToMemoryBuffer(text, 5, true).ToString();
+                        txOneQuestionContent.ResetContents();
+                        txOneQuestionContent.LoadFromMemory(text, 5, false);
+                        // The buffer is cleared because SaveToMemoryBuffer takes it as an input
+                        // argument on the next call.
+                        text = "";
+                        // Without AutoFindQuesContent, no marker is searched. The item keeps the
+                        // Type and ContentType defaults of a new QuestionDetail, and no counter is
+                        // increased.
+                        if (G_Session.OptionProperties.AutoFindQuesContent)
+                        {
+                            txOneQuestionContent.SelStart = 0;
+                            // Looks for the first line end. Both character 10 and character 11 are
+                            // tried, and the smaller positive position becomes num3. A marker
+                            // counts only if it lies after offset 0 and before this first line
+                            // end.
+                            numArray[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), numArray[0], 0x10);
+                            txOneQuestionContent.SelStart = 0;
+                            numArray[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), numArray[1], 0x10);
+                            // If neither line-end character is found, num3 stays 0. No marker can
+                            // then satisfy num3 > position, so the question falls back to the
+                            // defaults below.
+                            if (numArray[0] > 0)
+                            {
+                                num3 = numArray[0];
+                            }
+                            if ((numArray[1] > 0) && (numArray[0] > numArray[1]))
+                            {
+                                num3 = numArray[1];
+                            }
+                            txOneQuestionContent.SelStart = 0;
+                            // The array is renewed so that each Find starts from offset 0 and not
+                            // from the previous result.
+                            numArray = new int[2];
+                            numArray[0] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.LongQuesContentChar, numArray[0], 0x10);
+                            int num4 = 0;
+                            if ((numArray[0] > 0) && (num3 > numArray[0]))
+                            {
+                                // num4 counts how many structure markers appear on the first line.
+                                // Exactly zero or one is accepted.
+                                num4 += 1;
+                                G_Session.OptionProperties.QuesType = QuestionType.LONG_QUESTION;
+                                positionEngine.ItemReport.NumberOfLongQuestion += 1L;
+                                // Type codes stored here are 2 for a long question, 0 for a
+                                // sub-question and 1 for a short question.
+                                item.TestFileContent.Type = 2;
+                            }
+                            txOneQuestionContent.SelStart = 0;
+                            numArray[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, numArray[1], 0x10);
+                            if ((numArray[1] > 0) && (num3 > numArray[1]))
+                            {
+                                num4 += 1;
+                                G_Session.OptionProperties.QuesType = QuestionType.SUB_QUESTION;
+                                item.TestFileContent.Type = 0;
+                                positionEngine.ItemReport.NumberOfSubQuestion += 1L;
+                            }
+                            // No structure marker means a short question.
+                            if (num4 == 0)
+                            {
+                                G_Session.OptionProperties.QuesType = QuestionType.SHORT_QUESTION;
+                                item.TestFileContent.Type = 1;
+                                positionEngine.ItemReport.NumberOfShortQuestion += 1L;
+                            }
+                            else if (num4 != 1)
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(true, new Exception(string.Format(EncodedStrings.Get(2367), Convert.ToString(i + 1)))));
+                                return;
+                            }
+                            // Content-type markers are checked the same way. The stored codes are
+                            // 1 for TN, 3 for DK, 4 for CD and 2 for TL.
+                            numArray = new int[4];
+                            num4 = 0;
+                            txOneQuestionContent.SelStart = 0;
+                            numArray[0] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, numArray[0], 0x10);
+                            if ((numArray[0] > 0) && (num3 > numArray[0]))
+                            {
+                                num4 += 1;
+                                G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TracNghiem;
+                                positionEngine.ItemReport.NumberOfMCQuestion += 1L;
+                                item.TestFileContent.ContentType = 1;
+                            }
+                            txOneQuestionContent.SelStart = 0;
+                            numArray[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.DKQuesContentChar, numArray[1], 0x10);
+                            if ((numArray[1] > 0) && (num3 > numArray[1]))
+                            {
+                                num4 += 1;
+                                G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.DienKhuyet;
+                                positionEngine.ItemReport.NumberOfDKQuestion += 1L;
+                                item.TestFileContent.ContentType = 3;
+                            }
+                            txOneQuestionContent.SelStart = 0;
+                            numArray[2] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.CDQuesContentChar, numArray[2], 0x10);
+                            if ((numArray[2] > 0) && (num3 > numArray[2]))
+                            {
+                                num4 += 1;
+                                G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.CapDoi;
+                                positionEngine.ItemReport.NumberOfCDQuestion += 1L;
+                                item.TestFileContent.ContentType = 4;
+                            }
+                            txOneQuestionContent.SelStart = 0;
+                            numArray[3] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TLQuesContentChar, numArray[3], 0x10);
+                            if ((numArray[3] > 0) && (num3 > numArray[3]))
+                            {
+                                num4 += 1;
+                                G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TuLuan;
+                                positionEngine.ItemReport.NumberOfUnMCQuestion += 1L;
+                                item.TestFileContent.ContentType = 2;
+                            }
+                            // No content marker means the question defaults to multiple choice
+                            // (TracNghiem).
+                            if (num4 == 0)
+                            {
+                                G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TracNghiem;
+                                positionEngine.ItemReport.NumberOfMCQuestion += 1L;
+                                item.TestFileContent.ContentType = 1;
+                            }
+                            else if (num4 != 1)
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(true, new Exception(string.Format(EncodedStrings.Get(2367), Convert.ToString(i + 1)))));
+                                return;
+                            }
+                        }
+                        // A clone is stored, so the saved entry does not share state with item.
+                        positionEngine.Questions.Add(ObjectCopier.Clone<QuestionDetail>(item));
+                        // Progress is reported after every question, carrying the total count and
+                        // the engine built so far.
+                        this.OnTestFileEngineChanging(new RenralioChangedEventArgs(positionEngine.ItemReport.NumberOfQuestion, positionEngine));
+                    }
+                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(positionEngine, (object)null));
+                }
+            }
+            catch (Exception exception)
+            {
+                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(true, exception));
+            }
+        }
+
+        /// <summary>
+        /// Returns at once. Extraction runs on a new thread and ends with QuestionCountCompleting.
+        /// reportEngine must already hold Positions and Questions from a count with isSplitCategory
+        /// set.
+        /// </summary>
+        public void GetQuestions(AxTXTextControl txMainQuestionContent, AxTXTextControl txOneQuestionContent, AxTXTextControl txAnswerQuestionContent, ReportEngine reportEngine)
+        {
+            new Thread(delegate (object m_args) {
+                this.GetQuestionList(txMainQuestionContent, txOneQuestionContent, txAnswerQuestionContent, reportEngine);
+            }).Start();
+        }
+
+        /// <summary>
+        /// Builds one TempQuestionTable per question, and one per sub-question of a long question.
+        /// The rule kept throughout is that list index equals question index. Each branch calls
+        /// list.Add and then assigns list[i], which works only while list.Count equals i at that
+        /// moment. Sub-question rows fill the following indexes, and i is advanced past them at the
+        /// end of the loop.
+        /// </summary>
+        private void GetQuestionList(AxTXTextControl txMainQuestionContent, AxTXTextControl txOneQuestionContent, AxTXTextControl txAnswerQuestionContent, ReportEngine reportEngine)
+        {
+            try
+            {
+                List<TempQuestionTable> list = new List<TempQuestionTable>();
+                List<int> list3;
+                List<int> list4;
+                // strArray holds the nine expected choice labels for the current StartAnswerChar
+                // style. strArray2 records the labels actually found, so that a missing label can
+                // be detected.
+                string[] strArray = new string[9];
+                string[] strArray2 = new string[9];
+                List<int> list2 = new List<int>();
+                List<int> list6;
+                List<int> list7;
+                // flagArray marks correct choices. flagArray2 is true while a choice is not
+                // position-fixed. Both are sized 9 because at most nine choices are handled.
+                bool[] flagArray = new bool[9];
+                bool[] flagArray2 = new bool[9];
+                int num = 0;
+                int num2 = 0;
+                // num6 is the number of sub-questions consumed by the current long question. It is
+                // reset for every question, because the outer index is advanced by it.
+                int num6 = 0;
+                string str2 = "";
+                bool flag = true;
+                string text2 = "";
+                int num7 = 0;
+                for (int i = 0; i < reportEngine.Questions.Count; i++)
+                {
+                    int[] numArray2 = new int[2];
+                    int num9 = 0;
+                    num6 = 0;
+                    txMainQuestionContent.SelStart = reportEngine.Questions[i].StartPosition;
+                    txMainQuestionContent.SelLength = reportEngine.Questions[i].LengthPosition;
+                    text2 = txMainQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                    txOneQuestionContent.ResetContents();
+                    txOneQuestionContent.LoadFromMemory(text2, 5, false);
+                    text2 = "";
+                    // Repeats the first-line classification of QuestionCountProcess. Here it only
+                    // sets the session QuesType and QuesContentType that choose the branch below.
+                    // When AutoFindQuesContent is off, those session values are used as they
+                    // already stand.
+                    if (G_Session.OptionProperties.AutoFindQuesContent)
+                    {
+                        int[] numArray = new int[2];
+                        txOneQuestionContent.SelStart = 0;
+                        numArray2[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), numArray2[0], 0x10);
+                        txOneQuestionContent.SelStart = 0;
+                        numArray2[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), numArray2[1], 0x10);
+                        if (numArray2[0] > 0)
+                        {
+                            num9 = numArray2[0];
+                        }
+                        if ((numArray2[1] > 0) && (numArray2[0] > numArray2[1]))
+                        {
+                            num9 = numArray2[1];
+                        }
+                        txOneQuestionContent.SelStart = 0;
+                        numArray[0] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.LongQuesContentChar, numArray[0], 0x10);
+                        num7 = 0;
+                        if ((numArray[0] > 0) && (num9 > numArray[0]))
+                        {
+                            num7++;
+                            G_Session.OptionProperties.QuesType = QuestionType.LONG_QUESTION;
+                        }
+                        txOneQuestionContent.SelStart = 0;
+                        numArray[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, numArray[1], 0x10);
+                        if ((numArray[1] > 0) && (num9 > numArray[1]))
+                        {
+                            num7++;
+                            G_Session.OptionProperties.QuesType = QuestionType.SUB_QUESTION;
+                        }
+                        if (num7 == 0)
+                        {
+                            G_Session.OptionProperties.QuesType = QuestionType.SHORT_QUESTION;
+                        }
+                        else if (num7 != 1)
+                        {
+                            // Two structure markers abort the import. The completion event then
+                            // carries an empty list, so no partial result is delivered.
+                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(2488), Convert.ToString(i + 1))), true));
+                            return;
+                        }
+                        numArray = new int[4];
+                        num7 = 0;
+                        txOneQuestionContent.SelStart = 0;
+                        numArray[0] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, numArray[0], 0x10);
+                        if ((numArray[0] > 0) && (num9 > numArray[0]))
+                        {
+                            num7++;
+                            G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TracNghiem;
+                        }
+                        txOneQuestionContent.SelStart = 0;
+                        numArray[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.DKQuesContentChar, numArray[1], 0x10);
+                        if ((numArray[1] > 0) && (num9 > numArray[1]))
+                        {
+                            num7++;
+                            G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.DienKhuyet;
+                        }
+                        txOneQuestionContent.SelStart = 0;
+                        numArray[2] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.CDQuesContentChar, numArray[2], 0x10);
+                        if ((numArray[2] > 0) && (num9 > numArray[2]))
+                        {
+                            num7++;
+                            G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.CapDoi;
+                        }
+                        txOneQuestionContent.SelStart = 0;
+                        numArray[3] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TLQuesContentChar, numArray[3], 0x10);
+                        if ((numArray[3] > 0) && (num9 > numArray[3]))
+                        {
+                            num7++;
+                            G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TuLuan;
+                        }
+                        if (num7 == 0)
+                        {
+                            G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TracNghiem;
+                        }
+                        else if (num7 != 1)
+                        {
+                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(2488), Convert.ToString(i + 1))), true));
+                            return;
+                        }
+                    }
+                    // The branch is chosen from the session-wide content type just set, or left
+                    // from earlier, and not from values stored per question.
+                    if (G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.TracNghiem)
+                    {
+                        if (G_Session.OptionProperties.QuesType == QuestionType.SHORT_QUESTION)
+                        {
+                            // If the configured StartAnswerChar is missing from the question, two
+                            // alternative label styles are tried in turn. The first one found is
+                            // written back into the session, which changes the style used for the
+                            // rest of the import.
+                            if (G_Session.OptionProperties.AutoFindQuesContent)
+                            {
+                                num7 = 0;
+                                num7 = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.StartAnswerChar, 0, 0x10);
+                                if (num7 <= 0)
+                                {
+                                    num7 = txOneQuestionContent.Find(EncodedStrings.Get(2605), 0, 0x10);
+                                    if (num7 <= 0)
+                                    {
+                                        num7 = txOneQuestionContent.Find(EncodedStrings.Get(2610), 0, 0x10);
+                                        if (num7 > 0)
+                                        {
+                                            G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2610);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2605);
+                                    }
+                                }
+                            }
+                            // Picks the nine labels that belong to the active style. If the style
+                            // matches none of the three, strArray keeps the labels from the
+                            // previous question.
+                            string startAnswerChar = G_Session.OptionProperties.TextEditorChar.StartAnswerChar;
+                            if (startAnswerChar == EncodedStrings.Get(2615))
+                            {
+                                strArray[0] = EncodedStrings.Get(2615);
+                                strArray[1] = EncodedStrings.Get(2620);
+                                strArray[2] = EncodedStrings.Get(2625);
+                                strArray[3] = EncodedStrings.Get(2630);
+                                strArray[4] = EncodedStrings.Get(2635);
+                                strArray[5] = EncodedStrings.Get(2640);
+                                strArray[6] = EncodedStrings.Get(2645);
+                                strArray[7] = EncodedStrings.Get(2650);
+                                strArray[8] = EncodedStrings.Get(2655);
+                            }
+                            else if (startAnswerChar == EncodedStrings.Get(2605))
+                            {
+                                strArray[0] = EncodedStrings.Get(2605);
+                                strArray[1] = EncodedStrings.Get(2660);
+                                strArray[2] = EncodedStrings.Get(2665);
+                                strArray[3] = EncodedStrings.Get(2670);
+                                strArray[4] = EncodedStrings.Get(2675);
+                                strArray[5] = EncodedStrings.Get(2680);
+                                strArray[6] = EncodedStrings.Get(2685);
+                                strArray[7] = EncodedStrings.Get(2690);
+                                strArray[8] = EncodedStrings.Get(2695);
+                            }
+                            else if (startAnswerChar == EncodedStrings.Get(2610))
+                            {
+                                strArray[0] = EncodedStrings.Get(2610);
+                                strArray[1] = EncodedStrings.Get(2700);
+                                strArray[2] = EncodedStrings.Get(2705);
+                                strArray[3] = EncodedStrings.Get(2710);
+                                strArray[4] = EncodedStrings.Get(2715);
+                                strArray[5] = EncodedStrings.Get(2720);
+                                strArray[6] = EncodedStrings.Get(2725);
+                                strArray[7] = EncodedStrings.Get(2730);
+                                strArray[8] = EncodedStrings.Get(2735);
+                            }
+                            list2 = new List<int>();
+                            // A blank question segment is an error. The first question gets its
+                            // own message, and later questions get one that names their number.
+                            if (txOneQuestionContent.CtlText.Trim() == "")
+                            {
+                                if (i == 0)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(EncodedStrings.Get(2740)), true));
+                                }
+                                else
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(2815), Convert.ToString(i + 1))), true));
+                                }
+                                return;
+                            }
+                            num = 0;
+                            // num is the number of TrueAnswerChar markers that begin a line. The
+                            // sentinel is excluded, so 0 means no choice is marked as correct.
+                            list3 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
+                            if (list3 != null)
+                            {
+                                if (list3.Count == 0)
+                                {
+                                    num = 0;
+                                }
+                                else
+                                {
+                                    num = list3.Count - 1;
+                                }
+                            }
+                            else
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(2884), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            num2 = 0;
+                            // num2 is the count of line-start AnswerFixedPosChar markers, with the
+                            // sentinel excluded in the same way.
+                            list4 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
+                            if (list4 != null)
+                            {
+                                if (list4.Count == 0)
+                                {
+                                    num2 = 0;
+                                }
+                                else
+                                {
+                                    num2 = list4.Count - 1;
+                                }
+                            }
+                            else
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3036), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                            if (list2 == null)
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(2884), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            // If no choice label begins a line, a label preceded by a
+                            // correct-answer marker is accepted. This is allowed only when at
+                            // least one such marker exists.
+                            if (list2.Count == 0)
+                            {
+                                if (num == 0)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3149), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar + G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                                if (list2 == null)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3258), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                if (list2.Count == 0)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3388), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                            }
+                            // The answer block starts at the first label. Its length is taken as
+                            // list2[1] - (list2[0] + 1), where list2[1] is the next match or the
+                            // end sentinel. Example: labels at 200 and 260 give a 59-character
+                            // block.
+                            txOneQuestionContent.SelStart = list2[0];
+                            txOneQuestionContent.SelLength = list2[1] - (list2[0] + 1);
+                            text2 = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                            txAnswerQuestionContent.ResetContents();
+                            txAnswerQuestionContent.LoadFromMemory(text2, 5, false);
+                            text2 = "";
+                            if (txAnswerQuestionContent.CtlText.Trim() == "")
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3511), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            // The question stem starts after the content marker, and after the
+                            // type marker too if one is present. It ends before the first choice
+                            // label.
+                            if (G_Session.OptionProperties.AutoFindQuesContent && (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, 0, 0x10) != -1))
+                            {
+                                txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
+                                txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
+                            }
+                            else
+                            {
+                                txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
+                                txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                            }
+                            // When AutoClearFisrtLine is set, the stem instead starts just after
+                            // the first line end. Its length is corrected by the original SelStart
+                            // (num20), so the end stays at the first label.
+                            if (G_Session.OptionProperties.AutoClearFisrtLine)
+                            {
+                                int num18 = 0;
+                                int num19 = 0;
+                                int num20 = txOneQuestionContent.SelStart;
+                                num18 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num18, 0x10);
+                                num19 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num19, 0x10);
+                                // The Find results -1 and -2 are both treated as not found. The
+                                // earlier of the two line-end strings wins.
+                                if (((num19 != -1) && (num19 != -2)) && (num18 > num19))
+                                {
+                                    num18 = num19;
+                                }
+                                if ((num18 != -1) && (num18 != -2))
+                                {
+                                    num18 = num18 + 1;
+                                    txOneQuestionContent.SelStart = num18;
+                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - num18 + num20;
+                                    // An empty or negative stem means the question has only a
+                                    // first line, which is reported as an error.
+                                    if (txOneQuestionContent.SelLength <= 0)
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                }
+                            }
+                            list6 = new List<int>();
+                            flagArray = new bool[9];
+                            flagArray2 = new bool[9];
+                            str2 = "";
+                            // Scans labels in order and stops at the first label that is absent.
+                            // The number of choices is therefore the length of the unbroken run
+                            // starting from label one.
+                            for (int num21 = 0; num21 < strArray.Length; num21++)
+                            {
+                                list2 = this.GetCharPositions(txAnswerQuestionContent, strArray[num21].ToString());
+                                if (list2 == null)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3854), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                if (list2.Count == 0)
+                                {
+                                    break;
+                                }
+                                strArray2[num21] = strArray[num21];
+                                list6.Add(0);
+                                // list6 holds the start of each choice label in the answer block,
+                                // and has the same index as the label.
+                                list6[num21] = list2[0];
+                                flagArray[num21] = false;
+                                flagArray2[num21] = true;
+                                if (num != 0)
+                                {
+                                    list2 = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
+                                    if (list2 != null)
+                                    {
+                                        for (int num22 = 0; num22 < list2.Count; num22++)
+                                        {
+                                            // A choice counts as correct when a TrueAnswerChar
+                                            // lies at most 2 characters before its label. Example:
+                                            // a marker at 10 with a label at 12 is correct, and
+                                            // with a label at 13 it is not.
+                                            if ((list2[num22] < list6[num21]) && ((list2[num22] + 2) >= list6[num21]))
+                                            {
+                                                flagArray[num21] = true;
+                                                // str2 collects the labels of the correct choices in
+                                                // order, and later becomes CorrectPos.
+                                                str2 = str2 + strArray[num21];
+                                                break;
+                                            }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3957), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                }
+                                if (num2 != 0)
+                                {
+                                    list2 = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
+                                    if (list2 != null)
+                                    {
+                                        for (int num23 = 0; num23 < list2.Count; num23++)
+                                        {
+                                            // The same 2-character window marks a choice as fixed
+                                            // in position. Fixed is stored as false in flagArray2.
+                                            if ((list2[num23] < list6[num21]) && ((list2[num23] + 2) >= list6[num21]))
+                                            {
+                                                flagArray2[num21] = false;
+                                                break;
+                                            }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4066), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                }
+                            }
+                            flag = true;
+                            for (int j = 0; j < list6.Count; j++)
+                            {
+                                if (flagArray[j])
+                                {
+                                    flag = false;
+                                    break;
+                                }
+                            }
+                            // If no choice is marked as correct, the first choice is taken to be
+                            // correct.
+                            if (flag)
+                            {
+                                flagArray[0] = true;
+                            }
+                            for (int k = 0; k < list6.Count; k++)
+                            {
+                                // Every label up to the count found must equal the expected label
+                                // at its position. A mismatch names the label that was expected.
+                                if (strArray[k] != strArray2[k])
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4171), Convert.ToString(i + 1), strArray[k])), true));
+                                    return;
+                                }
+                            }
+                            if (list6.Count > 0)
+                            {
+                                // Adds the answer-block length as an end sentinel, so the last
+                                // choice has an end position. NAnswer is later taken as
+                                // list6.Count - 1.
+                                list6.Add(0);
+                                list6[list6.Count - 1] = txAnswerQuestionContent.CtlText.Length;
+                            }
+                            // Labels must appear in ascending order. Any later label sitting
+                            // before an earlier one aborts the import.
+                            for (int m = 0; m < (list6.Count - 1); m++)
+                            {
+                                for (int num29 = m + 1; num29 < list6.Count; num29++)
+                                {
+                                    if (list6[m] > list6[num29])
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4254), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                }
+                            }
+                            for (int num30 = 0; num30 < (list6.Count - 1); num30++)
+                            {
+                                // Each choice runs from just after its label to the start of the
+                                // next label, or to the end sentinel.
+                                txAnswerQuestionContent.SelStart = list6[num30] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                txAnswerQuestionContent.SelLength = list6[num30 + 1] - txAnswerQuestionContent.SelStart;
+                                if (num30 < (list6.Count - 1))
+                                {
+                                    // If the next choice carries a correct or fixed marker before
+                                    // its label, that marker's length is trimmed off, so it does
+                                    // not end up in this choice's text.
+                                    if (flagArray[num30 + 1])
+                                    {
+                                        txAnswerQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.TrueAnswerChar.Length;
+                                    }
+                                    if (!flagArray2[num30 + 1])
+                                    {
+                                        txAnswerQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar.Length;
+                                    }
+                                }
+                                // Case 0 also creates the row, because the stem is still selected
+                                // in txOneQuestionContent at this point. The stem is copied before
+                                // the control is reused to check the choice text.
+                                switch (num30)
+                                {
+                                    case 0:
+                                        string str3 = "";
+                                        str3 = txOneQuestionContent.SaveToMemoryBuffer(str3, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str3, 5, false);
+                                        if (txOneQuestionContent.CtlText.Trim() == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4377), Convert.ToString(i + 1))), true));
+                                            return;
+                                        }
+                                        list.Add(new TempQuestionTable());
+                                        Random random = new Random();
+                                        list[i] = new TempQuestionTable();
+                                        // A new Random is created for each question. The QID falls
+                                        // between 1 and (i + 1) * 199 + 1. Example: i = 2 gives 1
+                                        // to 598.
+                                        list[i].QID = ((i + 1) * random.Next(200)) + 1;
+                                        list[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
+                                        list[i].Complexity = 1;
+                                        if (num == 0)
+                                        {
+                                            // With no marked answer, CorrectPos is the first
+                                            // character of the first label.
+                                            list[i].CorrectPos = strArray[0].ToString().Substring(0, 1);
+                                        }
+                                        else
+                                        {
+                                            // CorrectPos is the joined correct labels, with the
+                                            // strings 4469 and 4472 removed.
+                                            list[i].CorrectPos = str2.Replace(EncodedStrings.Get(4469), "").Replace(EncodedStrings.Get(4472), "");
+                                        }
+                                        if (G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.TracNghiem)
+                                        {
+                                            list[i].ContentType = 1;
+                                        }
+                                        else
+                                        {
+                                            list[i].ContentType = 2;
+                                        }
+                                        list[i].CategoryAnswer = Convert.ToByte(G_Session.OptionProperties.QuesCategoryContentType);
+                                        list[i].MCType = 2;
+                                        list[i].AType = 1;
+                                        list[i].NSubtask = 1;
+                                        list[i].StoreType = 2;
+                                        list[i].Content = str3;
+                                        str3 = "";
+                                        list[i].MCAnswer = 1;
+                                        if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
+                                        {
+                                            list[i].QuestionType = 1;
+                                        }
+                                        else
+                                        {
+                                            list[i].QuestionType = 2;
+                                        }
+                                        list[i].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
+                                        if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
+                                        {
+                                            list[i].DLevel = 1;
+                                        }
+                                        else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
+                                        {
+                                            list[i].DLevel = 2;
+                                        }
+                                        else
+                                        {
+                                            list[i].DLevel = 3;
+                                        }
+                                        list[i].Answer = "";
+                                        list[i].Solution = "";
+                                        list[i].Dmax = 0f;
+                                        list[i].MediaFileName = "";
+                                        list[i].FixSubQuestion = false;
+                                        list[i].IsMedia = 0;
+                                        if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
+                                        {
+                                            list[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                        }
+                                        if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
+                                        {
+                                            list[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                        }
+                                        // The choice text is stored in format 5. It is then
+                                        // reloaded into the scratch control to check that it is
+                                        // not blank.
+                                        list[i].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                        list[i].Acorrect1 = flagArray[num30];
+                                        list[i].FixApos1 = flagArray2[num30];
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue1, 5, false);
+                                        if (txOneQuestionContent.CtlText.Trim() == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 1:
+                                        list[i].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                        list[i].Acorrect2 = flagArray[num30];
+                                        list[i].FixApos2 = flagArray2[num30];
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue2, 5, false);
+                                        if (txOneQuestionContent.CtlText.Trim() == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 2:
+                                        list[i].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                        list[i].Acorrect3 = flagArray[num30];
+                                        list[i].FixApos3 = flagArray2[num30];
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue3, 5, false);
+                                        if (txOneQuestionContent.CtlText.Trim() == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 3:
+                                        list[i].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                        list[i].Acorrect4 = flagArray[num30];
+                                        list[i].FixApos4 = flagArray2[num30];
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue4, 5, false);
+                                        if (txOneQuestionContent.CtlText.Trim() == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 4:
+                                        list[i].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                        list[i].Acorrect5 = flagArray[num30];
+                                        list[i].FixApos5 = flagArray2[num30];
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue5, 5, false);
+                                        if (txOneQuestionContent.CtlText.Trim() == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 5:
+                                        list[i].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                        list[i].Acorrect6 = flagArray[num30];
+                                        list[i].FixApos6 = flagArray2[num30];
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue6, 5, false);
+                                        if (txOneQuestionContent.CtlText.Trim() == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 6:
+                                        list[i].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                        list[i].Acorrect7 = flagArray[num30];
+                                        list[i].FixApos7 = flagArray2[num30];
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue7, 5, false);
+                                        if (txOneQuestionContent.CtlText.Trim() == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 7:
+                                        list[i].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                        list[i].Acorrect8 = flagArray[num30];
+                                        list[i].FixApos8 = flagArray2[num30];
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue8, 5, false);
+                                        if (txOneQuestionContent.CtlText.Trim() == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 8:
+                                        list[i].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                        list[i].Acorrect9 = flagArray[num30];
+                                        list[i].FixApos9 = flagArray2[num30];
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue9, 5, false);
+                                        if (txOneQuestionContent.CtlText.Trim() == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+                                }
+                            }
+                            list[i].ChoiceNumber = 0;
+                            // The number of choices excludes the end sentinel. Example: labels at
+                            // 0, 40 and 90 plus a sentinel at 150 give 3 answers.
+                            list[i].NAnswer = (short)(list6.Count - 1);
+                        }
+                        else
+                        {
+                            // A long multiple-choice question: the parent row holds everything
+                            // after the content, long and TN markers. It has no choices of its
+                            // own.
+                            string str4 = "";
+                            txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.LongQuesContentChar.Length + G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
+                            txOneQuestionContent.SelLength = txOneQuestionContent.CtlText.Length - txOneQuestionContent.SelStart;
+                            str4 = txOneQuestionContent.SaveToMemoryBuffer(str4, 5, true).ToString();
+                            txAnswerQuestionContent.ResetContents();
+                            txAnswerQuestionContent.LoadFromMemory(str4, 5, false);
+                            if (G_Session.OptionProperties.AutoClearFisrtLine)
+                            {
+                                int num24 = 0;
+                                int num25 = 0;
+                                num24 = txAnswerQuestionContent.Find(EncodedStrings.Get(3612), num24, 0x10);
+                                num25 = txAnswerQuestionContent.Find(EncodedStrings.Get(3615), num25, 0x10);
+                                if (((num25 != -1) && (num25 != -2)) && (num24 > num25))
+                                {
+                                    num24 = num25;
+                                }
+                                if ((num24 != -1) && (num24 != -2))
+                                {
+                                    num24 = num24 + 1;
+                                    txAnswerQuestionContent.SelStart = num24;
+                                    // With AutoClearFisrtLine set, the parent content is cut down
+                                    // to the text after the first line end.
+                                    txAnswerQuestionContent.SelLength = txAnswerQuestionContent.CtlText.Length - txAnswerQuestionContent.SelStart;
+                                    str4 = txAnswerQuestionContent.SaveToMemoryBuffer(str4, 5, true).ToString();
+                                    txAnswerQuestionContent.ResetContents();
+                                    txAnswerQuestionContent.LoadFromMemory(str4, 5, false);
+                                }
+                            }
+                            if (txAnswerQuestionContent.CtlText.Trim() == "")
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4377), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            list.Add(new TempQuestionTable());
+                            Random random2 = new Random();
+                            list[i] = new TempQuestionTable();
+                            list[i].QID = ((i + 1) * random2.Next(200)) + 1;
+                            list[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
+                            list[i].Complexity = 2;
+                            list[i].ContentType = 1;
+                            list[i].Content = str4;
+                            str4 = "";
+                            list[i].StoreType = 2;
+                            if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
+                            {
+                                list[i].QuestionType = 1;
+                            }
+                            else
+                            {
+                                list[i].QuestionType = 2;
+                            }
+                            // Long parent rows get Timer = 1 instead of the session TimeExcute.
+                            list[i].Timer = 1;
+                            if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
+                            {
+                                list[i].DLevel = 1;
+                            }
+                            else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
+                            {
+                                list[i].DLevel = 2;
+                            }
+                            else
+                            {
+                                list[i].DLevel = 3;
+                            }
+                            list[i].Solution = "";
+                            list[i].Dmax = 0f;
+                            list[i].MediaFileName = "";
+                            list[i].FixSubQuestion = false;
+                            list[i].IsMedia = 0;
+                            // The parent row has no choices, so every choice slot is empty, not
+                            // correct and not shuffled.
+                            list[i].FixApos1 = true;
+                            list[i].FixApos2 = true;
+                            list[i].FixApos3 = true;
+                            list[i].FixApos4 = true;
+                            list[i].FixApos5 = true;
+                            list[i].FixApos6 = true;
+                            list[i].FixApos7 = true;
+                            list[i].FixApos8 = true;
+                            list[i].FixApos9 = true;
+                            if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
+                            {
+                                list[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                            }
+                            if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
+                            {
+                                list[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                            }
+                            list[i].Avalue1 = "";
+                            list[i].Avalue2 = "";
+                            list[i].Avalue3 = "";
+                            list[i].Avalue4 = "";
+                            list[i].Avalue5 = "";
+                            list[i].Avalue6 = "";
+                            list[i].Avalue7 = "";
+                            list[i].Avalue8 = "";
+                            list[i].Avalue9 = "";
+                            list[i].Acorrect1 = false;
+                            list[i].Acorrect2 = false;
+                            list[i].Acorrect3 = false;
+                            list[i].Acorrect4 = false;
+                            list[i].Acorrect5 = false;
+                            list[i].Acorrect6 = false;
+                            list[i].Acorrect7 = false;
+                            list[i].Acorrect8 = false;
+                            list[i].Acorrect9 = false;
+                            int subIndex = i;
+                            bool flag7 = false;
+                            num6 = 0;
+                            // Consumes the following segments as sub-questions for as long as each
+                            // one has SubQuesContentChar on its first line. The first segment
+                            // without it ends the run and is processed normally on the next outer
+                            // pass.
+                            while (!flag7)
+                            {
+                                subIndex++;
+                                // Stops at the last real segment. Positions.Count - 1 excludes the
+                                // end sentinel.
+                                if (subIndex >= (reportEngine.Positions.Count - 1))
+                                {
+                                    flag7 = true;
+                                    break;
+                                }
+                                txMainQuestionContent.SelStart = reportEngine.Questions[subIndex].StartPosition;
+                                txMainQuestionContent.SelLength = reportEngine.Questions[subIndex].LengthPosition;
+                                text2 = txMainQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                txOneQuestionContent.ResetContents();
+                                txOneQuestionContent.LoadFromMemory(text2, 5, false);
+                                text2 = "";
+                                txOneQuestionContent.SelStart = 0;
+                                // numArray2 and num9 carry over from the previous segment. Each
+                                // Find therefore starts at the previous result, and num9 keeps its
+                                // old value when no line end is found.
+                                numArray2[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), numArray2[0], 0x10);
+                                txOneQuestionContent.SelStart = 0;
+                                numArray2[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), numArray2[1], 0x10);
+                                if (numArray2[0] > 0)
+                                {
+                                    num9 = numArray2[0];
+                                }
+                                if ((numArray2[1] > 0) && (numArray2[0] > numArray2[1]))
+                                {
+                                    num9 = numArray2[1];
+                                }
+                                num7 = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, 0, 0x10);
+                                if ((num7 > 0) && (num7 < num9))
+                                {
+                                    num6++;
+                                }
+                                else
+                                {
+                                    flag7 = false;
+                                    break;
+                                }
+                                if (G_Session.OptionProperties.AutoFindQuesContent)
+                                {
+                                    num7 = 0;
+                                    num7 = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.StartAnswerChar, 0, 0x10);
+                                    if (num7 <= 0)
+                                    {
+                                        num7 = txOneQuestionContent.Find(EncodedStrings.Get(2605), 0, 0x10);
+                                        if (num7 <= 0)
+                                        {
+                                            num7 = txOneQuestionContent.Find(EncodedStrings.Get(2610), 0, 0x10);
+                                            if (num7 > 0)
+                                            {
+                                                G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2610);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2605);
+                                        }
+                                    }
+                                }
+                                string subAnswerChar = G_Session.OptionProperties.TextEditorChar.StartAnswerChar;
+                                if (subAnswerChar == EncodedStrings.Get(2615))
+                                {
+                                    strArray[0] = EncodedStrings.Get(2615);
+                                    strArray[1] = EncodedStrings.Get(2620);
+                                    strArray[2] = EncodedStrings.Get(2625);
+                                    strArray[3] = EncodedStrings.Get(2630);
+                                    strArray[4] = EncodedStrings.Get(2635);
+                                    strArray[5] = EncodedStrings.Get(2640);
+                                    strArray[6] = EncodedStrings.Get(2645);
+                                    strArray[7] = EncodedStrings.Get(2650);
+                                    strArray[8] = EncodedStrings.Get(2655);
+                                }
+                                else if (subAnswerChar == EncodedStrings.Get(2605))
+                                {
+                                    strArray[0] = EncodedStrings.Get(2605);
+                                    strArray[1] = EncodedStrings.Get(2660);
+                                    strArray[2] = EncodedStrings.Get(2665);
+                                    strArray[3] = EncodedStrings.Get(2670);
+                                    strArray[4] = EncodedStrings.Get(2675);
+                                    strArray[5] = EncodedStrings.Get(2680);
+                                    strArray[6] = EncodedStrings.Get(2685);
+                                    strArray[7] = EncodedStrings.Get(2690);
+                                    // This entry reads string 4598, where the matching
+                                    // short-question table reads 2695.
+                                    strArray[8] = EncodedStrings.Get(4598);
+                                }
+                                else if (subAnswerChar == EncodedStrings.Get(2610))
+                                {
+                                    strArray[0] = EncodedStrings.Get(2610);
+                                    strArray[1] = EncodedStrings.Get(2700);
+                                    strArray[2] = EncodedStrings.Get(2705);
+                                    strArray[3] = EncodedStrings.Get(2710);
+                                    strArray[4] = EncodedStrings.Get(2715);
+                                    strArray[5] = EncodedStrings.Get(2720);
+                                    strArray[6] = EncodedStrings.Get(2725);
+                                    strArray[7] = EncodedStrings.Get(2730);
+                                    strArray[8] = EncodedStrings.Get(2735);
+                                }
+                                list2 = new List<int>();
+                                if (txOneQuestionContent.CtlText.Trim() == "")
+                                {
+                                    // subIndex is always at least i + 1 here, so this branch is
+                                    // reached only when i is -1 or less.
+                                    if (subIndex == 0)
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4605), Convert.ToString(i + 1))), true));
+                                    }
+                                    else
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4726), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                    }
+                                    return;
+                                }
+                                num = 0;
+                                list3 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
+                                if (list3 != null)
+                                {
+                                    if (list3.Count == 0)
+                                    {
+                                        num = 0;
+                                    }
+                                    else
+                                    {
+                                        num = list3.Count - 1;
+                                    }
+                                }
+                                else
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4849), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                num2 = 0;
+                                list4 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
+                                if (list4 != null)
+                                {
+                                    if (list4.Count == 0)
+                                    {
+                                        num2 = 0;
+                                    }
+                                    else
+                                    {
+                                        num2 = list4.Count - 1;
+                                    }
+                                }
+                                else
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(5043), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                                if (list2 == null)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(5209), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                if (list2.Count == 0)
+                                {
+                                    if (num == 0)
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(5413), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                    // The same fallback as for short questions: a label joined to
+                                    // a correct-answer marker is accepted when no plain label
+                                    // begins a line.
+                                    list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar + G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                                    if (list2 == null)
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(5575), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                    if (list2.Count == 0)
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(5747), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                }
+                                txOneQuestionContent.SelStart = list2[0];
+                                txOneQuestionContent.SelLength = list2[1] - (list2[0] + 1);
+                                text2 = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                txAnswerQuestionContent.ResetContents();
+                                txAnswerQuestionContent.LoadFromMemory(text2, 5, false);
+                                text2 = "";
+                                if (txAnswerQuestionContent.CtlText.Trim() == "")
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(5913), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                if (G_Session.OptionProperties.AutoFindQuesContent && (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, 0, 0x10) != -1))
+                                {
+                                    txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
+                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
+                                }
+                                else
+                                {
+                                    txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
+                                    txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                }
+                                if (G_Session.OptionProperties.AutoClearFisrtLine)
+                                {
+                                    int num26 = 0;
+                                    int num27 = 0;
+                                    int num28 = txOneQuestionContent.SelStart;
+                                    num26 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num26, 0x10);
+                                    num27 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num27, 0x10);
+                                    if (((num27 != -1) && (num27 != -2)) && (num26 > num27))
+                                    {
+                                        num26 = num27;
+                                    }
+                                    if ((num26 != -1) && (num26 != -2))
+                                    {
+                                        num26 = num26 + 1;
+                                        txOneQuestionContent.SelStart = num26;
+                                        txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - num26 + num28;
+                                        str4 = txOneQuestionContent.SaveToMemoryBuffer(str4, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str4, 5, false);
+                                        if (txOneQuestionContent.CtlText.Length <= 0)
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6067), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                            return;
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    txOneQuestionContent.SelStart += G_Session.OptionProperties.TextEditorChar.SubQuesContentChar.Length;
+                                    txOneQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.SubQuesContentChar.Length;
+                                    str4 = txOneQuestionContent.SaveToMemoryBuffer(str4, 5, true).ToString();
+                                    txOneQuestionContent.ResetContents();
+                                    txOneQuestionContent.LoadFromMemory(str4, 5, false);
+                                }
+                                // The stem was reloaded on its own above, so an empty result here
+                                // means the sub-question has no text.
+                                if (txOneQuestionContent.CtlText.Trim() == "")
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6067), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                list6 = new List<int>();
+                                flagArray = new bool[9];
+                                flagArray2 = new bool[9];
+                                str2 = "";
+                                for (int num29 = 0; num29 < strArray.Length; num29++)
+                                {
+                                    list2 = this.GetCharPositions(txAnswerQuestionContent, strArray[num29].ToString());
+                                    if (list2 == null)
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6355), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                    if (list2.Count == 0)
+                                    {
+                                        break;
+                                    }
+                                    strArray2[num29] = strArray[num29];
+                                    list6.Add(0);
+                                    list6[num29] = list2[0];
+                                    flagArray[num29] = false;
+                                    flagArray2[num29] = true;
+                                    if (num != 0)
+                                    {
+                                        list2 = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
+                                        if (list2 != null)
+                                        {
+                                            for (int num22 = 0; num22 < list2.Count; num22++)
+                                            {
+                                                if ((list2[num22] < list6[num29]) && ((list2[num22] + 2) >= list6[num29]))
+                                                {
+                                                    flagArray[num29] = true;
+                                                    str2 = str2 + strArray[num29];
+                                                    break;
+                                                }
+                                            }
+                                        }
+                                        else
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6355), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                            return;
+                                        }
+                                    }
+                                    if (num2 != 0)
+                                    {
+                                        list2 = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
+                                        if (list2 != null)
+                                        {
+                                            for (int num23 = 0; num23 < list2.Count; num23++)
+                                            {
+                                                if ((list2[num23] < list6[num29]) && ((list2[num23] + 2) >= list6[num29]))
+                                                {
+                                                    flagArray2[num29] = false;
+                                                    break;
+                                                }
+                                            }
+                                        }
+                                        else
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6551), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                            return;
+                                        }
+                                    }
+                                }
+                                flag = true;
+                                for (int j = 0; j < list6.Count; j++)
+                                {
+                                    if (flagArray[j])
+                                    {
+                                        flag = false;
+                                        break;
+                                    }
+                                }
+                                if (flag)
+                                {
+                                    flagArray[0] = true;
+                                }
+                                for (int k = 0; k < list6.Count; k++)
+                                {
+                                    if (strArray[k] != strArray2[k])
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6755), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                }
+                                if (list6.Count > 0)
+                                {
+                                    list6.Add(0);
+                                    list6[list6.Count - 1] = txAnswerQuestionContent.CtlText.Length;
+                                }
+                                for (int m = 0; m < (list6.Count - 1); m++)
+                                {
+                                    for (int n = m + 1; n < list6.Count; n++)
+                                    {
+                                        if (list6[m] > list6[n])
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6897), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                            return;
+                                        }
+                                    }
+                                }
+                                for (int num30 = 0; num30 < (list6.Count - 1); num30++)
+                                {
+                                    txAnswerQuestionContent.SelStart = list6[num30] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                    txAnswerQuestionContent.SelLength = list6[num30 + 1] - txAnswerQuestionContent.SelStart;
+                                    if (num30 < (list6.Count - 1))
+                                    {
+                                        if (flagArray[num30 + 1])
+                                        {
+                                            txAnswerQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.TrueAnswerChar.Length;
+                                        }
+                                        if (!flagArray2[num30 + 1])
+                                        {
+                                            txAnswerQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar.Length;
+                                        }
+                                    }
+                                    switch (num30)
+                                    {
+                                        case 0:
+                                            list.Add(new TempQuestionTable());
+                                            Random random3 = new Random();
+                                            // Sub-question rows take the next indexes after the
+                                            // parent, which keeps list index equal to question
+                                            // index.
+                                            list[subIndex] = new TempQuestionTable();
+                                            list[subIndex].QID = ((subIndex + 1) * random3.Next(200)) + 1;
+                                            // Unlike the other rows, the sub-question name is
+                                            // converted from Unicode to the user font charset.
+                                            list[subIndex].QName = Engine.convertString(EncodedStrings.Get(4460), TABLECODE.UniCode, G_Session.UserFont.CharSet) + Convert.ToString(subIndex + 1);
+                                            if (num == 0)
+                                            {
+                                                list[subIndex].CorrectPos = strArray[0].ToString().Substring(0, 1);
+                                            }
+                                            else
+                                            {
+                                                list[subIndex].CorrectPos = str2.Replace(EncodedStrings.Get(4469), "").Replace(EncodedStrings.Get(4472), "");
+                                            }
+                                            if (G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.TracNghiem)
+                                            {
+                                                list[subIndex].ContentType = 1;
+                                            }
+                                            else
+                                            {
+                                                list[subIndex].ContentType = 2;
+                                            }
+                                            list[subIndex].MCType = 2;
+                                            list[subIndex].AType = 1;
+                                            list[subIndex].StoreType = 2;
+                                            list[subIndex].Content = str4;
+                                            str4 = "";
+                                            list[subIndex].MCAnswer = 1;
+                                            if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
+                                            {
+                                                list[subIndex].QuestionType = 1;
+                                            }
+                                            else
+                                            {
+                                                list[subIndex].QuestionType = 2;
+                                            }
+                                            list[subIndex].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
+                                            if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
+                                            {
+                                                list[subIndex].DLevel = 1;
+                                            }
+                                            else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
+                                            {
+                                                list[subIndex].DLevel = 2;
+                                            }
+                                            else
+                                            {
+                                                list[subIndex].DLevel = 3;
+                                            }
+                                            list[subIndex].Answer = "";
+                                            list[subIndex].Solution = "";
+                                            list[subIndex].Dmax = 0f;
+                                            list[subIndex].MediaFileName = "";
+                                            list[subIndex].FixSubQuestion = false;
+                                            list[subIndex].IsMedia = 0;
+                                            if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
+                                            {
+                                                list[subIndex].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                            }
+                                            if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
+                                            {
+                                                list[subIndex].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                            }
+                                            list[subIndex].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                            list[subIndex].Acorrect1 = flagArray[num30];
+                                            list[subIndex].FixApos1 = flagArray2[num30];
+                                            // NAnswer is set on the first choice and then set
+                                            // again after the loop, with the same value.
+                                            list[subIndex].NAnswer = (short)(list6.Count - 1);
+                                            txOneQuestionContent.ResetContents();
+                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue1, 5, false);
+                                            if (txOneQuestionContent.CtlText.Trim() == "")
+                                            {
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7081), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
+                                                return;
+                                            }
+                                            break;
+
+                                        case 1:
+                                            list[subIndex].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                            list[subIndex].Acorrect2 = flagArray[num30];
+                                            list[subIndex].FixApos2 = flagArray2[num30];
+                                            txOneQuestionContent.ResetContents();
+                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue2, 5, false);
+                                            if (txOneQuestionContent.CtlText.Trim() == "")
+                                            {
+                                                // This message passes i rather than i + 1 as the
+                                                // parent number.
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                return;
+                                            }
+                                            break;
+
+                                        case 2:
+                                            list[subIndex].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                            list[subIndex].Acorrect3 = flagArray[num30];
+                                            list[subIndex].FixApos3 = flagArray2[num30];
+                                            txOneQuestionContent.ResetContents();
+                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue3, 5, false);
+                                            if (txOneQuestionContent.CtlText.Trim() == "")
+                                            {
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                return;
+                                            }
+                                            break;
+
+                                        case 3:
+                                            list[subIndex].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                            list[subIndex].Acorrect4 = flagArray[num30];
+                                            list[subIndex].FixApos4 = flagArray2[num30];
+                                            txOneQuestionContent.ResetContents();
+                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue4, 5, false);
+                                            if (txOneQuestionContent.CtlText.Trim() == "")
+                                            {
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                return;
+                                            }
+                                            break;
+
+                                        case 4:
+                                            list[subIndex].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                            list[subIndex].Acorrect5 = flagArray[num30];
+                                            list[subIndex].FixApos5 = flagArray2[num30];
+                                            txOneQuestionContent.ResetContents();
+                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue5, 5, false);
+                                            if (txOneQuestionContent.CtlText.Trim() == "")
+                                            {
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                return;
+                                            }
+                                            break;
+
+                                        case 5:
+                                            list[subIndex].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                            list[subIndex].Acorrect6 = flagArray[num30];
+                                            list[subIndex].FixApos6 = flagArray2[num30];
+                                            txOneQuestionContent.ResetContents();
+                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue6, 5, false);
+                                            if (txOneQuestionContent.CtlText.Trim() == "")
+                                            {
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                return;
+                                            }
+                                            break;
+
+                                        case 6:
+                                            list[subIndex].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                            list[subIndex].Acorrect7 = flagArray[num30];
+                                            list[subIndex].FixApos7 = flagArray2[num30];
+                                            txOneQuestionContent.ResetContents();
+                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue7, 5, false);
+                                            if (txOneQuestionContent.CtlText.Trim() == "")
+                                            {
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                return;
+                                            }
+                                            break;
+
+                                        case 7:
+                                            list[subIndex].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                            list[subIndex].Acorrect8 = flagArray[num30];
+                                            list[subIndex].FixApos8 = flagArray2[num30];
+                                            txOneQuestionContent.ResetContents();
+                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue8, 5, false);
+                                            if (txOneQuestionContent.CtlText.Trim() == "")
+                                            {
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                return;
+                                            }
+                                            break;
+
+                                        case 8:
+                                            list[subIndex].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                            list[subIndex].Acorrect9 = flagArray[num30];
+                                            list[subIndex].FixApos9 = flagArray2[num30];
+                                            txOneQuestionContent.ResetContents();
+                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue9, 5, false);
+                                            if (txOneQuestionContent.CtlText.Trim() == "")
+                                            {
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                return;
+                                            }
+                                            break;
+                                    }
+                                }
+                                list[subIndex].ChoiceNumber = 0;
+                                list[subIndex].NAnswer = (short)(list6.Count - 1);
+                            }
+                            // The parent records how many sub-questions follow it. The outer loop
+                            // also skips that many.
+                            list[i].NSubtask = (short)num6;
+                        }
+                    }
+                    else if (G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.DienKhuyet)
+                    {
+                        if (G_Session.OptionProperties.QuesType == QuestionType.SHORT_QUESTION)
+                        {
+                            if (G_Session.OptionProperties.AutoFindQuesContent)
+                            {
+                                // For fill-in questions, GetCharPositions returns null only when
+                                // it throws, so a list with no entries still counts as found here.
+                                List<int> list8 = new List<int>();
+                                list8 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2615));
+                                if (list8 == null)
+                                {
+                                    list8 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2605));
+                                    if (list8 == null)
+                                    {
+                                        list8 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2610));
+                                        if (list8 != null)
+                                        {
+                                            G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2610);
+                                        }
+                                        else
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7415), Convert.ToString(i + 1))), true));
+                                            return;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2605);
+                                    }
+                                }
+                                else
+                                {
+                                    G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2615);
+                                }
+                            }
+                            string str5 = G_Session.OptionProperties.TextEditorChar.StartAnswerChar;
+                            if (str5 == EncodedStrings.Get(2615))
+                            {
+                                strArray[0] = EncodedStrings.Get(2615);
+                                strArray[1] = EncodedStrings.Get(2620);
+                                strArray[2] = EncodedStrings.Get(2625);
+                                strArray[3] = EncodedStrings.Get(2630);
+                                strArray[4] = EncodedStrings.Get(2635);
+                                strArray[5] = EncodedStrings.Get(2640);
+                                strArray[6] = EncodedStrings.Get(2645);
+                                strArray[7] = EncodedStrings.Get(2650);
+                                strArray[8] = EncodedStrings.Get(2655);
+                            }
+                            else if (str5 == EncodedStrings.Get(2605))
+                            {
+                                strArray[0] = EncodedStrings.Get(2605);
+                                strArray[1] = EncodedStrings.Get(2660);
+                                strArray[2] = EncodedStrings.Get(2665);
+                                strArray[3] = EncodedStrings.Get(2670);
+                                strArray[4] = EncodedStrings.Get(2675);
+                                strArray[5] = EncodedStrings.Get(2680);
+                                strArray[6] = EncodedStrings.Get(2685);
+                                strArray[7] = EncodedStrings.Get(2690);
+                                strArray[8] = EncodedStrings.Get(2695);
+                            }
+                            else if (str5 == EncodedStrings.Get(2610))
+                            {
+                                strArray[0] = EncodedStrings.Get(2610);
+                                strArray[1] = EncodedStrings.Get(2700);
+                                strArray[2] = EncodedStrings.Get(2705);
+                                strArray[3] = EncodedStrings.Get(2710);
+                                strArray[4] = EncodedStrings.Get(2715);
+                                strArray[5] = EncodedStrings.Get(2720);
+                                strArray[6] = EncodedStrings.Get(2725);
+                                strArray[7] = EncodedStrings.Get(2730);
+                                strArray[8] = EncodedStrings.Get(2735);
+                            }
+                            list2 = new List<int>();
+                            if (txOneQuestionContent.CtlText.Trim() == "")
+                            {
+                                if (i == 0)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(EncodedStrings.Get(7551)), true));
+                                }
+                                else
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7628), Convert.ToString(i + 1))), true));
+                                }
+                                return;
+                            }
+                            // Fill-in questions also need label markers. These locate the answer
+                            // block exactly as they do for multiple choice.
+                            list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                            if (list2 == null)
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3388), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            if (list2.Count == 0)
+                            {
+                                list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar + G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                                if (list2 == null)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3388), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                if (list2.Count == 0)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3388), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                            }
+                            txOneQuestionContent.SelStart = list2[0];
+                            txOneQuestionContent.SelLength = list2[1] - (list2[0] + 1);
+                            text2 = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                            txAnswerQuestionContent.ResetContents();
+                            txAnswerQuestionContent.LoadFromMemory(text2, 5, false);
+                            text2 = "";
+                            if (txAnswerQuestionContent.CtlText.Trim() == "")
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7709), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            // The stem skips the DK marker when one is present, and ends before
+                            // the first label.
+                            if (G_Session.OptionProperties.AutoFindQuesContent && (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.DKQuesContentChar, 0, 0x10) != -1))
+                            {
+                                txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.DKQuesContentChar.Length;
+                                txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - G_Session.OptionProperties.TextEditorChar.DKQuesContentChar.Length;
+                            }
+                            else
+                            {
+                                txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
+                                txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                            }
+                            if (G_Session.OptionProperties.AutoClearFisrtLine)
+                            {
+                                int num24 = 0;
+                                int num26 = 0;
+                                int num27 = txOneQuestionContent.SelStart;
+                                num24 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num24, 0x10);
+                                num26 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num26, 0x10);
+                                if (((num26 != -1) && (num26 != -2)) && (num24 > num26))
+                                {
+                                    num24 = num26;
+                                }
+                                if ((num24 != -1) && (num24 != -2))
+                                {
+                                    num24 = num24 + 1;
+                                    txOneQuestionContent.SelStart = num24;
+                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - num24 + num27;
+                                    if (txOneQuestionContent.SelLength <= 0)
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                }
+                            }
+                            list6 = new List<int>();
+                            str2 = "";
+                            // Collects the positions of consecutive labels. There are no correct
+                            // or fixed markers for fill-in items.
+                            for (int num28 = 0; num28 < strArray.Length; num28++)
+                            {
+                                list2 = this.GetCharPositions(txAnswerQuestionContent, strArray[num28].ToString());
+                                if (list2 == null)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7802), Convert.ToString(num28 + 1), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                if (list2.Count == 0)
+                                {
+                                    break;
+                                }
+                                strArray2[num28] = strArray[num28];
+                                list6.Add(0);
+                                list6[num28] = list2[0];
+                            }
+                            for (int n = 0; n < list6.Count; n++)
+                            {
+                                if (strArray[n] != strArray2[n])
+                                {
+                                    // The message names strArray[n + 1], the label after the one
+                                    // that did not match.
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7946), Convert.ToString(i + 1), strArray[n + 1])), true));
+                                    return;
+                                }
+                            }
+                            if (list6.Count > 0)
+                            {
+                                list6.Add(0);
+                                list6[list6.Count - 1] = txAnswerQuestionContent.CtlText.Length;
+                            }
+                            for (int num29 = 0; num29 < (list6.Count - 1); num29++)
+                            {
+                                for (int num31 = num29 + 1; num31 < list6.Count; num31++)
+                                {
+                                    if (list6[num29] > list6[num31])
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8025), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                }
+                            }
+                            // Each blank's answer is the plain trimmed text between two labels.
+                            // Formatting is not kept, unlike multiple-choice choices.
+                            for (int num32 = 0; num32 < (list6.Count - 1); num32++)
+                            {
+                                txAnswerQuestionContent.SelStart = list6[num32] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                txAnswerQuestionContent.SelLength = list6[num32 + 1] - txAnswerQuestionContent.SelStart;
+                                string str = "";
+                                switch (num32)
+                                {
+                                    case 0:
+                                        str = "";
+                                        // Case 0 stores the stem that is still selected. It must
+                                        // run before the control is reloaded with the first
+                                        // answer.
+                                        str = txOneQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        if (txOneQuestionContent.CtlText.Trim() == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8136), Convert.ToString(i + 1))), true));
+                                            return;
+                                        }
+                                        list.Add(new TempQuestionTable());
+                                        Random random4 = new Random();
+                                        list[i] = new TempQuestionTable();
+                                        list[i].QID = ((i + 1) * random4.Next(200)) + 1;
+                                        list[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
+                                        list[i].Complexity = 1;
+                                        list[i].ContentType = 3;
+                                        list[i].MCType = 2;
+                                        list[i].AType = 1;
+                                        list[i].NSubtask = 1;
+                                        list[i].StoreType = 2;
+                                        list[i].Content = str;
+                                        str = "";
+                                        list[i].MCAnswer = 1;
+                                        if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
+                                        {
+                                            list[i].QuestionType = 1;
+                                        }
+                                        else
+                                        {
+                                            list[i].QuestionType = 2;
+                                        }
+                                        list[i].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
+                                        if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
+                                        {
+                                            list[i].DLevel = 1;
+                                        }
+                                        else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
+                                        {
+                                            list[i].DLevel = 2;
+                                        }
+                                        else
+                                        {
+                                            list[i].DLevel = 3;
+                                        }
+                                        list[i].Answer = "";
+                                        list[i].Solution = "";
+                                        list[i].Dmax = 0f;
+                                        list[i].MediaFileName = "";
+                                        list[i].FixSubQuestion = false;
+                                        list[i].IsMedia = 0;
+                                        if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
+                                        {
+                                            list[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                        }
+                                        if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
+                                        {
+                                            list[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                        }
+                                        str = "";
+                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        list[i].Avalue1 = txOneQuestionContent.CtlText.Trim();
+                                        if (list[i].Avalue1 == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 1:
+                                        str = "";
+                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        list[i].Avalue2 = txOneQuestionContent.CtlText.Trim();
+                                        if (list[i].Avalue2 == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 2:
+                                        str = "";
+                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        list[i].Avalue3 = txOneQuestionContent.CtlText.Trim();
+                                        if (list[i].Avalue3 == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 3:
+                                        str = "";
+                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        list[i].Avalue4 = txOneQuestionContent.CtlText.Trim();
+                                        if (list[i].Avalue4 == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 4:
+                                        str = "";
+                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        list[i].Avalue5 = txOneQuestionContent.CtlText.Trim();
+                                        if (list[i].Avalue5 == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 5:
+                                        str = "";
+                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        list[i].Avalue6 = txOneQuestionContent.CtlText.Trim();
+                                        if (list[i].Avalue6 == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 6:
+                                        str = "";
+                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        list[i].Avalue7 = txOneQuestionContent.CtlText.Trim();
+                                        if (list[i].Avalue7 == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 7:
+                                        str = "";
+                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        list[i].Avalue8 = txOneQuestionContent.CtlText.Trim();
+                                        if (list[i].Avalue8 == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 8:
+                                        str = "";
+                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        list[i].Avalue9 = txOneQuestionContent.CtlText.Trim();
+                                        if (list[i].Avalue9 == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+                                }
+                            }
+                            list[i].ChoiceNumber = 0;
+                            list[i].NAnswer = (short)(list6.Count - 1);
+                        }
+                        else
+                        {
+                            // Only short fill-in questions are supported. Any other type stops the
+                            // import.
+                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8316), Convert.ToString(i + 1))), true));
+                            return;
+                        }
+                    }
+                    else if (G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.CapDoi)
+                    {
+                        if (G_Session.OptionProperties.QuesType == QuestionType.SHORT_QUESTION)
+                        {
+                            if (G_Session.OptionProperties.AutoFindQuesContent)
+                            {
+                                List<int> list9 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2615));
+                                if (list9 == null)
+                                {
+                                    list9 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2605));
+                                    if (list9 == null)
+                                    {
+                                        list9 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2610));
+                                        if (list9 != null)
+                                        {
+                                            G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2610);
+                                        }
+                                        else
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8437), Convert.ToString(i + 1))), true));
+                                            return;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2605);
+                                    }
+                                }
+                                else
+                                {
+                                    G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2615);
+                                }
+                            }
+                            string str7 = G_Session.OptionProperties.TextEditorChar.StartAnswerChar;
+                            if (str7 == EncodedStrings.Get(2615))
+                            {
+                                strArray[0] = EncodedStrings.Get(2615);
+                                strArray[1] = EncodedStrings.Get(2620);
+                                strArray[2] = EncodedStrings.Get(2625);
+                                strArray[3] = EncodedStrings.Get(2630);
+                                strArray[4] = EncodedStrings.Get(2635);
+                                strArray[5] = EncodedStrings.Get(2640);
+                                strArray[6] = EncodedStrings.Get(2645);
+                                strArray[7] = EncodedStrings.Get(2650);
+                                strArray[8] = EncodedStrings.Get(2655);
+                            }
+                            else if (str7 == EncodedStrings.Get(2605))
+                            {
+                                strArray[0] = EncodedStrings.Get(2605);
+                                strArray[1] = EncodedStrings.Get(2660);
+                                strArray[2] = EncodedStrings.Get(2665);
+                                strArray[3] = EncodedStrings.Get(2670);
+                                strArray[4] = EncodedStrings.Get(2675);
+                                strArray[5] = EncodedStrings.Get(2680);
+                                strArray[6] = EncodedStrings.Get(2685);
+                                strArray[7] = EncodedStrings.Get(2690);
+                                strArray[8] = EncodedStrings.Get(2695);
+                            }
+                            else if (str7 == EncodedStrings.Get(2610))
+                            {
+                                strArray[0] = EncodedStrings.Get(2610);
+                                strArray[1] = EncodedStrings.Get(2700);
+                                strArray[2] = EncodedStrings.Get(2705);
+                                strArray[3] = EncodedStrings.Get(2710);
+                                strArray[4] = EncodedStrings.Get(2715);
+                                strArray[5] = EncodedStrings.Get(2720);
+                                strArray[6] = EncodedStrings.Get(2725);
+                                strArray[7] = EncodedStrings.Get(2730);
+                                strArray[8] = EncodedStrings.Get(2735);
+                            }
+                            list2 = new List<int>();
+                            if (txOneQuestionContent.CtlText.Trim() == "")
+                            {
+                                if (i == 0)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(EncodedStrings.Get(7551)), true));
+                                }
+                                else
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8136), Convert.ToString(i + 1))), true));
+                                }
+                                list = new List<TempQuestionTable>();
+                                return;
+                            }
+                            list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                            if (list2 == null)
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8571), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            if (list2.Count == 0)
+                            {
+                                list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar + G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                                if (list2 == null)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8731), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                if (list2.Count == 0)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8858), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                            }
+                            txOneQuestionContent.SelStart = list2[0];
+                            // The matching block is cut to list2[2], the third label match or the
+                            // sentinel, not to list2[1].
+                            txOneQuestionContent.SelLength = list2[2] - (list2[0] + 1);
+                            text2 = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                            txAnswerQuestionContent.ResetContents();
+                            txAnswerQuestionContent.LoadFromMemory(text2, 5, false);
+                            text2 = "";
+                            if (txAnswerQuestionContent.CtlText.Trim() == "")
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8977), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            if (G_Session.OptionProperties.AutoFindQuesContent && (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.CDQuesContentChar, 0, 0x10) != -1))
+                            {
+                                txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.CDQuesContentChar.Length;
+                                txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - G_Session.OptionProperties.TextEditorChar.CDQuesContentChar.Length;
+                            }
+                            else
+                            {
+                                txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
+                                txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                            }
+                            if (G_Session.OptionProperties.AutoClearFisrtLine)
+                            {
+                                int num25 = 0;
+                                int num28 = 0;
+                                int num29 = txOneQuestionContent.SelStart;
+                                num25 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num25, 0x10);
+                                num28 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num28, 0x10);
+                                if (((num28 != -1) && (num28 != -2)) && (num25 > num28))
+                                {
+                                    num25 = num28;
+                                }
+                                if ((num25 != -1) && (num25 != -2))
+                                {
+                                    num25 = num25 + 1;
+                                    txOneQuestionContent.SelStart = num25;
+                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - num25 + num29;
+                                    if (txOneQuestionContent.SelLength <= 0)
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9076), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                }
+                            }
+                            list6 = new List<int>();
+                            list7 = new List<int>();
+                            str2 = "";
+                            for (int num30 = 0; num30 < strArray.Length; num30++)
+                            {
+                                list2 = this.GetCharPositions(txAnswerQuestionContent, strArray[num30].ToString());
+                                if (list2 == null)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7802), Convert.ToString(num30 + 1), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                if (list2.Count == 0)
+                                {
+                                    break;
+                                }
+                                strArray2[num30] = strArray[num30];
+                                list6.Add(0);
+                                list6[num30] = list2[0];
+                                // Each label must occur more than twice in the block. Its second
+                                // occurrence, stored in list7, splits the item into a left part
+                                // (Avalue) and a matched part (Pvalue).
+                                if (list2.Count > 2)
+                                {
+                                    list7.Add(list2[1]);
+                                }
+                            }
+                            // Every label needs a split position. If any is missing the counts
+                            // differ and the import stops.
+                            if (list6.Count != list7.Count)
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9310), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            for (int num31 = 0; num31 < list6.Count; num31++)
+                            {
+                                if (strArray[num31] != strArray2[num31])
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9405), Convert.ToString(i + 1), strArray[num31])), true));
+                                    return;
+                                }
+                            }
+                            if (list6.Count > 0)
+                            {
+                                // Both lists receive the block length, so the last pair has an
+                                // end.
+                                list6.Add(txAnswerQuestionContent.CtlText.Length);
+                                list7.Add(txAnswerQuestionContent.CtlText.Length);
+                            }
+                            for (int num32 = 0; num32 < (list6.Count - 1); num32++)
+                            {
+                                for (int num33 = num32 + 1; num33 < list6.Count; num33++)
+                                {
+                                    if (list6[num32] > list6[num33])
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9496), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                }
+                            }
+                            string str6 = "";
+                            for (int num34 = 0; num34 < (list6.Count - 1); num34++)
+                            {
+                                txAnswerQuestionContent.SelStart = list6[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                // The left side runs from after the label to its second
+                                // occurrence.
+                                txAnswerQuestionContent.SelLength = list7[num34] - txAnswerQuestionContent.SelStart;
+                                switch (num34)
+                                {
+                                    case 0:
+                                        str6 = "";
+                                        str6 = txOneQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(str6, 5, false);
+                                        if (txOneQuestionContent.CtlText.Trim() == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9623), Convert.ToString(i + 1))), true));
+                                            return;
+                                        }
+                                        list.Add(new TempQuestionTable());
+                                        Random random5 = new Random();
+                                        list[i] = new TempQuestionTable();
+                                        list[i].QID = ((i + 1) * random5.Next(200)) + 1;
+                                        list[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
+                                        list[i].Complexity = 1;
+                                        list[i].ContentType = 4;
+                                        list[i].MCType = 2;
+                                        list[i].AType = 1;
+                                        list[i].NSubtask = 1;
+                                        list[i].StoreType = 2;
+                                        list[i].Content = str6;
+                                        list[i].MCAnswer = 1;
+                                        if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
+                                        {
+                                            list[i].QuestionType = 1;
+                                        }
+                                        else
+                                        {
+                                            list[i].QuestionType = 2;
+                                        }
+                                        list[i].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
+                                        if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
+                                        {
+                                            list[i].DLevel = 1;
+                                        }
+                                        else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
+                                        {
+                                            list[i].DLevel = 2;
+                                        }
+                                        else
+                                        {
+                                            list[i].DLevel = 3;
+                                        }
+                                        list[i].Answer = "";
+                                        list[i].Solution = "";
+                                        list[i].Dmax = 0f;
+                                        list[i].MediaFileName = "";
+                                        list[i].FixSubQuestion = false;
+                                        list[i].IsMedia = 0;
+                                        if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
+                                        {
+                                            list[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                        }
+                                        if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
+                                        {
+                                            list[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                        }
+                                        str6 = "";
+                                        list[i].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue1, 5, false);
+                                        // This check uses the untrimmed text, so whitespace-only
+                                        // parts are accepted here.
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        str6 = "";
+                                        // The right side runs from after the second occurrence of
+                                        // the label to the next label.
+                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        list[i].Pvalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue1, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 1:
+                                        str6 = "";
+                                        list[i].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue2, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        str6 = "";
+                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        list[i].Pvalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue2, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 2:
+                                        str6 = "";
+                                        list[i].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue3, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        str6 = "";
+                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        list[i].Pvalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue3, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 3:
+                                        str6 = "";
+                                        list[i].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue4, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        str6 = "";
+                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        list[i].Pvalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue4, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 4:
+                                        str6 = "";
+                                        list[i].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue5, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        str6 = "";
+                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        list[i].Pvalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue5, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 5:
+                                        str6 = "";
+                                        list[i].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue6, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        str6 = "";
+                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        list[i].Pvalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue6, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 6:
+                                        str6 = "";
+                                        list[i].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue7, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        str6 = "";
+                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        list[i].Pvalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue7, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 7:
+                                        str6 = "";
+                                        list[i].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue8, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        str6 = "";
+                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        list[i].Pvalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue8, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+
+                                    case 8:
+                                        str6 = "";
+                                        list[i].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue9, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        str6 = "";
+                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        list[i].Pvalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txOneQuestionContent.ResetContents();
+                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue9, 5, false);
+                                        if (txOneQuestionContent.CtlText == "")
+                                        {
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            return;
+                                        }
+                                        break;
+                                }
+                            }
+                            list[i].ChoiceNumber = 0;
+                            list[i].NAnswer = (short)(list6.Count - 1);
+                        }
+                        else
+                        {
+                            // Only short matching questions are supported.
+                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9817), Convert.ToString(i + 1))), true));
+                            return;
+                        }
+                    }
+                    else if (G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.TuLuan)
+                    {
+                        // Essay questions do not use choice labels. StartQuesAnswerContentChar
+                        // divides the stem from the model answer.
+                        if (txOneQuestionContent.CtlText.Trim() == "")
+                        {
+                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9930), Convert.ToString(i + 1))), true));
+                            return;
+                        }
+                        if (G_Session.OptionProperties.QuesType == QuestionType.SHORT_QUESTION)
+                        {
+                            string str8 = string.Empty;
+                            list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar);
+                            if (list2 == null)
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10003), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            if (list2.Count == 0)
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10112), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            if (G_Session.OptionProperties.AutoClearFisrtLine)
+                            {
+                                int num37 = 0;
+                                int num39 = 0;
+                                num37 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num37, 0x10);
+                                num39 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num39, 0x10);
+                                if (((num39 != -1) && (num39 != -2)) && (num37 > num39))
+                                {
+                                    num37 = num39;
+                                }
+                                if ((num37 != -1) && (num37 != -2))
+                                {
+                                    num37 = num37 + 1;
+                                    txOneQuestionContent.SelStart = num37;
+                                    // This length subtracts the StartAnswerChar length, not the
+                                    // StartQuesAnswerContentChar length used in the else branch.
+                                    txOneQuestionContent.SelLength = list2[0] - (G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length + num37);
+                                    if (txOneQuestionContent.SelLength <= 0)
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                // Without AutoClearFisrtLine, the stem skips the content and TL
+                                // markers and ends before the answer marker.
+                                txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.TLQuesContentChar.Length;
+                                txOneQuestionContent.SelLength = list2[0] - (txOneQuestionContent.SelStart + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
+                            }
+                            str8 = txOneQuestionContent.SaveToMemoryBuffer(str8, 5, true).ToString();
+                            txAnswerQuestionContent.ResetContents();
+                            txAnswerQuestionContent.LoadFromMemory(str8, 5, false);
+                            if (txAnswerQuestionContent.CtlText.Trim() == "")
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9623), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            list.Add(new TempQuestionTable());
+                            list[i] = new TempQuestionTable();
+                            // QID uses the shared rn field, unlike the other branches, which
+                            // create a fresh Random each time.
+                            list[i].QID = ((i + 1) * this.rn.Next(200)) + 1;
+                            list[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
+                            list[i].Complexity = 1;
+                            list[i].CorrectPos = "";
+                            list[i].ContentType = 2;
+                            list[i].MCType = 2;
+                            list[i].AType = 2;
+                            list[i].NSubtask = 1;
+                            list[i].StoreType = 2;
+                            list[i].Content = str8;
+                            list[i].MCAnswer = 1;
+                            if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
+                            {
+                                list[i].QuestionType = 1;
+                            }
+                            else
+                            {
+                                list[i].QuestionType = 2;
+                            }
+                            list[i].Timer = 1;
+                            if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
+                            {
+                                list[i].DLevel = 1;
+                            }
+                            else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
+                            {
+                                list[i].DLevel = 2;
+                            }
+                            else
+                            {
+                                list[i].DLevel = 3;
+                            }
+                            // The model answer runs from after the first answer marker up to
+                            // list2[1], which is the next marker or the end sentinel.
+                            int num38 = list2[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length;
+                            int num40 = list2[1] - (list2[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
+                            txOneQuestionContent.SelStart = num38;
+                            txOneQuestionContent.SelLength = num40;
+                            text2 = string.Empty;
+                            list[i].Answer = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                            list[i].Solution = "";
+                            list[i].Dmax = 0f;
+                            list[i].MediaFileName = "";
+                            list[i].FixSubQuestion = false;
+                            list[i].IsMedia = 0;
+                            list[i].FixApos1 = true;
+                            list[i].FixApos2 = true;
+                            list[i].FixApos3 = true;
+                            list[i].FixApos4 = true;
+                            list[i].FixApos5 = true;
+                            list[i].FixApos6 = true;
+                            list[i].FixApos7 = true;
+                            list[i].FixApos8 = true;
+                            list[i].FixApos9 = true;
+                            if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
+                            {
+                                list[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                            }
+                            if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
+                            {
+                                list[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                            }
+                            list[i].Avalue1 = "";
+                            list[i].Avalue2 = "";
+                            list[i].Avalue3 = "";
+                            list[i].Avalue4 = "";
+                            list[i].Avalue5 = "";
+                            list[i].Avalue6 = "";
+                            list[i].Avalue7 = "";
+                            list[i].Avalue8 = "";
+                            list[i].Avalue9 = "";
+                            list[i].Acorrect1 = false;
+                            list[i].Acorrect2 = false;
+                            list[i].Acorrect3 = false;
+                            list[i].Acorrect4 = false;
+                            list[i].Acorrect5 = false;
+                            list[i].Acorrect6 = false;
+                            list[i].Acorrect7 = false;
+                            list[i].Acorrect8 = false;
+                            list[i].Acorrect9 = false;
+                            txOneQuestionContent.ResetContents();
+                            // The stored answer is reloaded to confirm that it is not blank.
+                            txOneQuestionContent.LoadFromMemory(list[i].Answer, 5, false);
+                            if (txOneQuestionContent.CtlText.Trim() == "")
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3511), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                        }
+                        else if (G_Session.OptionProperties.QuesType == QuestionType.LONG_QUESTION)
+                        {
+                            string str9 = "";
+                            // In this branch list2 still holds the result of an earlier search for
+                            // this question, or it is empty when nothing has set it yet.
+                            if (G_Session.OptionProperties.AutoClearFisrtLine)
+                            {
+                                int num42 = 0;
+                                int num43 = 0;
+                                int num44 = txOneQuestionContent.SelStart;
+                                num42 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num42, 0x10);
+                                num43 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num43, 0x10);
+                                if (((num43 != -1) && (num43 != -2)) && (num42 > num43))
+                                {
+                                    num42 = num43;
+                                }
+                                if ((num42 != -1) && (num42 != -2))
+                                {
+                                    num42 = num42 + 1;
+                                    txOneQuestionContent.SelStart = num42;
+                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - num42 + num44;
+                                    if (txOneQuestionContent.SelLength <= 0)
+                                    {
+                                        this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
+                                        return;
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                // Without AutoClearFisrtLine, the parent content is everything
+                                // after the content, long and TL markers.
+                                txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.LongQuesContentChar.Length + G_Session.OptionProperties.TextEditorChar.TLQuesContentChar.Length;
+                                txOneQuestionContent.SelLength = txOneQuestionContent.CtlText.Length - txOneQuestionContent.SelStart;
+                            }
+                            str9 = txOneQuestionContent.SaveToMemoryBuffer(str9, 5, true).ToString();
+                            txAnswerQuestionContent.ResetContents();
+                            txAnswerQuestionContent.LoadFromMemory(str9, 5, false);
+                            if (txAnswerQuestionContent.CtlText.Trim() == "")
+                            {
+                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9623), Convert.ToString(i + 1))), true));
+                                return;
+                            }
+                            list.Add(new TempQuestionTable());
+                            Random random6 = new Random();
+                            list[i] = new TempQuestionTable();
+                            list[i].QID = ((i + 1) * random6.Next(200)) + 1;
+                            list[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
+                            list[i].Complexity = 2;
+                            list[i].CorrectPos = "";
+                            list[i].ContentType = 2;
+                            list[i].MCType = 2;
+                            list[i].AType = 2;
+                            list[i].NSubtask = 1;
+                            list[i].StoreType = 2;
+                            list[i].Content = str9;
+                            str9 = "";
+                            list[i].MCAnswer = 1;
+                            if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
+                            {
+                                list[i].QuestionType = 1;
+                            }
+                            else
+                            {
+                                list[i].QuestionType = 2;
+                            }
+                            list[i].Timer = 1;
+                            if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
+                            {
+                                list[i].DLevel = 1;
+                            }
+                            else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
+                            {
+                                list[i].DLevel = 2;
+                            }
+                            else
+                            {
+                                list[i].DLevel = 3;
+                            }
+                            list[i].Answer = "";
+                            list[i].Solution = "";
+                            list[i].Dmax = 0f;
+                            list[i].MediaFileName = "";
+                            list[i].FixSubQuestion = false;
+                            list[i].IsMedia = 0;
+                            list[i].FixApos1 = true;
+                            list[i].FixApos2 = true;
+                            list[i].FixApos3 = true;
+                            list[i].FixApos4 = true;
+                            list[i].FixApos5 = true;
+                            list[i].FixApos6 = true;
+                            list[i].FixApos7 = true;
+                            list[i].FixApos8 = true;
+                            list[i].FixApos9 = true;
+                            if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
+                            {
+                                list[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                            }
+                            if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
+                            {
+                                list[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                            }
+                            list[i].Avalue1 = "";
+                            list[i].Avalue2 = "";
+                            list[i].Avalue3 = "";
+                            list[i].Avalue4 = "";
+                            list[i].Avalue5 = "";
+                            list[i].Avalue6 = "";
+                            list[i].Avalue7 = "";
+                            list[i].Avalue8 = "";
+                            list[i].Avalue9 = "";
+                            list[i].Acorrect1 = false;
+                            list[i].Acorrect2 = false;
+                            list[i].Acorrect3 = false;
+                            list[i].Acorrect4 = false;
+                            list[i].Acorrect5 = false;
+                            list[i].Acorrect6 = false;
+                            list[i].Acorrect7 = false;
+                            list[i].Acorrect8 = false;
+                            list[i].Acorrect9 = false;
+                            int num21 = i;
+                            bool flag8 = false;
+                            num6 = 0;
+                            // Consumes the following sub-question segments, exactly as in the long
+                            // multiple-choice branch.
+                            while (!flag8)
+                            {
+                                num21++;
+                                if (num21 >= (reportEngine.Positions.Count - 1))
+                                {
+                                    flag8 = true;
+                                    break;
+                                }
+                                txMainQuestionContent.SelStart = reportEngine.Questions[num21].StartPosition;
+                                txMainQuestionContent.SelLength = reportEngine.Questions[num21].LengthPosition;
+                                text2 = txMainQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                txOneQuestionContent.ResetContents();
+                                txOneQuestionContent.LoadFromMemory(text2, 5, false);
+                                text2 = "";
+                                txOneQuestionContent.SelStart = 0;
+                                numArray2[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), numArray2[0], 0x10);
+                                txOneQuestionContent.SelStart = 0;
+                                numArray2[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), numArray2[1], 0x10);
+                                if (numArray2[0] > 0)
+                                {
+                                    num9 = numArray2[0];
+                                }
+                                if ((numArray2[1] > 0) && (numArray2[0] > numArray2[1]))
+                                {
+                                    num9 = numArray2[1];
+                                }
+                                num7 = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, 0, 0x10);
+                                if ((num7 > 0) && (num7 < num9))
+                                {
+                                    num6++;
+                                }
+                                else
+                                {
+                                    flag8 = false;
+                                    break;
+                                }
+                                list2 = new List<int>();
+                                str9 = "";
+                                list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar);
+                                if (list2 == null)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10213), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                if (list2.Count == 0)
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10320), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                // The offset assumes the segment starts with StartContentChar
+                                // followed by TLQuesContentChar.
+                                txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.TLQuesContentChar.Length;
+                                txOneQuestionContent.SelLength = list2[0] - (txOneQuestionContent.SelStart + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
+                                str9 = txOneQuestionContent.SaveToMemoryBuffer(str9, 5, true).ToString();
+                                txAnswerQuestionContent.ResetContents();
+                                txAnswerQuestionContent.LoadFromMemory(str9, 5, false);
+                                if (txAnswerQuestionContent.CtlText.Trim() == "")
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10419), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                                list.Add(new TempQuestionTable());
+                                list[num21] = new TempQuestionTable();
+                                // A sub-question copies the QID of the row just before it, so
+                                // every sub-question shares the parent's QID.
+                                list[num21].QID = list[num21 - 1].QID;
+                                // Sub-questions are numbered from 1 relative to their parent.
+                                // Example: parent i = 4 and num21 = 6 give 2.
+                                list[num21].QName = EncodedStrings.Get(4460) + Convert.ToString(num21 - i);
+                                list[num21].Complexity = 1;
+                                list[num21].CorrectPos = "";
+                                list[num21].ContentType = 2;
+                                list[num21].MCType = 2;
+                                list[num21].AType = 2;
+                                list[num21].StoreType = 2;
+                                list[num21].Content = str9;
+                                str9 = "";
+                                list[num21].MCAnswer = 1;
+                                if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
+                                {
+                                    list[num21].QuestionType = 1;
+                                }
+                                else
+                                {
+                                    list[num21].QuestionType = 2;
+                                }
+                                list[num21].Timer = 1;
+                                if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
+                                {
+                                    list[num21].DLevel = 1;
+                                }
+                                else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
+                                {
+                                    list[num21].DLevel = 2;
+                                }
+                                else
+                                {
+                                    list[num21].DLevel = 3;
+                                }
+                                txOneQuestionContent.SelStart = list2[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length;
+                                txOneQuestionContent.SelLength = list2[1] - (list2[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
+                                // text2 is the empty string here, because it was cleared after the
+                                // last segment load.
+                                list[num21].Answer = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                list[num21].Solution = "";
+                                list[num21].Dmax = 0f;
+                                list[num21].MediaFileName = "";
+                                list[num21].FixSubQuestion = false;
+                                list[num21].IsMedia = 0;
+                                list[num21].FixApos1 = true;
+                                list[num21].FixApos2 = true;
+                                list[num21].FixApos3 = true;
+                                list[num21].FixApos4 = true;
+                                list[num21].FixApos5 = true;
+                                list[num21].FixApos6 = true;
+                                list[num21].FixApos7 = true;
+                                list[num21].FixApos8 = true;
+                                list[num21].FixApos9 = true;
+                                if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
+                                {
+                                    list[num21].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                }
+                                if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
+                                {
+                                    list[num21].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                }
+                                list[num21].Avalue1 = "";
+                                list[num21].Avalue2 = "";
+                                list[num21].Avalue3 = "";
+                                list[num21].Avalue4 = "";
+                                list[num21].Avalue5 = "";
+                                list[num21].Avalue6 = "";
+                                list[num21].Avalue7 = "";
+                                list[num21].Avalue8 = "";
+                                list[num21].Avalue9 = "";
+                                list[num21].Acorrect1 = false;
+                                list[num21].Acorrect2 = false;
+                                list[num21].Acorrect3 = false;
+                                list[num21].Acorrect4 = false;
+                                list[num21].Acorrect5 = false;
+                                list[num21].Acorrect6 = false;
+                                list[num21].Acorrect7 = false;
+                                list[num21].Acorrect8 = false;
+                                list[num21].Acorrect9 = false;
+                                txOneQuestionContent.ResetContents();
+                                txOneQuestionContent.LoadFromMemory(list[num21].Answer, 5, false);
+                                if (txOneQuestionContent.CtlText.Trim() == "")
+                                {
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10498), Convert.ToString(i + 1))), true));
+                                    return;
+                                }
+                            }
+                            list[i].NSubtask = (short)num6;
+                        }
+                    }
+                    // Skips the segments already used as sub-questions, so they are not imported
+                    // again as standalone questions.
+                    if (num6 > 0)
+                    {
+                        i += num6;
+                    }
+                }
+                // Success returns the full list. Every failure path above returns an empty list
+                // instead.
+                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(list));
+            }
+            catch (Exception exception)
+            {
+                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(true, exception));
+            }
+        }
+
+        /// <summary>
+        /// Picks numberTotal distinct segments at random from a position list that ends with a
+        /// sentinel. Returns null if anything throws.
+        /// </summary>
+        public List<QuestionPosition> GetRandomQuestionList(List<int> posQuestionList, int numberTotal)
+        {
+            List<QuestionPosition> list = new List<QuestionPosition>();
+            try
+            {
+                // The list holds Count - 1 segments, so the request is capped at that number. A
+                // request equal to Count is also lowered by one.
+                if (posQuestionList.Count <= numberTotal)
+                {
+                    numberTotal = posQuestionList.Count - 1;
+                }
+                QuestionPosition item;
+                for (int i = 0; i < numberTotal; i++)
+                {
+                    int num2;
+                    bool flag;
+                    item = new QuestionPosition();
+                    do
+                    {
+                        flag = false;
+                        // Next(Count - 1) yields 0 to Count - 2, so num2 + 1 always indexes a
+                        // valid end position.
+                        num2 = this.rn2.Next(posQuestionList.Count - 1);
+                        if (num2 < posQuestionList.Count)
+                        {
+                            foreach (QuestionPosition position2 in list)
+                            {
+                                // Duplicates are detected by start position. Equal start values in
+                                // the input would therefore count as the same segment.
+                                if (position2.StartPos.Equals(posQuestionList[num2]))
+                                {
+                                    flag = true;
+                                    break;
+                                }
+                            }
+                        }
+                        else
+                        {
+                            flag = true;
+                        }
+                    }
+                    while (flag);
+                    item.StartPos = posQuestionList[num2];
+                    // Segment length is the distance to the next entry. Example: [0, 120, 300,
+                    // 450] with num2 = 1 gives start 120 and length 180.
+                    item.LengthPosition = posQuestionList[num2 + 1] - posQuestionList[num2];
+                    list.Add(item);
+                }
+                while (list.Count < numberTotal)
+                {
+                    int num3 = this.rn2.Next(posQuestionList.Count - 1);
+                    bool flag2 = false;
+                    if (num3 < posQuestionList.Count)
+                    {
+                        item = new QuestionPosition();
+                        foreach (QuestionPosition position3 in list)
+                        {
+                            if (position3.StartPos.Equals(posQuestionList[num3]))
+                            {
+                                flag2 = true;
+                                break;
+                            }
+                        }
+                        if (!flag2)
+                        {
+                            list.Add(item);
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                list = null;
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// Replaces positionEngine.Questions with one QuestionDetail per given position. A null or
+        /// empty list leaves Questions empty. A null engine returns null.
+        /// </summary>
+        public ReportEngine MappingPosition(ReportEngine positionEngine, List<QuestionPosition> questionPositions)
+        {
+            if (positionEngine == null)
+            {
+                return null;
+            }
+            if ((questionPositions == null) || (questionPositions.Count == 0))
+            {
+                positionEngine.Questions = new List<QuestionDetail>();
+                return positionEngine;
+            }
+            positionEngine.Questions = new List<QuestionDetail>();
+            foreach (QuestionPosition position in questionPositions)
+            {
+                positionEngine.Questions.Add(new QuestionDetail(position));
+            }
+            return positionEngine;
+        }
+
+        /// <summary>
+        /// Returns the positions of strFind wherever it begins a line, with the text length
+        /// appended when at least one match exists. Returns an empty list when there is no match,
+        /// and null if the control throws.
+        /// </summary>
+        private List<int> GetCharPositions(AxTXTextControl txtEditor, string strFind)
+        {
+            int position;
+            try
+            {
+                position = 0;
+                bool flag = true;
+                txtEditor.SelStart = 0;
+                List<int> list = new List<int>();
+                while (flag)
+                {
+                    if (list.Count > 0)
+                    {
+                        // Progress is raised with the running match count on every pass after the
+                        // first.
+                        this.OnTestFileEngineChanging(new RenralioChangedEventArgs(list.Count));
+                    }
+                    // Searches forward from the last position. It advances by one after each hit,
+                    // so overlapping occurrences are also visited.
+                    position = txtEditor.Find(strFind, position, 0x10);
+                    if (position != -1)
+                    {
+                        int num2;
+                        // Steps backward over characters matching string 4472 to reach the real
+                        // preceding character.
+                        for (num2 = position - 1; txtEditor.Find(EncodedStrings.Get(4472), num2, 0x10) == num2; num2--)
+                        {
+                        }
+                        // Reaching the start of the text counts as a line start.
+                        if ((num2 == -1) || (num2 == -2))
+                        {
+                            list.Add(position);
+                            position++;
+                        }
+                        else
+                        {
+                            int selStart = txtEditor.SelStart;
+                            // A match also counts when the preceding character is a line end
+                            // (character 10 or 11).
+                            if (txtEditor.Find(Convert.ToChar(10).ToString(), num2, 0x10) == num2)
+                            {
+                                list.Add(position);
+                            }
+                            else
+                            {
+                                txtEditor.SelStart = selStart;
+                                if (txtEditor.Find(Convert.ToChar(11).ToString(), num2, 0x10) == num2)
+                                {
+                                    list.Add(position);
+                                }
+                                else if (strFind != MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.StartContentChar)
+                                {
+                                    txtEditor.SelStart = selStart;
+                                    if (txtEditor.Find(MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.TrueAnswerChar, num2, 0x10) == num2)
+                                    {
+                                        list.Add(position);
+                                    }
+                                    else
+                                    {
+                                        txtEditor.SelStart = selStart;
+                                        if (txtEditor.Find(MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.AnswerFixedPosChar, num2, 0x10) == num2)
+                                        {
+                                            list.Add(position);
+                                        }
+                                    }
+                                }
+                            }
+                            position++;
+                        }
+                    }
+                    else
+                    {
+                        flag = false;
+                    }
+                }
+                if (list.Count != 0)
+                {
+                    // The text length is appended as an end sentinel, so callers can compute each
+                    // segment length as next - current.
+                    list.Add(txtEditor.CtlText.Length);
+                }
+                return list;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Signature of the completion event. The args carry either a result or an exception.
+        /// </summary>
+        public delegate void QuestionCountCompleted(object sender, RenralioCompletedEventArgs e);
+    }
+}
