@@ -1,0 +1,38 @@
+using Renralio.Core.Common.Generic;
+using Xunit;
+
+namespace Renralio.Tests
+{
+    public class FontConvertTests
+    {
+        private const string Phrase = "Bạn ăn cá ở Đà Nẵng";
+
+        [Fact]
+        public void ConvertsUnicodeToTcvn3AndBack()
+        {
+            string tcvn3 = FontConvert.Convert(Phrase, TABLECODE.UniCode, TABLECODE.TCVN3);
+
+            Assert.Equal("BÝn Ìn c¹ ở ĐÎ N¿ng", tcvn3);
+            Assert.Equal(Phrase, FontConvert.Convert(tcvn3, TABLECODE.TCVN3, TABLECODE.UniCode));
+        }
+
+        [Fact]
+        public void TellsVietnameseTextFromPlainAscii()
+        {
+            FontConvert convert = new FontConvert();
+            TABLECODE code = TABLECODE.UniCode;
+
+            Assert.True(convert.isVietnamese(FontConvert.Convert(Phrase, TABLECODE.UniCode, TABLECODE.TCVN3), ref code));
+            Assert.Equal(TABLECODE.TCVN3, code);
+            Assert.False(convert.isVietnamese("Plain ASCII text"));
+        }
+
+        [Fact]
+        public void EmptyAndMissingTextConvertToEmpty()
+        {
+            Assert.Equal(string.Empty, FontConvert.Convert(string.Empty, TABLECODE.UniCode, TABLECODE.TCVN3));
+            Assert.Equal(string.Empty, FontConvert.Convert(null, TABLECODE.UniCode, TABLECODE.TCVN3, CASETABLE.NORMAL));
+            Assert.False(new FontConvert().isVietnamese("   "));
+        }
+    }
+}
