@@ -1,10 +1,16 @@
 // Stand-in for the TX Text Control ActiveX control (AxTx4oleLib.AxTXTextControl), which is
 // Windows-only and not to be had here. It keeps one rich-text document in a Mono
 // System.Windows.Forms.RichTextBox that is never shown, so the engines' worker threads and the
-// UI thread read and write the same document. Only the members that the program calls are here.
+// UI thread read and write the same document. Mono reads RTF well but writes characters above
+// 255 wrongly, so the RTF that leaves the control is written here. Only the members that the
+// program calls are here.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 
 namespace AxTx4oleLib
@@ -68,9 +74,10 @@ namespace AxTx4oleLib
         {
             lock (document)
             {
-                if (!selectionOnly) return format == 5 ? document.Rtf : document.Text;
-                SelectDocumentRange();
-                return format == 5 ? document.SelectedRtf : document.SelectedText;
+                int length = document.TextLength;
+                int start = selectionOnly ? Math.Min(selStart, length) : 0;
+                int count = selectionOnly ? Math.Min(selLength, length - start) : length;
+                return format == 5 ? ToRtf(start, count) : document.Text.Substring(start, count);
             }
         }
 
@@ -83,8 +90,10 @@ namespace AxTx4oleLib
                 if (atSelection)
                 {
                     SelectDocumentRange();
+                    int start = document.SelectionStart;
+                    int rest = document.TextLength - start - document.SelectionLength;
                     if (rtf) document.SelectedRtf = data; else document.SelectedText = data;
-                    selStart = document.SelectionStart;
+                    selStart = document.TextLength - rest;
                     selLength = 0;
                 }
                 else
@@ -108,7 +117,7 @@ namespace AxTx4oleLib
         {
             lock (document)
             {
-                File.WriteAllText(path, IsRtf(format) ? document.Rtf : document.Text);
+                File.WriteAllText(path, IsRtf(format) ? ToRtf(0, document.TextLength) : document.Text);
             }
             return 1;
         }
@@ -126,11 +135,65 @@ namespace AxTx4oleLib
             return format == 5 || format == 9;
         }
 
+        /// <summary>
+        /// Mono keeps a stale selection unless its length is cleared before the start moves.
+        /// </summary>
         private void SelectDocumentRange()
         {
-            int length = document.TextLength;
-            document.SelectionStart = Math.Min(selStart, length);
-            document.SelectionLength = Math.Min(selLength, length - document.SelectionStart);
+            SelectDocumentRange(selStart, selLength);
+        }
+
+        private void SelectDocumentRange(int start, int length)
+        {
+            int textLength = document.TextLength;
+            document.SelectionLength = 0;
+            document.SelectionStart = Math.Min(start, textLength);
+            document.SelectionLength = Math.Min(length, textLength - document.SelectionStart);
+        }
+
+        /// <summary>
+        /// RTF of a range: one run per stretch of equal font and colour, characters above 127 as \u.
+        /// </summary>
+        private string ToRtf(int start, int length)
+        {
+            string text = document.Text;
+            List<Font> fonts = new List<Font>();
+            List<Color> colors = new List<Color>();
+            StringBuilder body = new StringBuilder();
+            Font font = null;
+            Color color = Color.Empty;
+            for (int i = start; i < start + length; i++)
+            {
+                SelectDocumentRange(i, 1);
+                Font charFont = document.SelectionFont ?? document.Font;
+                Color charColor = document.SelectionColor;
+                if (font == null || !charFont.Equals(font) || charColor.ToArgb() != color.ToArgb())
+                {
+                    font = charFont;
+                    color = charColor;
+                    int fontIndex = fonts.FindIndex(f => f.Name == font.Name);
+                    if (fontIndex < 0) { fontIndex = fonts.Count; fonts.Add(font); }
+                    int colorIndex = colors.FindIndex(x => x.ToArgb() == color.ToArgb());
+                    if (colorIndex < 0) { colorIndex = colors.Count; colors.Add(color); }
+                    body.Append(@"\plain\f").Append(fontIndex)
+                        .Append(@"\fs").Append((int)Math.Round(font.SizeInPoints * 2))
+                        .Append(@"\cf").Append(colorIndex + 1)
+                        .Append(font.Bold ? @"\b" : "").Append(font.Italic ? @"\i" : "")
+                        .Append(font.Underline ? @"\ul" : "").Append(font.Strikeout ? @"\strike" : "").Append(' ');
+                }
+                char c = text[i];
+                if (c == '\n') body.Append(@"\par ");
+                else if (c == '\t') body.Append(@"\tab ");
+                else if (c == '\\' || c == '{' || c == '}') body.Append('\\').Append(c);
+                else if (c > 127) body.Append(@"\u").Append(((short)c).ToString(CultureInfo.InvariantCulture)).Append('?');
+                else body.Append(c);
+            }
+            if (fonts.Count == 0) fonts.Add(document.Font);
+            StringBuilder rtf = new StringBuilder(@"{\rtf1\ansi\deff0{\fonttbl");
+            for (int i = 0; i < fonts.Count; i++) rtf.Append(@"{\f").Append(i).Append(' ').Append(fonts[i].Name).Append(";}");
+            rtf.Append(@"}{\colortbl;");
+            foreach (Color c in colors) rtf.Append(@"\red").Append(c.R).Append(@"\green").Append(c.G).Append(@"\blue").Append(c.B).Append(';');
+            return rtf.Append('}').Append(body).Append('}').ToString();
         }
 
         protected override void Dispose(bool disposing)

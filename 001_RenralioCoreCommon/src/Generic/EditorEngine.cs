@@ -849,7 +849,7 @@ namespace Renralio.Core.Common.Generic
                                 // leak into this option's text.
                                 _txContentOneAnswer.SelStart = arrLocation[i] + MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
                                 _txContentOneAnswer.SelLength = arrLocation[i + 1] - _txContentOneAnswer.SelStart;
-                                if (i < arrLocation.Length - 1)
+                                if (i < arrLocation.Length - 2)
                                 {
                                     if (arrLocationSub3[i + 1] == true)
                                     {
@@ -898,9 +898,8 @@ namespace Renralio.Core.Common.Generic
                                         else
                                         {
                                             // CorrectPos is the run of correct labels, such as
-                                            // "ac". Each "b" is removed first, which also strips
-                                            // the label "b" whenever it is marked correct.
-                                            MainContexts.TempQuestionList[idQuestion].CorrectPos = arrPos.Replace("b", "").Replace(" ", "");
+                                            // "ac".
+                                            MainContexts.TempQuestionList[idQuestion].CorrectPos = arrPos.Replace(" ", "");
                                         }
 
                                         if (MainContexts.Info.G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.TracNghiem)
@@ -1686,7 +1685,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     _txContentOneAnswer.SelStart = arrLocation[i] + MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
                                     _txContentOneAnswer.SelLength = arrLocation[i + 1] - _txContentOneAnswer.SelStart;
-                                    if (i < arrLocation.Length - 1)
+                                    if (i < arrLocation.Length - 2)
                                     {
                                         if (arrLocationSub3[i + 1] == true)
                                         {
@@ -1721,7 +1720,7 @@ namespace Renralio.Core.Common.Generic
                                             else
                                             {
                                                 MainContexts.TempQuestionList[A].CorrectPos =
-                                                    arrPos.Replace("b", "")
+                                                    arrPos
                                                          .Replace(" ", "");
                                             }
 

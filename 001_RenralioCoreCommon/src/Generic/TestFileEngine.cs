@@ -614,12 +614,12 @@ namespace Renralio.Core.Common.Generic
                             if (G_Session.OptionProperties.AutoFindQuesContent && (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, 0, 0x10) != -1))
                             {
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
-                                txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
+                                txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
                             }
                             else
                             {
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
-                                txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
                             }
                             // When AutoClearFisrtLine is set, the stem instead starts just after
                             // the first line end. Its length is corrected by the original SelStart
@@ -641,7 +641,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num18 = num18 + 1;
                                     txOneQuestionContent.SelStart = num18;
-                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - num18 + num20;
+                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - num18 + num20;
                                     // An empty or negative stem means the question has only a
                                     // first line, which is reported as an error.
                                     if (txOneQuestionContent.SelLength <= 0)
@@ -779,7 +779,7 @@ namespace Renralio.Core.Common.Generic
                                 // next label, or to the end sentinel.
                                 txAnswerQuestionContent.SelStart = list6[num30] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
                                 txAnswerQuestionContent.SelLength = list6[num30 + 1] - txAnswerQuestionContent.SelStart;
-                                if (num30 < (list6.Count - 1))
+                                if (num30 < (list6.Count - 2))
                                 {
                                     // If the next choice carries a correct or fixed marker before
                                     // its label, that marker's length is trimmed off, so it does
@@ -1127,9 +1127,8 @@ namespace Renralio.Core.Common.Generic
                             while (!flag7)
                             {
                                 subIndex++;
-                                // Stops at the last real segment. Positions.Count - 1 excludes the
-                                // end sentinel.
-                                if (subIndex >= (reportEngine.Positions.Count - 1))
+                                // Stops after the last question segment.
+                                if (subIndex >= reportEngine.Questions.Count)
                                 {
                                     flag7 = true;
                                     break;
@@ -1318,12 +1317,12 @@ namespace Renralio.Core.Common.Generic
                                 if (G_Session.OptionProperties.AutoFindQuesContent && (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, 0, 0x10) != -1))
                                 {
                                     txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
-                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
+                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
                                 }
                                 else
                                 {
                                     txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
-                                    txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                    txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
                                 }
                                 if (G_Session.OptionProperties.AutoClearFisrtLine)
                                 {
@@ -1340,7 +1339,7 @@ namespace Renralio.Core.Common.Generic
                                     {
                                         num26 = num26 + 1;
                                         txOneQuestionContent.SelStart = num26;
-                                        txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - num26 + num28;
+                                        txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - num26 + num28;
                                         str4 = txOneQuestionContent.SaveToMemoryBuffer(str4, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(str4, 5, false);
@@ -1470,7 +1469,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     txAnswerQuestionContent.SelStart = list6[num30] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
                                     txAnswerQuestionContent.SelLength = list6[num30 + 1] - txAnswerQuestionContent.SelStart;
-                                    if (num30 < (list6.Count - 1))
+                                    if (num30 < (list6.Count - 2))
                                     {
                                         if (flagArray[num30 + 1])
                                         {
@@ -2860,7 +2859,7 @@ namespace Renralio.Core.Common.Generic
                             while (!flag8)
                             {
                                 num21++;
-                                if (num21 >= (reportEngine.Positions.Count - 1))
+                                if (num21 >= reportEngine.Questions.Count)
                                 {
                                     flag8 = true;
                                     break;

@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using AxTx4oleLib;
+using Renralio.Core.Common;
+using Renralio.Core.Common.DbModal;
+using Renralio.Core.Common.Generic;
+using Renralio.Core.Common.TestFile;
+using Xunit;
+
+namespace Renralio.Tests
+{
+    public class EditorEngineTests
+    {
+        public EditorEngineTests()
+        {
+            Session.Reset();
+        }
+
+        [Fact]
+        public void CheckLogicErrorFileReadsAMultipleChoiceBank()
+        {
+            AxTXTextControl bank = Bank.Control(
+                "#Which number is even?",
+                "a. three",
+                "*b. four",
+                "@c. none of these",
+                "#Pick the colour of grass",
+                "*a. green",
+                "b. blue",
+                "#Which one is a fruit?",
+                "a. stone",
+                "b. chair",
+                "*c. apple",
+                "d. river");
+            EditorEngine engine = new EditorEngine();
+
+            bool ok = engine.CheckLogicErrorFile(bank, new AxTXTextControl(), new AxTXTextControl(), 0);
+
+            Assert.True(ok, engine.LogErr);
+            Assert.Equal(3, MainContexts.TempQuestionList.Count);
+            TempQuestionTable first = MainContexts.TempQuestionList[0];
+            Assert.Equal(3, (int)first.NAnswer);
+            Assert.Equal(". three", Text(first.Avalue1));
+            Assert.Equal(". four", Text(first.Avalue2));
+            Assert.Equal(". none of these", Text(first.Avalue3));
+            Assert.Equal(new[] { false, true, false }, new[] { first.Acorrect1, first.Acorrect2, first.Acorrect3 });
+            Assert.Equal(new[] { true, true, false }, new[] { first.FixApos1, first.FixApos2, first.FixApos3 });
+            Assert.Equal("b", first.CorrectPos);
+            Assert.Equal("Which number is even?", Text(first.Content));
+            Assert.Equal(2, (int)MainContexts.TempQuestionList[1].NAnswer);
+            Assert.True(MainContexts.TempQuestionList[1].Acorrect1);
+            Assert.Equal(4, (int)MainContexts.TempQuestionList[2].NAnswer);
+            Assert.True(MainContexts.TempQuestionList[2].Acorrect3);
+            Assert.Equal(". river", Text(MainContexts.TempQuestionList[2].Avalue4));
+        }
+
+        [Fact]
+        public void CheckLogicErrorFileRejectsAnEmptyAnswer()
+        {
+            AxTXTextControl bank = Bank.Control(
+                "#Which number is even?",
+                "a. three",
+                "*b",
+                "c. five");
+            EditorEngine engine = new EditorEngine();
+
+            Assert.False(engine.CheckLogicErrorFile(bank, new AxTXTextControl(), new AxTXTextControl(), 0));
+            Assert.Contains("empty content in answer 2", engine.LogErr);
+            Assert.Empty(MainContexts.TempQuestionList);
+        }
+
+        [Fact]
+        public void CountContentFindsMarkersThatStartALine()
+        {
+            AxTXTextControl text = Bank.Control("#one # two", "  #three", "four#");
+            int[] found = null;
+
+            Assert.True(new EditorEngine().CountContent(text, "#", ref found));
+            Assert.Equal(new[] { 0, 13, text.CtlText.Length }, found);
+
+            Assert.True(new EditorEngine().CountContent(text, "%", ref found));
+            Assert.Empty(found);
+        }
+
+        [Fact]
+        public void CheckImportFileqbtToTextEditorAppendsMultipleChoiceContents()
+        {
+            AxTXTextControl editor = Bank.Control("#First");
+            List<TestFileContent> contents = new List<TestFileContent>
+            {
+                new TestFileContent { ContentType = 1, MCType = 2, Content = Bank.Rtf("#Second") },
+                new TestFileContent { ContentType = 2, MCType = 2, Content = Bank.Rtf("#Essay") },
+                new TestFileContent { ContentType = 1, MCType = 1, AType = 2, Content = Bank.Rtf("#Skipped") },
+                new TestFileContent { ContentType = 1, MCType = 1, AType = 1, Content = Bank.Rtf("#Third") }
+            };
+
+            Assert.Equal(0, new EditorEngine().CheckImportFileqbtToTextEditor(editor, contents));
+            Assert.Equal("#First\n#Second\n#Third", editor.CtlText.TrimEnd());
+        }
+
+        private static string Text(string rtf)
+        {
+            AxTXTextControl control = new AxTXTextControl();
+            control.LoadFromMemory(rtf, 5, false);
+            return control.CtlText.Trim();
+        }
+    }
+}

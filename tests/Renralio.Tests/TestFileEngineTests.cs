@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using AxTx4oleLib;
+using Renralio.Core.Common;
+using Renralio.Core.Common.DbModal;
+using Renralio.Core.Common.Generic;
+using Renralio.Core.Common.TestFile;
+using Xunit;
+
+namespace Renralio.Tests
+{
+    public class TestFileEngineTests
+    {
+        public TestFileEngineTests()
+        {
+            Session.Reset();
+        }
+
+        [Fact]
+        public void QuestionCountCountsTheQuestionsAndTheirKinds()
+        {
+            AxTXTextControl bank = Bank.Control(
+                "#^Pick one",
+                "2615. yes",
+                "*2620. no",
+                "#~Explain why",
+                ">Because.",
+                "#&^Read the text",
+                "#$^First part",
+                "2615. one",
+                "2620. two");
+
+            ReportEngine report = (ReportEngine)Count(bank, false).Result;
+            Assert.Equal(4, report.ItemReport.NumberOfQuestion);
+            Assert.Equal(new List<int> { 0, 31, 55, 72, 106 }, report.Positions);
+
+            report = (ReportEngine)Count(bank, true).Result;
+            ItemReport items = report.ItemReport;
+            Assert.Equal(4, report.Questions.Count);
+            Assert.Equal(new long[] { 3, 1, 2, 1, 1 }, new[] { items.NumberOfMCQuestion, items.NumberOfUnMCQuestion, items.NumberOfShortQuestion, items.NumberOfLongQuestion, items.NumberOfSubQuestion });
+            Assert.Equal(new[] { 1, 1, 2, 0 }, new[] { report.Questions[0].TestFileContent.Type, report.Questions[1].TestFileContent.Type, report.Questions[2].TestFileContent.Type, report.Questions[3].TestFileContent.Type });
+            Assert.Equal(2, report.Questions[1].TestFileContent.ContentType);
+        }
+
+        [Fact]
+        public void ABankWithoutStartMarkersIsCancelledWithAnError()
+        {
+            RenralioCompletedEventArgs result = Count(Bank.Control("Just some text", "with no question"), false);
+
+            Assert.True(result.Cancelled);
+            Assert.NotNull(result.Error);
+            Assert.Null(result.Result);
+        }
+
+        [Fact]
+        public void GetQuestionsReadsTheChosenEssayQuestions()
+        {
+            AxTXTextControl bank = Bank.Control(
+                "#~Name a river",
+                ">The Mekong.",
+                "#~Name a mountain",
+                ">Fansipan.",
+                "#~Name a city",
+                ">Hue.");
+            TestFileEngine engine = new TestFileEngine();
+            ReportEngine report = (ReportEngine)Count(bank, true).Result;
+
+            List<QuestionPosition> picked = engine.GetRandomQuestionList(report.Positions, 2);
+            report = engine.MappingPosition(report, picked);
+            List<TempQuestionTable> rows = (List<TempQuestionTable>)Run(done => engine.QuestionCountCompleting += done,
+                () => engine.GetQuestions(bank, new AxTXTextControl(), new AxTXTextControl(), report)).Result;
+
+            Assert.Equal(2, rows.Count);
+            Assert.NotEqual(picked[0].StartPos, picked[1].StartPos);
+            for (int i = 0; i < 2; i++)
+            {
+                bank.SelStart = picked[i].StartPos;
+                string question = bank.CtlText.Substring(picked[i].StartPos, picked[i].LengthPosition);
+                Assert.Contains(Text(rows[i].Content), question);
+                Assert.Contains(Text(rows[i].Answer), question);
+                Assert.Equal(2, (int)rows[i].ContentType);
+            }
+        }
+
+        [Fact]
+        public void GetQuestionsReadsMultipleChoiceAnswersWithTheirFlags()
+        {
+            MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.StartAnswerChar = "2615";
+            AxTXTextControl bank = Bank.Control(
+                "#Pick the even one",
+                "2615. three",
+                "*2620. four",
+                "@2625. five",
+                "#Pick the odd one",
+                "*2615. seven",
+                "2620. eight");
+            TestFileEngine engine = new TestFileEngine();
+            ReportEngine report = (ReportEngine)Count(bank, true).Result;
+
+            List<TempQuestionTable> rows = (List<TempQuestionTable>)Run(done => engine.QuestionCountCompleting += done,
+                () => engine.GetQuestions(bank, new AxTXTextControl(), new AxTXTextControl(), report)).Result;
+
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(3, (int)rows[0].NAnswer);
+            Assert.Equal(new[] { ". three", ". four", ". five" }, new[] { Text(rows[0].Avalue1), Text(rows[0].Avalue2), Text(rows[0].Avalue3) });
+            Assert.Equal(new[] { false, true, false }, new[] { rows[0].Acorrect1, rows[0].Acorrect2, rows[0].Acorrect3 });
+            Assert.Equal(new[] { true, true, false }, new[] { rows[0].FixApos1, rows[0].FixApos2, rows[0].FixApos3 });
+            Assert.Equal("Pick the even one", Text(rows[0].Content));
+            Assert.Equal(2, (int)rows[1].NAnswer);
+            Assert.True(rows[1].Acorrect1);
+            Assert.Equal(". eight", Text(rows[1].Avalue2));
+        }
+
+        private static RenralioCompletedEventArgs Count(AxTXTextControl bank, bool isSplitCategory)
+        {
+            TestFileEngine engine = new TestFileEngine();
+            return Run(done => engine.QuestionCountCompleting += done,
+                () => engine.QuestionCount(bank, new AxTXTextControl(), isSplitCategory));
+        }
+
+        /// <summary>
+        /// Starts the engine's work and waits for its completion event, raised on its own thread.
+        /// </summary>
+        internal static RenralioCompletedEventArgs Run(Action<TestFileEngine.QuestionCountCompleted> subscribe, Action start)
+        {
+            RenralioCompletedEventArgs result = null;
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                subscribe((sender, e) => { result = e; done.Set(); });
+                start();
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "the engine never completed");
+            }
+            return result;
+        }
+
+        internal static string Text(string rtf)
+        {
+            AxTXTextControl control = new AxTXTextControl();
+            control.LoadFromMemory(rtf, 5, false);
+            return control.CtlText.Trim();
+        }
+    }
+}
