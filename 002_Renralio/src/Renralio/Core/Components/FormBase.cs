@@ -132,7 +132,7 @@ namespace Renralio.Core.Components
             {
                 if (strMid(FilePath.Trim(), lenOfPath - 1, 1) == @"\")
                 {
-                    return strLeft(FilePath.Trim(), lenOfPath - 2);
+                    return strLeft(FilePath.Trim(), lenOfPath - 1);
                 }
             }
             return FilePath;
@@ -161,7 +161,7 @@ namespace Renralio.Core.Components
         {
             string textval = string.Empty;
             int returnValue = 0;
-            foreach (Match item in System.Text.RegularExpressions.Regex.Matches(value.Trim(), @"|[0-9]{1,val}|-|.|"))
+            foreach (Match item in System.Text.RegularExpressions.Regex.Matches(value.Trim(), @"^-?[0-9]+"))
             {
                 textval += item.ToString();
             }

@@ -10,15 +10,15 @@ using DevExpress.XtraLayout.Utils;
 using Renralio.Core.Common;
 using System.ComponentModel;
 using System.Diagnostics;
-using Renralio.Core.ExcelHelper.HSSF.UserModel;
+using NPOI.HSSF.UserModel;
 using RENRALIO.Utils;
 using Renralio.Core.Common.Generic;
 using Renralio.Core.Common.TestFile;
 using Renralio.Core.Common.DbModal;
 using System.Threading;
-using Renralio.Core.ExcelHelper.SS.UserModel;
-using Renralio.Core.ExcelHelper.HSSF.Util;
-using Renralio.Core.ExcelHelper.SS.Util;
+using NPOI.SS.UserModel;
+using NPOI.HSSF.Util;
+using NPOI.SS.Util;
 using Renralio.Core.Extra.UserControls;
 
 namespace Renralio.Core.Extra
@@ -98,7 +98,7 @@ namespace Renralio.Core.Extra
         private BackgroundWorker GenerateTestFileEngine;
         private TestFileOption TestFileOption;
         private SpecialOption SpecialOption;
-        private Renralio.Core.ExcelHelper.HSSF.UserModel.HSSFWorkbook hssfworkbook;
+        private NPOI.HSSF.UserModel.HSSFWorkbook hssfworkbook;
         private Renralio.Core.Common.TestFile.ReportEngine reportEngine;
         /// <summary>
         /// These delegates exist only to re-send handlers to the UI thread with Invoke.
@@ -1180,6 +1180,11 @@ namespace Renralio.Core.Extra
 
         private void engine_QuestionCountCompleted(object sender, RenralioCompletedEventArgs e)
         {
+            if (InvokeRequired)
+            {
+                this.Invoke(new TestFileEngine.QuestionCountCompleted(engine_QuestionCountCompleted), new object[] { sender, e });
+                return;
+            }
             try
             {
                 // This first call re-enables the inputs, so each failure path below disables
@@ -1399,6 +1404,11 @@ namespace Renralio.Core.Extra
 
         private void engine_QuestionCountCompleting(object sender, RenralioCompletedEventArgs e)
         {
+            if (InvokeRequired)
+            {
+                this.Invoke(new TestFileEngine.QuestionCountCompleted(engine_QuestionCountCompleting), new object[] { sender, e });
+                return;
+            }
             if (!e.Cancelled)
             {
                 List<TempQuestionTable> listResult = (List<TempQuestionTable>)e.Result;
@@ -1675,21 +1685,21 @@ namespace Renralio.Core.Extra
                         // hssfworkbook must be assigned before any call to
                         // getCellStyle_DestinationFile, which adds its styles to this workbook.
                         hssfworkbook = new HSSFWorkbook();
-                        Renralio.Core.ExcelHelper.HPSF.DocumentSummaryInformation dsi = Renralio.Core.ExcelHelper.HPSF.PropertySetFactory.CreateDocumentSummaryInformation();
+                        NPOI.HPSF.DocumentSummaryInformation dsi = NPOI.HPSF.PropertySetFactory.CreateDocumentSummaryInformation();
                         dsi.Company = "Phần mềm trộn đề thi trắc nghiệm";
                         hssfworkbook.DocumentSummaryInformation = dsi;
-                        Renralio.Core.ExcelHelper.HPSF.SummaryInformation si = Renralio.Core.ExcelHelper.HPSF.PropertySetFactory.CreateSummaryInformation();
+                        NPOI.HPSF.SummaryInformation si = NPOI.HPSF.PropertySetFactory.CreateSummaryInformation();
                         si.Subject = "Đáp án các đề thi trắc nghiệm";
                         hssfworkbook.SummaryInformation = si;
 
-                        Renralio.Core.ExcelHelper.SS.UserModel.Sheet sheet1 = hssfworkbook.CreateSheet("Đáp án");
-                        Renralio.Core.ExcelHelper.SS.UserModel.Row excelRow = sheet1.CreateRow(0);
+                        NPOI.SS.UserModel.ISheet sheet1 = hssfworkbook.CreateSheet("Đáp án");
+                        NPOI.SS.UserModel.IRow excelRow = sheet1.CreateRow(0);
                         excelRow.HeightInPoints = 30;
-                        Renralio.Core.ExcelHelper.SS.UserModel.Cell cell = excelRow.CreateCell(0);
+                        NPOI.SS.UserModel.ICell cell = excelRow.CreateCell(0);
                         cell.SetCellValue("BẢNG ĐÁP ÁN CÁC ĐỀ THI");
-                        Renralio.Core.ExcelHelper.SS.UserModel.CellStyle cellStyle = hssfworkbook.CreateCellStyle();
-                        cellStyle.Alignment = Renralio.Core.ExcelHelper.SS.UserModel.HorizontalAlignment.CENTER;
-                        Renralio.Core.ExcelHelper.SS.UserModel.Font cellFont = hssfworkbook.CreateFont();
+                        NPOI.SS.UserModel.ICellStyle cellStyle = hssfworkbook.CreateCellStyle();
+                        cellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                        NPOI.SS.UserModel.IFont cellFont = hssfworkbook.CreateFont();
                         cellFont.FontName = "Tahoma";
                         // Font height is in twentieths of a point, so 20 * 20 = 400 gives 20 pt.
                         // Likewise 16 * 16 = 256 gives 12.8 pt and 14 * 14 = 196 gives 9.8 pt
@@ -1703,22 +1713,22 @@ namespace Renralio.Core.Extra
                         {
                             // With fewer than five variants the title still spans columns 0 to 5,
                             // six cells. With 3 variants the data reaches only column 3.
-                            sheet1.AddMergedRegion(new Renralio.Core.ExcelHelper.SS.Util.CellRangeAddress(0, 0, 0, 5));
+                            sheet1.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(0, 0, 0, 5));
                         }
                         else
                         {
                             // From five variants on, the title spans columns 0 to Count + 1. With
                             // 8 variants that is columns 0 to 9, while the data ends at column 8.
-                            sheet1.AddMergedRegion(new Renralio.Core.ExcelHelper.SS.Util.CellRangeAddress(0, 0, 0, e.TestFiles.Count + 1));
+                            sheet1.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(0, 0, 0, e.TestFiles.Count + 1));
                         }
 
-                        Renralio.Core.ExcelHelper.SS.UserModel.Row excelRow1 = sheet1.CreateRow(1);
+                        NPOI.SS.UserModel.IRow excelRow1 = sheet1.CreateRow(1);
                         excelRow1.HeightInPoints = 30;
-                        Renralio.Core.ExcelHelper.SS.UserModel.Cell cell1 = excelRow1.CreateCell(0);
+                        NPOI.SS.UserModel.ICell cell1 = excelRow1.CreateCell(0);
                         cell1.SetCellValue("Câu hỏi");
-                        Renralio.Core.ExcelHelper.SS.UserModel.CellStyle cellStyle1 = getCellStyle_DestinationFile();
-                        cellStyle1.Alignment = Renralio.Core.ExcelHelper.SS.UserModel.HorizontalAlignment.CENTER;
-                        Renralio.Core.ExcelHelper.SS.UserModel.Font cellFont1 = hssfworkbook.CreateFont();
+                        NPOI.SS.UserModel.ICellStyle cellStyle1 = getCellStyle_DestinationFile();
+                        cellStyle1.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                        NPOI.SS.UserModel.IFont cellFont1 = hssfworkbook.CreateFont();
                         cellFont1.FontName = "Tahoma";
                         cellFont1.FontHeight = 16 * 16;
                         cellStyle1.SetFont(cellFont1);
@@ -1726,22 +1736,22 @@ namespace Renralio.Core.Extra
 
                         // The "Câu hỏi" header covers rows 1 and 2 of column 0, beside both the
                         // variant header row and the file-name row.
-                        sheet1.AddMergedRegion(new Renralio.Core.ExcelHelper.SS.Util.CellRangeAddress(1, 2, 0, 0));
+                        sheet1.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(1, 2, 0, 0));
 
-                        Renralio.Core.ExcelHelper.SS.UserModel.Row excelRow2 = sheet1.GetRow(1);
+                        NPOI.SS.UserModel.IRow excelRow2 = sheet1.GetRow(1);
                         excelRow2.HeightInPoints = 30;
-                        Renralio.Core.ExcelHelper.SS.UserModel.Cell cell2 = excelRow2.CreateCell(1);
+                        NPOI.SS.UserModel.ICell cell2 = excelRow2.CreateCell(1);
                         cell2.SetCellValue("Mã đề thi");
-                        Renralio.Core.ExcelHelper.SS.UserModel.CellStyle cellStyle2 = getCellStyle_DestinationFile();
-                        cellStyle2.Alignment = Renralio.Core.ExcelHelper.SS.UserModel.HorizontalAlignment.CENTER;
-                        Renralio.Core.ExcelHelper.SS.UserModel.Font cellFont2 = hssfworkbook.CreateFont();
+                        NPOI.SS.UserModel.ICellStyle cellStyle2 = getCellStyle_DestinationFile();
+                        cellStyle2.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                        NPOI.SS.UserModel.IFont cellFont2 = hssfworkbook.CreateFont();
                         cellFont2.FontName = "Tahoma";
                         cellFont2.FontHeight = 14 * 14;
                         cellStyle2.SetFont(cellFont2);
                         cell2.CellStyle = cellStyle2;
 
                         // The "Mã đề thi" header spans one column per variant, columns 1 to Count.
-                        sheet1.AddMergedRegion(new Renralio.Core.ExcelHelper.SS.Util.CellRangeAddress(1, 1, 1, e.TestFiles.Count));
+                        sheet1.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(1, 1, 1, e.TestFiles.Count));
 
 
                         // The key is saved next to the variant files. With the default prefix it
@@ -1759,18 +1769,18 @@ namespace Renralio.Core.Extra
                         for (int j = 0; j < e.TestFiles.Count; j++)
                         {
                             //Tạo header
-                            Renralio.Core.ExcelHelper.SS.UserModel.Row excelRow3 = sheet1.GetRow(2) ?? sheet1.CreateRow(2);
+                            NPOI.SS.UserModel.IRow excelRow3 = sheet1.GetRow(2) ?? sheet1.CreateRow(2);
                             excelRow3.CreateCell(j + 1).SetCellValue(e.TestFiles[j].NameTestfile);
                             excelRow3.GetCell(j + 1).CellStyle = getCellStyle_DestinationFile();
 
                             // Set STT Files
-                            Renralio.Core.ExcelHelper.SS.UserModel.Row excelRow4 = sheet1.GetRow(1) ?? sheet1.CreateRow(1);
+                            NPOI.SS.UserModel.IRow excelRow4 = sheet1.GetRow(1) ?? sheet1.CreateRow(1);
                             (excelRow4.GetCell(j + 1) ?? excelRow4.CreateCell(j + 1)).CellStyle = getCellStyle_DestinationFile();
 
                             for (int i = 0; i < e.TestFiles[j].Questions.Count; i++)
                             {
-                                Renralio.Core.ExcelHelper.SS.UserModel.Row excelRow5 = sheet1.GetRow(i + 3);
-                                if (excelRow5 == null) excelRow5 = sheet1.CreateRow(j + 3);
+                                NPOI.SS.UserModel.IRow excelRow5 = sheet1.GetRow(i + 3);
+                                if (excelRow5 == null) excelRow5 = sheet1.CreateRow(i + 3);
 
                                 string str = string.Empty;
                                 // ContentType 1 gives the correct letters and 2 gives the plain
@@ -1912,19 +1922,19 @@ namespace Renralio.Core.Extra
         /// Called without an argument, each call adds a new style to hssfworkbook. Passing a style
         /// applies the borders to that style instead.
         /// </summary>
-        private Renralio.Core.ExcelHelper.SS.UserModel.CellStyle getCellStyle_DestinationFile(Renralio.Core.ExcelHelper.SS.UserModel.CellStyle cellStyle = null)
+        private NPOI.SS.UserModel.ICellStyle getCellStyle_DestinationFile(NPOI.SS.UserModel.ICellStyle cellStyle = null)
         {
             if (cellStyle == null)
                 cellStyle = hssfworkbook.CreateCellStyle();
 
-            cellStyle.BorderBottom = Renralio.Core.ExcelHelper.SS.UserModel.CellBorderType.THIN;
-            cellStyle.BottomBorderColor = HSSFColor.BLUE.index;
-            cellStyle.BorderTop = Renralio.Core.ExcelHelper.SS.UserModel.CellBorderType.THIN;
-            cellStyle.TopBorderColor = HSSFColor.BLUE.index;
-            cellStyle.BorderLeft = Renralio.Core.ExcelHelper.SS.UserModel.CellBorderType.THIN;
-            cellStyle.LeftBorderColor = HSSFColor.BLUE.index;
-            cellStyle.BorderRight = Renralio.Core.ExcelHelper.SS.UserModel.CellBorderType.THIN;
-            cellStyle.RightBorderColor = HSSFColor.BLUE.index;
+            cellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            cellStyle.BottomBorderColor = HSSFColor.Blue.Index;
+            cellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+            cellStyle.TopBorderColor = HSSFColor.Blue.Index;
+            cellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            cellStyle.LeftBorderColor = HSSFColor.Blue.Index;
+            cellStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            cellStyle.RightBorderColor = HSSFColor.Blue.Index;
             return cellStyle;
         }
 

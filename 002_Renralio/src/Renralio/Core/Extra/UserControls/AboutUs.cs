@@ -88,15 +88,14 @@ namespace Renralio.Core.Extra.UserControls
 
         private void CloseButton_Click(object sender, System.EventArgs e)
         {
-            // Stop the sound first, while the scrolling control still exists. Disposing the parent
-            // form also disposes this control and its children.
+            // Stop the sound first, then close the dialog that hosts this panel.
             scrolling.SoundStop();
 
             // ParentForm is null when the panel is not hosted on a form. Then the sound stops and
             // nothing closes.
             if (base.ParentForm != null)
             {
-                base.ParentForm.Dispose();
+                base.ParentForm.Close();
             }
         }
 

@@ -1,0 +1,128 @@
+using System.Globalization;
+using System.Text;
+using AxTx4oleLib;
+using Renralio.Core.Common.DbModal;
+
+namespace Renralio.Core.Common.TestFile
+{
+    /// <summary>
+    /// Writes a test into a text control: its headings as OptionInfo's print flags say, the
+    /// questions numbered from 1 with their answers lettered A to I, and, when asked, the answers
+    /// of the test after the questions.
+    /// </summary>
+    public static class TestFilePrintPreview
+    {
+        public enum TypePrintQuestionEnum
+        {
+            Question,
+            No
+        }
+
+        public enum TypePrintAnswerEnum
+        {
+            No
+        }
+
+        /// <summary>
+        /// The table layout the caller asks for; the printed tests hold no tables.
+        /// </summary>
+        public static int TableID;
+
+        /// <summary>
+        /// The answers of the test are built in answerControl and follow the questions in
+        /// testControl when typePrintQuestion is Question. isPreview is not read: the program has
+        /// no print preview.
+        /// </summary>
+        public static void PrintTestFile(TestFileInfo testFile, ref AxTXTextControl testControl, ref AxTXTextControl answerControl,
+            TypePrintQuestionEnum typePrintQuestion, TypePrintAnswerEnum typePrintAnswer, bool isPreview)
+        {
+            OptionInfo option = testFile.OptionInfo;
+            if (option.isSchoolNamePrint) AppendLine(testControl, option.SchoolName);
+            if (option.isTeacherPrint) AppendLine(testControl, option.TeacherName);
+            if (option.isHeaderPrint) AppendLine(testControl, option.HeaderText);
+            AppendLine(testControl, option.TestName);
+            answerControl.ResetContents();
+            AppendLine(answerControl, "ĐÁP ÁN");
+            int number = 0;
+            foreach (TempQuestionTable question in testFile.Questions)
+            {
+                if (question.Complexity == 2)
+                {
+                    AppendRtf(testControl, question.Content);
+                    continue;
+                }
+                number++;
+                string title = string.Format(CultureInfo.InvariantCulture, "Câu {0}. ", number);
+                Append(testControl, Rtf(title), false);
+                AppendRtf(testControl, question.Content);
+                string correct = string.Empty;
+                for (int i = 0; question.ContentType == 1 && i < (question.NAnswer ?? 0) && i < 9; i++)
+                {
+                    string letter = ((char)('A' + i)).ToString();
+                    Append(testControl, Rtf(letter), false);
+                    AppendRtf(testControl, Avalue(question, i));
+                    if (Acorrect(question, i)) correct += (correct.Length == 0 ? "" : ",") + letter;
+                }
+                Append(answerControl, Rtf(title + correct), false);
+                AppendRtf(answerControl, question.ContentType == 1 ? null : question.Answer);
+            }
+            if (option.isFooterPrint) AppendLine(testControl, option.FooterText);
+            if (typePrintQuestion == TypePrintQuestionEnum.Question)
+            {
+                AppendRtf(testControl, answerControl.SaveToMemoryBuffer(string.Empty, 5, false).ToString());
+            }
+        }
+
+        private static void AppendLine(AxTXTextControl control, string text)
+        {
+            if (!string.IsNullOrEmpty(text)) AppendRtf(control, Rtf(text));
+        }
+
+        /// <summary>
+        /// Appends RTF and ends the paragraph it leaves open.
+        /// </summary>
+        private static void AppendRtf(AxTXTextControl control, string rtf)
+        {
+            Append(control, rtf, true);
+        }
+
+        private static void Append(AxTXTextControl control, string rtf, bool endLine)
+        {
+            if (!string.IsNullOrEmpty(rtf))
+            {
+                control.SelStart = control.CtlText.Length;
+                control.LoadFromMemory(rtf, 5, true);
+            }
+            if (endLine && !control.CtlText.EndsWith("\n"))
+            {
+                control.SelStart = control.CtlText.Length;
+                control.LoadFromMemory(Rtf("\n"), 5, true);
+            }
+        }
+
+        private static string Rtf(string text)
+        {
+            StringBuilder rtf = new StringBuilder(@"{\rtf1\ansi{\fonttbl{\f0 Times New Roman;}}\f0\fs24 ");
+            foreach (char c in text)
+            {
+                if (c == '\n') rtf.Append(@"\par ");
+                else if (c == '\\' || c == '{' || c == '}') rtf.Append('\\').Append(c);
+                else if (c > 127) rtf.Append(@"\u").Append((int)(short)c).Append('?');
+                else rtf.Append(c);
+            }
+            return rtf.Append('}').ToString();
+        }
+
+        private static string Avalue(TempQuestionTable q, int slot)
+        {
+            string[] values = { q.Avalue1, q.Avalue2, q.Avalue3, q.Avalue4, q.Avalue5, q.Avalue6, q.Avalue7, q.Avalue8, q.Avalue9 };
+            return values[slot];
+        }
+
+        private static bool Acorrect(TempQuestionTable q, int slot)
+        {
+            bool[] flags = { q.Acorrect1, q.Acorrect2, q.Acorrect3, q.Acorrect4, q.Acorrect5, q.Acorrect6, q.Acorrect7, q.Acorrect8, q.Acorrect9 };
+            return flags[slot];
+        }
+    }
+}
