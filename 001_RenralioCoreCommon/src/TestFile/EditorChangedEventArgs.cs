@@ -8,8 +8,6 @@ namespace Renralio.Core.Common.TestFile
     /// </summary>
     public sealed class EditorChangedEventArgs : RenralioChangedEventArgs
     {
-        private string bd;
-
         /// <summary>
         /// Constructor.
         /// </summary>
@@ -57,8 +55,8 @@ namespace Renralio.Core.Common.TestFile
         /// </summary>
         public string Title
         {
-            get { return this.bd; }
-            set { this.bd = value; }
+            get { return base.Title; }
+            set { base.Title = value; }
         }
 
         #endregion
