@@ -108,7 +108,8 @@ namespace Renralio.Tests
             Assert.Equal(new[] { true, true, false }, new[] { rows[0].FixApos1, rows[0].FixApos2, rows[0].FixApos3 });
             Assert.Equal("Pick the even one", Text(rows[0].Content));
             Assert.Equal(2, (int)rows[1].NAnswer);
-            Assert.True(rows[1].Acorrect1);
+            Assert.Equal("Pick the odd one", Text(rows[1].Content));
+            Assert.Equal(new[] { true, false }, new[] { rows[1].Acorrect1, rows[1].Acorrect2 });
             Assert.Equal(". eight", Text(rows[1].Avalue2));
         }
 

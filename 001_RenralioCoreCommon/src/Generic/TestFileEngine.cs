@@ -593,6 +593,12 @@ namespace Renralio.Core.Common.Generic
                                     return;
                                 }
                             }
+                            // A correct or fixed mark before the first label belongs to the
+                            // first answer, not to the stem.
+                            while ((list2[0] > 0) && ((txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TrueAnswerChar, list2[0] - 1, 0x10) == (list2[0] - 1)) || (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar, list2[0] - 1, 0x10) == (list2[0] - 1))))
+                            {
+                                list2[0]--;
+                            }
                             // The answer block starts at the first label. Its length is taken as
                             // list2[1] - (list2[0] + 1), where list2[1] is the next match or the
                             // end sentinel. Example: labels at 200 and 260 give a 59-character
