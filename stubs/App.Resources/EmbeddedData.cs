@@ -1,6 +1,7 @@
 // Stand-in for the rest of the program's hidden-string runtime (the partial class
 // App.Resources.EmbeddedData and StreamCache), which can't be had. It is compiled into the program.
-// Nothing is decoded: bz(n) and GetString(n) hand back the number n as text.
+// Nothing is decoded: bz(n) and GetString(n) hand back the number n as text, and fe reads a
+// resource stream as a.f.af does.
 using System.Globalization;
 using System.IO;
 
@@ -26,12 +27,7 @@ namespace App.Resources
         /// </summary>
         internal static byte[] fe(Stream stream)
         {
-            if (stream == null) return null;
-            using (MemoryStream copy = new MemoryStream())
-            {
-                stream.CopyTo(copy);
-                return copy.ToArray();
-            }
+            return a.f.af(stream);
         }
     }
 }

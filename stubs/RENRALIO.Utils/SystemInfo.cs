@@ -29,7 +29,10 @@ namespace RENRALIO.Utils.Net
 
         public static string GetWanIp()
         {
-            IPAddress address = Dns.GetHostAddresses(Dns.GetHostName())
+            IPAddress address = NetworkInterface.GetAllNetworkInterfaces()
+                .Where(n => n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                .SelectMany(n => n.GetIPProperties().UnicastAddresses)
+                .Select(u => u.Address)
                 .FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork);
             return (address ?? IPAddress.Loopback).ToString();
         }
