@@ -183,7 +183,7 @@ namespace Renralio.Core.Common
         /// <summary>
         /// One answer slot of a question: its text, correct flag, fixed flag and pair value.
         /// </summary>
-        private sealed class Answer
+        internal sealed class Answer
         {
             public string Avalue;
             public bool Acorrect;

@@ -86,7 +86,7 @@ namespace AxTx4oleLib
         {
             lock (document)
             {
-                bool rtf = format == 5 || (data ?? string.Empty).TrimStart().StartsWith(@"{\rtf", StringComparison.Ordinal);
+                bool rtf = format == 5;
                 if (atSelection)
                 {
                     SelectDocumentRange();

@@ -29,8 +29,8 @@ namespace Renralio.Core.Common.TestFile
         public static int TableID;
 
         /// <summary>
-        /// The answers of the test are built in answerControl and follow the questions in
-        /// testControl when typePrintQuestion is Question. isPreview is not read: the program has
+        /// When typePrintQuestion is Question, the answers of the test are built in answerControl
+        /// and follow the questions in testControl. isPreview is not read: the program has
         /// no print preview.
         /// </summary>
         public static void PrintTestFile(TestFileInfo testFile, ref AxTXTextControl testControl, ref AxTXTextControl answerControl,
@@ -41,8 +41,9 @@ namespace Renralio.Core.Common.TestFile
             if (option.isTeacherPrint) AppendLine(testControl, option.TeacherName);
             if (option.isHeaderPrint) AppendLine(testControl, option.HeaderText);
             AppendLine(testControl, option.TestName);
+            bool printAnswers = typePrintQuestion == TypePrintQuestionEnum.Question;
             answerControl.ResetContents();
-            AppendLine(answerControl, "ĐÁP ÁN");
+            if (printAnswers) AppendLine(answerControl, "ĐÁP ÁN");
             int number = 0;
             foreach (TempQuestionTable question in testFile.Questions)
             {
@@ -59,15 +60,19 @@ namespace Renralio.Core.Common.TestFile
                 for (int i = 0; question.ContentType == 1 && i < (question.NAnswer ?? 0) && i < 9; i++)
                 {
                     string letter = ((char)('A' + i)).ToString();
+                    Engine.Answer answer = Engine.Answer.Read(question, i);
                     Append(testControl, Rtf(letter), false);
-                    AppendRtf(testControl, Avalue(question, i));
-                    if (Acorrect(question, i)) correct += (correct.Length == 0 ? "" : ",") + letter;
+                    AppendRtf(testControl, answer.Avalue);
+                    if (answer.Acorrect) correct += (correct.Length == 0 ? "" : ",") + letter;
                 }
-                Append(answerControl, Rtf(title + correct), false);
-                AppendRtf(answerControl, question.ContentType == 1 ? null : question.Answer);
+                if (printAnswers)
+                {
+                    Append(answerControl, Rtf(title + correct), false);
+                    AppendRtf(answerControl, question.ContentType == 1 ? null : question.Answer);
+                }
             }
             if (option.isFooterPrint) AppendLine(testControl, option.FooterText);
-            if (typePrintQuestion == TypePrintQuestionEnum.Question)
+            if (printAnswers)
             {
                 AppendRtf(testControl, answerControl.SaveToMemoryBuffer(string.Empty, 5, false).ToString());
             }
@@ -111,18 +116,6 @@ namespace Renralio.Core.Common.TestFile
                 else rtf.Append(c);
             }
             return rtf.Append('}').ToString();
-        }
-
-        private static string Avalue(TempQuestionTable q, int slot)
-        {
-            string[] values = { q.Avalue1, q.Avalue2, q.Avalue3, q.Avalue4, q.Avalue5, q.Avalue6, q.Avalue7, q.Avalue8, q.Avalue9 };
-            return values[slot];
-        }
-
-        private static bool Acorrect(TempQuestionTable q, int slot)
-        {
-            bool[] flags = { q.Acorrect1, q.Acorrect2, q.Acorrect3, q.Acorrect4, q.Acorrect5, q.Acorrect6, q.Acorrect7, q.Acorrect8, q.Acorrect9 };
-            return flags[slot];
         }
     }
 }
