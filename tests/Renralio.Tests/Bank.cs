@@ -4,7 +4,8 @@ using AxTx4oleLib;
 namespace Renralio.Tests
 {
     /// <summary>
-    /// Builds question banks as RTF, one paragraph a line, and loads them into text controls.
+    /// Builds question banks as RTF, one paragraph a line, loads them into text controls, and reads
+    /// stored RTF values back as text.
     /// </summary>
     internal static class Bank
     {
@@ -29,6 +30,16 @@ namespace Renralio.Tests
             AxTXTextControl control = new AxTXTextControl();
             control.LoadFromMemory(Rtf(lines), 5, false);
             return control;
+        }
+
+        /// <summary>
+        /// The plain text of a stored RTF value, trimmed.
+        /// </summary>
+        public static string Text(string rtf)
+        {
+            AxTXTextControl control = new AxTXTextControl();
+            control.LoadFromMemory(rtf, 5, false);
+            return control.CtlText.Trim();
         }
     }
 }

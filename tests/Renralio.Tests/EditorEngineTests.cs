@@ -39,18 +39,18 @@ namespace Renralio.Tests
             Assert.Equal(3, MainContexts.TempQuestionList.Count);
             TempQuestionTable first = MainContexts.TempQuestionList[0];
             Assert.Equal(3, (int)first.NAnswer);
-            Assert.Equal(". three", Text(first.Avalue1));
-            Assert.Equal(". four", Text(first.Avalue2));
-            Assert.Equal(". none of these", Text(first.Avalue3));
+            Assert.Equal(". three", Bank.Text(first.Avalue1));
+            Assert.Equal(". four", Bank.Text(first.Avalue2));
+            Assert.Equal(". none of these", Bank.Text(first.Avalue3));
             Assert.Equal(new[] { false, true, false }, new[] { first.Acorrect1, first.Acorrect2, first.Acorrect3 });
             Assert.Equal(new[] { true, true, false }, new[] { first.FixApos1, first.FixApos2, first.FixApos3 });
             Assert.Equal("b", first.CorrectPos);
-            Assert.Equal("Which number is even?", Text(first.Content));
+            Assert.Equal("Which number is even?", Bank.Text(first.Content));
             Assert.Equal(2, (int)MainContexts.TempQuestionList[1].NAnswer);
             Assert.True(MainContexts.TempQuestionList[1].Acorrect1);
             Assert.Equal(4, (int)MainContexts.TempQuestionList[2].NAnswer);
             Assert.True(MainContexts.TempQuestionList[2].Acorrect3);
-            Assert.Equal(". river", Text(MainContexts.TempQuestionList[2].Avalue4));
+            Assert.Equal(". river", Bank.Text(MainContexts.TempQuestionList[2].Avalue4));
         }
 
         [Fact]
@@ -95,13 +95,6 @@ namespace Renralio.Tests
 
             Assert.Equal(0, new EditorEngine().CheckImportFileqbtToTextEditor(editor, contents));
             Assert.Equal("#First\n#Second\n#Third", editor.CtlText.TrimEnd());
-        }
-
-        private static string Text(string rtf)
-        {
-            AxTXTextControl control = new AxTXTextControl();
-            control.LoadFromMemory(rtf, 5, false);
-            return control.CtlText.Trim();
         }
     }
 }

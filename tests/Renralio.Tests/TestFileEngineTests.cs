@@ -77,8 +77,8 @@ namespace Renralio.Tests
             {
                 bank.SelStart = picked[i].StartPos;
                 string question = bank.CtlText.Substring(picked[i].StartPos, picked[i].LengthPosition);
-                Assert.Contains(Text(rows[i].Content), question);
-                Assert.Contains(Text(rows[i].Answer), question);
+                Assert.Contains(Bank.Text(rows[i].Content), question);
+                Assert.Contains(Bank.Text(rows[i].Answer), question);
                 Assert.Equal(2, (int)rows[i].ContentType);
             }
         }
@@ -103,14 +103,14 @@ namespace Renralio.Tests
 
             Assert.Equal(2, rows.Count);
             Assert.Equal(3, (int)rows[0].NAnswer);
-            Assert.Equal(new[] { ". three", ". four", ". five" }, new[] { Text(rows[0].Avalue1), Text(rows[0].Avalue2), Text(rows[0].Avalue3) });
+            Assert.Equal(new[] { ". three", ". four", ". five" }, new[] { Bank.Text(rows[0].Avalue1), Bank.Text(rows[0].Avalue2), Bank.Text(rows[0].Avalue3) });
             Assert.Equal(new[] { false, true, false }, new[] { rows[0].Acorrect1, rows[0].Acorrect2, rows[0].Acorrect3 });
             Assert.Equal(new[] { true, true, false }, new[] { rows[0].FixApos1, rows[0].FixApos2, rows[0].FixApos3 });
-            Assert.Equal("Pick the even one", Text(rows[0].Content));
+            Assert.Equal("Pick the even one", Bank.Text(rows[0].Content));
             Assert.Equal(2, (int)rows[1].NAnswer);
-            Assert.Equal("Pick the odd one", Text(rows[1].Content));
+            Assert.Equal("Pick the odd one", Bank.Text(rows[1].Content));
             Assert.Equal(new[] { true, false }, new[] { rows[1].Acorrect1, rows[1].Acorrect2 });
-            Assert.Equal(". eight", Text(rows[1].Avalue2));
+            Assert.Equal(". eight", Bank.Text(rows[1].Avalue2));
         }
 
         private static RenralioCompletedEventArgs Count(AxTXTextControl bank, bool isSplitCategory)
@@ -133,13 +133,6 @@ namespace Renralio.Tests
                 Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)), "the engine never completed");
             }
             return result;
-        }
-
-        internal static string Text(string rtf)
-        {
-            AxTXTextControl control = new AxTXTextControl();
-            control.LoadFromMemory(rtf, 5, false);
-            return control.CtlText.Trim();
         }
     }
 }
