@@ -79,11 +79,12 @@ namespace Renralio.Core.Common
         }
 
         /// <summary>
-        /// A shuffled copy of the test's questions. mixQuestions shuffles the questions, a group
-        /// moving with its sub-questions; mixAnswers shuffles each multiple-choice question's
-        /// answers that are not fixed in place, each keeping its correct flag and pair value.
+        /// A shuffled copy of the test's questions. Each multiple-choice question's answers that
+        /// are not fixed in place move, each keeping its correct flag and pair value; when
+        /// mixCorrectAnswers (cbMoTron) is false the correct answers keep their places too.
+        /// mixQuestions (cbXaoTron) shuffles the questions, a group moving with its sub-questions.
         /// </summary>
-        public static List<TempQuestionTable> MixerTestFile(TestFileInfo testFile, bool mixQuestions, bool mixAnswers)
+        public static List<TempQuestionTable> MixerTestFile(TestFileInfo testFile, bool mixCorrectAnswers, bool mixQuestions)
         {
             List<List<TempQuestionTable>> units = Units(ObjectCopier.Clone(testFile.Questions));
             if (mixQuestions)
@@ -95,14 +96,11 @@ namespace Renralio.Core.Common
             {
                 questions.AddRange(unit);
             }
-            if (mixAnswers)
+            foreach (TempQuestionTable question in questions)
             {
-                foreach (TempQuestionTable question in questions)
+                if (question.ContentType == 1 && question.NAnswer > 1)
                 {
-                    if (question.ContentType == 1 && question.NAnswer > 1)
-                    {
-                        MixAnswers(question);
-                    }
+                    MixAnswers(question, mixCorrectAnswers);
                 }
             }
             return questions;
@@ -143,7 +141,7 @@ namespace Renralio.Core.Common
             return units;
         }
 
-        private static void MixAnswers(TempQuestionTable question)
+        private static void MixAnswers(TempQuestionTable question, bool mixCorrectAnswers)
         {
             int count = Math.Min((int)question.NAnswer, 9);
             List<Answer> answers = new List<Answer>();
@@ -151,7 +149,7 @@ namespace Renralio.Core.Common
             for (int i = 0; i < count; i++)
             {
                 answers.Add(Answer.Read(question, i));
-                if (answers[i].FixApos) free.Add(i);
+                if (answers[i].FixApos && (mixCorrectAnswers || !answers[i].Acorrect)) free.Add(i);
             }
             List<int> order = new List<int>(free);
             Shuffle(order);
@@ -166,7 +164,7 @@ namespace Renralio.Core.Common
             }
         }
 
-        private static void Shuffle<T>(List<T> items)
+        internal static void Shuffle<T>(List<T> items)
         {
             lock (random)
             {

@@ -48,26 +48,25 @@ namespace Renralio.Tests
             HashSet<string> orders = new HashSet<string>();
             for (int i = 0; i < 40; i++)
             {
-                List<TempQuestionTable> mixed = Engine.MixerTestFile(test, true, false);
+                List<TempQuestionTable> mixed = Engine.MixerTestFile(test, true, true);
                 List<string> names = mixed.Select(q => q.QName).ToList();
                 orders.Add(string.Join(",", names));
                 Assert.Equal(6, mixed.Count);
                 Assert.Equal(new[] { "g", "g.1", "g.2" }, names.Skip(names.IndexOf("g")).Take(3));
                 Assert.DoesNotContain(mixed, q => test.Questions.Contains(q));
-                Assert.Equal("q1a", mixed.Single(q => q.QName == "q1").Avalue1);
             }
             Assert.True(orders.Count > 1);
             Assert.Equal(new[] { "q1", "g", "g.1", "g.2", "q2", "q3" }, test.Questions.Select(q => q.QName));
         }
 
         [Fact]
-        public void MixingAnswersKeepsFixedAnswersAndCarriesFlagsAlong()
+        public void MixingAnswersKeepsFixedAndOptionallyCorrectAnswersAndCarriesFlagsAlong()
         {
             TestFileInfo test = new TestFileInfo { Questions = new List<TempQuestionTable> { Question("q") } };
             HashSet<string> orders = new HashSet<string>();
             for (int i = 0; i < 40; i++)
             {
-                TempQuestionTable q = Engine.MixerTestFile(test, false, true)[0];
+                TempQuestionTable q = Engine.MixerTestFile(test, true, false)[0];
                 string[] values = { q.Avalue1, q.Avalue2, q.Avalue3 };
                 bool[] correct = { q.Acorrect1, q.Acorrect2, q.Acorrect3 };
                 string[] pairs = { q.Pvalue1, q.Pvalue2, q.Pvalue3 };
@@ -83,6 +82,18 @@ namespace Renralio.Tests
                 Assert.Equal(((char)('a' + System.Array.IndexOf(values, "qb"))).ToString(), q.CorrectPos);
             }
             Assert.True(orders.Count > 1);
+
+            // Without mixing the correct answers they keep their places too.
+            orders.Clear();
+            for (int i = 0; i < 20; i++)
+            {
+                TempQuestionTable q = Engine.MixerTestFile(test, false, false)[0];
+                Assert.Equal(new[] { "qb", "qd" }, new[] { q.Avalue2, q.Avalue4 });
+                Assert.True(q.Acorrect2);
+                Assert.Equal("b", q.CorrectPos);
+                orders.Add(q.Avalue1 + "," + q.Avalue2 + "," + q.Avalue3);
+            }
+            Assert.Contains("qc,qb,qa", orders);
         }
     }
 }

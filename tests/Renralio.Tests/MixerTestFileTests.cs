@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AxTx4oleLib;
@@ -136,6 +137,34 @@ namespace Renralio.Tests
                 string right = Regex.Match(text, @"\n([A-D])\. right Q" + question.Groups[2].Value + "\n").Groups[1].Value;
                 Assert.Contains("Câu " + question.Groups[1].Value + ". " + right + "\n", answers);
             }
+        }
+
+        [Fact]
+        public void WithoutShufflingQuestionsEveryTestKeepsOneOrderButShufflesItsAnswers()
+        {
+            Open(WriteBank());
+            Screen.Find<TextEdit>(panel, "txtTestTo").Text = "3";
+            Screen.Find<RadioGroup>(panel, "cbXaoTron").EditValue = false;
+            ui.Answer = DialogResult.No;
+
+            Screen.Find<SimpleButton>(panel, "btnDelete").PerformClick();
+            ui.Pump(() => ui.Said("Đã tạo xong"));
+
+            HashSet<string> orders = new HashSet<string>();
+            int moved = 0;
+            for (int n = 1; n <= 3; n++)
+            {
+                string text = Read(Path.Combine(folder, "De_thi_" + n + ".rtf"));
+                string order = "";
+                foreach (Match question in Regex.Matches(text, @"Câu \d\. Question number (\d)"))
+                {
+                    order += question.Groups[1].Value;
+                    if (!Regex.IsMatch(text, @"\nB\. right Q" + question.Groups[1].Value + "\n")) moved++;
+                }
+                orders.Add(order);
+            }
+            Assert.Single(orders);
+            Assert.True(moved > 0);
         }
 
         private static string Read(string path)
