@@ -30,7 +30,7 @@ namespace AxTx4oleLib
         public int SelStart
         {
             get { return selStart; }
-            set { selStart = Math.Max(0, value); selLength = 0; }
+            set { selStart = Math.Max(0, value); }
         }
 
         public int SelLength

@@ -113,6 +113,33 @@ namespace Renralio.Tests
             Assert.Equal(". eight", Bank.Text(rows[1].Avalue2));
         }
 
+        [Fact]
+        public void GetQuestionsReadsAGroupsSubQuestionsWithoutTheirMarks()
+        {
+            MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.StartAnswerChar = "2615";
+            AxTXTextControl bank = Bank.Control(
+                "#&^Đọc đoạn văn sau: Hà Nội là thủ đô, Huế là cố đô.",
+                "#$^Thủ đô là gì?",
+                "*2615. Hà Nội",
+                "2620. Huế",
+                "#$^Cố đô là gì?",
+                "2615. Hà Nội",
+                "*2620. Huế");
+            TestFileEngine engine = new TestFileEngine();
+            ReportEngine report = (ReportEngine)Count(bank, true).Result;
+
+            RenralioCompletedEventArgs result = Run(done => engine.QuestionCountCompleting += done,
+                () => engine.GetQuestions(bank, new AxTXTextControl(), new AxTXTextControl(), report));
+
+            Assert.Null(result.Error);
+            List<TempQuestionTable> rows = (List<TempQuestionTable>)result.Result;
+            Assert.Equal(3, rows.Count);
+            Assert.Equal(2, (int)rows[0].Complexity);
+            Assert.Equal(new[] { "Thủ đô là gì?", "Cố đô là gì?" }, new[] { Bank.Text(rows[1].Content), Bank.Text(rows[2].Content) });
+            Assert.Equal(new[] { ". Hà Nội", ". Huế" }, new[] { Bank.Text(rows[1].Avalue1), Bank.Text(rows[1].Avalue2) });
+            Assert.Equal(new[] { true, false, false, true }, new[] { rows[1].Acorrect1, rows[1].Acorrect2, rows[2].Acorrect1, rows[2].Acorrect2 });
+        }
+
         private static RenralioCompletedEventArgs Count(AxTXTextControl bank, bool isSplitCategory)
         {
             TestFileEngine engine = new TestFileEngine();
