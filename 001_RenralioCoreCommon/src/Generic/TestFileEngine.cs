@@ -1806,12 +1806,12 @@ namespace Renralio.Core.Common.Generic
                             if (G_Session.OptionProperties.AutoFindQuesContent && (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.DKQuesContentChar, 0, 0x10) != -1))
                             {
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.DKQuesContentChar.Length;
-                                txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - G_Session.OptionProperties.TextEditorChar.DKQuesContentChar.Length;
+                                txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - G_Session.OptionProperties.TextEditorChar.DKQuesContentChar.Length;
                             }
                             else
                             {
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
-                                txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
                             }
                             if (G_Session.OptionProperties.AutoClearFisrtLine)
                             {
@@ -1828,7 +1828,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num24 = num24 + 1;
                                     txOneQuestionContent.SelStart = num24;
-                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - num24 + num27;
+                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - num24 + num27;
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
@@ -2201,12 +2201,12 @@ namespace Renralio.Core.Common.Generic
                             if (G_Session.OptionProperties.AutoFindQuesContent && (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.CDQuesContentChar, 0, 0x10) != -1))
                             {
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.CDQuesContentChar.Length;
-                                txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - G_Session.OptionProperties.TextEditorChar.CDQuesContentChar.Length;
+                                txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - G_Session.OptionProperties.TextEditorChar.CDQuesContentChar.Length;
                             }
                             else
                             {
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
-                                txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
                             }
                             if (G_Session.OptionProperties.AutoClearFisrtLine)
                             {
@@ -2223,7 +2223,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num25 = num25 + 1;
                                     txOneQuestionContent.SelStart = num25;
-                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - num25 + num29;
+                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - num25 + num29;
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9076), Convert.ToString(i + 1))), true));
