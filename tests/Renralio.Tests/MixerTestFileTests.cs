@@ -167,6 +167,35 @@ namespace Renralio.Tests
             Assert.True(moved > 0);
         }
 
+        [Fact]
+        public void FillInAndMatchingQuestionsArePrintedWithTheirAnswers()
+        {
+            string bank = Path.Combine(folder, "bank.rtf");
+            File.WriteAllText(bank, Bank.Rtf("#`Hà Nội là ___ của Việt Nam.", "2615. thủ đô",
+                "#|Nối cột", "2615. Hà Nội", "2615. thủ đô", "2620. Huế", "2620. cố đô"));
+            Open(bank);
+            Screen.Find<CheckEdit>(panel, "checkAutoColorText").Checked = false;
+            Screen.Find<TextEdit>(panel, "txtTestTo").Text = "1";
+            Screen.Find<RadioGroup>(panel, "cbMenuOut").EditValue = false;
+            ui.Answer = DialogResult.No;
+
+            Screen.Find<SimpleButton>(panel, "btnDelete").PerformClick();
+            ui.Pump(() => ui.Said("Đã tạo xong"));
+
+            string text = Read(Path.Combine(folder, "De_thi_1.rtf"));
+            int split = text.IndexOf("ĐÁP ÁN", StringComparison.Ordinal);
+            string test = text.Substring(0, split), answers = text.Substring(split);
+            string fillIn = Regex.Match(test, @"Câu (\d)\. Hà Nội là ___ của Việt Nam\.\n").Groups[1].Value;
+            string matching = Regex.Match(test, @"Câu (\d)\. Nối cột\n").Groups[1].Value;
+            Assert.Equal(new[] { "1", "2" }, new[] { fillIn, matching }.OrderBy(x => x));
+            Assert.Contains("\nA. Hà Nội\nB. Huế\n", test);
+            string capital = Regex.Match(test, @"\n(\d)\. thủ đô\n").Groups[1].Value;
+            string oldCapital = Regex.Match(test, @"\n(\d)\. cố đô\n").Groups[1].Value;
+            Assert.Equal(new[] { "1", "2" }, new[] { capital, oldCapital }.OrderBy(x => x));
+            Assert.Contains("Câu " + matching + ". A-" + capital + ", B-" + oldCapital + "\n", answers);
+            Assert.Contains("Câu " + fillIn + ". 1. thủ đô\n", answers);
+        }
+
         private static string Read(string path)
         {
             AxTXTextControl control = new AxTXTextControl();

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using AxTx4oleLib;
@@ -7,8 +8,8 @@ namespace Renralio.Core.Common.TestFile
 {
     /// <summary>
     /// Writes a test into a text control: its headings as OptionInfo's print flags say, the
-    /// questions numbered from 1 with their answers lettered A to I, and, when asked, the answers
-    /// of the test after the questions.
+    /// questions numbered from 1 with their answers lettered A to I (a matching question's right
+    /// items numbered from 1), and, when asked, the answers of the test after the questions.
     /// </summary>
     public static class TestFilePrintPreview
     {
@@ -57,13 +58,29 @@ namespace Renralio.Core.Common.TestFile
                 Append(testControl, Rtf(title), false);
                 AppendRtf(testControl, question.Content);
                 string correct = string.Empty;
-                for (int i = 0; question.ContentType == 1 && i < (question.NAnswer ?? 0) && i < 9; i++)
+                int count = System.Math.Min((int)(question.NAnswer ?? 0), 9);
+                // A matching question's right items are numbered in a shuffled order.
+                List<int> order = new List<int>();
+                for (int i = 0; i < count; i++) order.Add(i);
+                if (question.ContentType == 4) Engine.Shuffle(order);
+                for (int i = 0; (question.ContentType == 1 || question.ContentType == 4) && i < count; i++)
                 {
                     string letter = ((char)('A' + i)).ToString();
                     Engine.Answer answer = Engine.Answer.Read(question, i);
                     Append(testControl, Rtf(letter), false);
                     AppendRtf(testControl, answer.Avalue);
-                    if (answer.Acorrect) correct += (correct.Length == 0 ? "" : ",") + letter;
+                    if (question.ContentType == 4) correct += (i == 0 ? "" : ", ") + letter + "-" + Number(order.IndexOf(i));
+                    else if (answer.Acorrect) correct += (correct.Length == 0 ? "" : ",") + letter;
+                }
+                for (int i = 0; question.ContentType == 4 && i < count; i++)
+                {
+                    Append(testControl, Rtf(Number(i)), false);
+                    AppendRtf(testControl, Engine.Answer.Read(question, order[i]).Pvalue);
+                }
+                // A fill-in question's answers are plain text.
+                for (int i = 0; question.ContentType == 3 && i < count; i++)
+                {
+                    correct += (i == 0 ? "" : "; ") + Number(i) + Engine.Answer.Read(question, i).Avalue;
                 }
                 if (printAnswers)
                 {
@@ -76,6 +93,11 @@ namespace Renralio.Core.Common.TestFile
             {
                 AppendRtf(testControl, answerControl.SaveToMemoryBuffer(string.Empty, 5, false).ToString());
             }
+        }
+
+        private static string Number(int index)
+        {
+            return (index + 1).ToString(CultureInfo.InvariantCulture);
         }
 
         private static void AppendLine(AxTXTextControl control, string text)
