@@ -95,11 +95,7 @@ namespace Renralio.Tests
                 "#Pick the odd one",
                 "*2615. seven",
                 "2620. eight");
-            TestFileEngine engine = new TestFileEngine();
-            ReportEngine report = (ReportEngine)Count(bank, true).Result;
-
-            List<TempQuestionTable> rows = (List<TempQuestionTable>)Run(done => engine.QuestionCountCompleting += done,
-                () => engine.GetQuestions(bank, new AxTXTextControl(), new AxTXTextControl(), report)).Result;
+            List<TempQuestionTable> rows = (List<TempQuestionTable>)GetQuestions(bank).Result;
 
             Assert.Equal(2, rows.Count);
             Assert.Equal(3, (int)rows[0].NAnswer);
@@ -125,11 +121,7 @@ namespace Renralio.Tests
                 "#$^Cố đô là gì?",
                 "2615. Hà Nội",
                 "*2620. Huế");
-            TestFileEngine engine = new TestFileEngine();
-            ReportEngine report = (ReportEngine)Count(bank, true).Result;
-
-            RenralioCompletedEventArgs result = Run(done => engine.QuestionCountCompleting += done,
-                () => engine.GetQuestions(bank, new AxTXTextControl(), new AxTXTextControl(), report));
+            RenralioCompletedEventArgs result = GetQuestions(bank);
 
             Assert.Null(result.Error);
             List<TempQuestionTable> rows = (List<TempQuestionTable>)result.Result;
@@ -138,6 +130,17 @@ namespace Renralio.Tests
             Assert.Equal(new[] { "Thủ đô là gì?", "Cố đô là gì?" }, new[] { Bank.Text(rows[1].Content), Bank.Text(rows[2].Content) });
             Assert.Equal(new[] { ". Hà Nội", ". Huế" }, new[] { Bank.Text(rows[1].Avalue1), Bank.Text(rows[1].Avalue2) });
             Assert.Equal(new[] { true, false, false, true }, new[] { rows[1].Acorrect1, rows[1].Acorrect2, rows[2].Acorrect1, rows[2].Acorrect2 });
+        }
+
+        /// <summary>
+        /// Counts the bank and reads all its questions in bank order.
+        /// </summary>
+        private static RenralioCompletedEventArgs GetQuestions(AxTXTextControl bank)
+        {
+            TestFileEngine engine = new TestFileEngine();
+            ReportEngine report = (ReportEngine)Count(bank, true).Result;
+            return Run(done => engine.QuestionCountCompleting += done,
+                () => engine.GetQuestions(bank, new AxTXTextControl(), new AxTXTextControl(), report));
         }
 
         private static RenralioCompletedEventArgs Count(AxTXTextControl bank, bool isSplitCategory)
