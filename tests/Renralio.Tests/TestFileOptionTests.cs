@@ -1,3 +1,5 @@
+using System.Net;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Renralio.Core.Common;
@@ -17,8 +19,13 @@ namespace Renralio.Tests
             option.InitData(new OptionInfo());
             OptionInfo handedBack = null;
             option.OnProgressChanged += (sender, e) => handedBack = ((RenralioChangedEventArgs)e).UserState as OptionInfo;
+            using (HttpListener listener = new HttpListener())
+            using (Ui ui = new Ui { Answer = DialogResult.No })
             using (FormDialog dialog = new FormDialog(option, DialogSize.Standard600x400))
             {
+                listener.Prefixes.Add("http://localhost:8732/contact/");
+                listener.Start();
+                Task received = Task.Run(() => listener.GetContext().Response.Close());
                 dialog.Show();
                 Screen.Find<TextEdit>(option, "tbTestName").Text = "Kiểm tra 15 phút";
                 Screen.Find<TextEdit>(option, "tbHeaderText").Text = "Năm học 2026";
@@ -28,6 +35,8 @@ namespace Renralio.Tests
                 Screen.Find<SimpleButton>(option, "okButton").PerformClick();
 
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.True(ui.Said("Gửi tên giáo viên"));
+                Assert.False(received.Wait(500));
             }
             Assert.Equal("Kiểm tra 15 phút", handedBack.TestName);
             Assert.Equal("Năm học 2026", handedBack.HeaderText);

@@ -889,6 +889,8 @@ namespace Renralio.Core.Extra
             {
                 try
                 {
+                    int gradeMax = Convert.ToInt32(txtGradeMax.EditValue);
+                    int duration = Convert.ToInt32(spinEdit1.EditValue);
                     ParaInfo.TestName = tbTestName.Text;
                     ParaInfo.Description = tbDescription.Text;
                     ParaInfo.HeaderText = tbHeaderText.Text;
@@ -896,8 +898,8 @@ namespace Renralio.Core.Extra
                     ParaInfo.SchoolName = tbSchoolName.Text;
                     ParaInfo.TeacherName = tbTeacherName.Text;
 
-                    ParaInfo.GradeMax = Convert.ToInt32(txtGradeMax.EditValue);
-                    ParaInfo.Duration = Convert.ToInt32(spinEdit1.EditValue);
+                    ParaInfo.GradeMax = gradeMax;
+                    ParaInfo.Duration = duration;
 
                     ParaInfo.isFooterPrint = cbFooterPrint.Checked;
                     ParaInfo.isHeaderPrint = cbHeaderPrint.Checked;
@@ -916,7 +918,13 @@ namespace Renralio.Core.Extra
                         {
                         }
 
-                        if (RENRALIO.Utils.Net.ExternalIp.IsConnectedToInternet())
+                        // The teacher's details leave this machine only when the user agrees.
+                        if (RENRALIO.Utils.Net.ExternalIp.IsConnectedToInternet()
+                            && XtraMessageBox.Show(
+                                 "Gửi tên giáo viên, tên trường, e-mail và thông tin đề thi cho nhà phát triển?"
+                                , "Thông báo"
+                                , System.Windows.Forms.MessageBoxButtons.YesNo
+                                , System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                         {
                             string externalIP = RENRALIO.Utils.Net.ExternalIp.GetWanIp();
                             Contact contact = new Contact();
