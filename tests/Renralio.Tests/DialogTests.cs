@@ -40,6 +40,16 @@ namespace Renralio.Tests
         }
 
         [Fact]
+        public void ADialogAskedToShowOnTheTaskbarDoesSo()
+        {
+            using (FormDialog dialog = new FormDialog(new ContactUs(), DialogSize.Standard600x400, true))
+            {
+                Assert.True(dialog.ShowIconOnTaskbar);
+                Assert.True(dialog.ShowInTaskbar);
+            }
+        }
+
+        [Fact]
         public void ContactUsSendDeliversTheFieldsToTheContactService()
         {
             ContactUs contact = new ContactUs();

@@ -117,6 +117,7 @@ namespace Renralio.Core.Components
 
             ShowIconOnTaskbar = showIconOnTaskbar;
             this.showIconOnTaskbar = showIconOnTaskbar;
+            this.ShowInTaskbar = showIconOnTaskbar;
             // The switch gives the same sizes as the three-argument constructor, so a change to
             // one preset belongs in both.
             switch (dialogSize)
@@ -211,7 +212,7 @@ namespace Renralio.Core.Components
         public bool ShowIconOnTaskbar
         {
             get { return showIconOnTaskbar; }
-            set { showIconOnTaskbar = false; }
+            set { showIconOnTaskbar = value; }
         }
 
         /// <summary>
