@@ -64,7 +64,14 @@ namespace Renralio.Tests
         [Fact]
         public void OpeningABankCountsItsQuestions()
         {
-            Open(WriteBank());
+            string bank = WriteBank();
+            Screen.Find<ButtonEdit>(panel, "txtFileSource").Enabled = false;
+            Screen.Find<BackgroundWorker>(panel, "OpenFileEngine").RunWorkerAsync(bank + ".missing");
+            ui.Pump(() => ui.Messages.Count > 0, 10);
+            Assert.Contains("bank.rtf.missing", ui.Messages[0]);
+            Assert.True(Screen.Find<ButtonEdit>(panel, "txtFileSource").Enabled);
+
+            Open(bank);
 
             Assert.Contains("Đã đọc xong ngân hàng đề thi, tổng số câu hỏi: 6", ui.Messages);
             Assert.Equal(6, panel.ReportEngine.ItemReport.NumberOfQuestion);

@@ -1106,10 +1106,16 @@ namespace Renralio.Core.Extra
         {
 
             // Once the source file is loaded, counting its questions starts here. A cancelled or
-            // failed load skips counting.
+            // failed load skips counting; a failed one shows its error and frees the inputs.
             if (!e.Cancelled)
             {
-                if (e.Error == null)
+                if (e.Error != null)
+                {
+                    OpenFileEngine_StartStopWaitting(false, string.Empty, false);
+                    btnDelete.Enabled = false;
+                    XtraMessageBox.Show(e.Error.GetBaseException().Message);
+                }
+                else
                 {
                     TestFileEngine engine = new TestFileEngine();
                     engine.QuestionCountCompleting += new TestFileEngine.QuestionCountCompleted(engine_QuestionCountCompleted);
@@ -1233,6 +1239,12 @@ namespace Renralio.Core.Extra
 
         private void GenerateTestFileEngine_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                OpenFileEngine_StartStopWaitting(false, string.Empty, false);
+                XtraMessageBox.Show(e.Error.Message);
+                return;
+            }
             engine_TestFileEngineChanged(this, new EditorChangedEventArgs(0, "Đang xuất các tập tin đề thi..."));
             // AllowAnswerPrint is the inverse of ExportAnswer. When the answer key is exported,
             // the variants are printed with TypePrintQuestionEnum.No and the spreadsheet is
@@ -1867,9 +1879,11 @@ namespace Renralio.Core.Extra
                                             // RichTextBox strips the formatting. Assigning text
                                             // that is not valid RTF to Rtf throws
                                             // ArgumentException.
-                                            RichTextBox rBox = new RichTextBox();
-                                            rBox.Rtf = e.TestFiles[j].Questions[i].Answer;
-                                            str = rBox.Text;
+                                            using (RichTextBox rBox = new RichTextBox())
+                                            {
+                                                rBox.Rtf = e.TestFiles[j].Questions[i].Answer;
+                                                str = rBox.Text;
+                                            }
                                         }
                                         break;
                                     case 3:
@@ -1887,7 +1901,7 @@ namespace Renralio.Core.Extra
                                 excelRow5.GetCell(j + 1).CellStyle = getCellStyle_DestinationFile();
                             }
 
-                            sheet1.AutoSizeColumn(j);
+                            sheet1.AutoSizeColumn(j + 1);
                         }
 
                         writeExcelToFile(pathDes);
@@ -1986,7 +2000,7 @@ namespace Renralio.Core.Extra
                 }
                 else
                 {
-                    folder.SelectedPath = Application.ExecutablePath;
+                    folder.SelectedPath = Application.StartupPath;
                 }
 
                 if (folder.ShowDialog() == DialogResult.OK)
@@ -2022,14 +2036,18 @@ namespace Renralio.Core.Extra
 
         private void btnContactUs_Click(object sender, EventArgs e)
         {
-            FormDialog dialogResult = new FormDialog(new UserControls.ContactUs(), DialogSize.Standard600x400);
-            dialogResult.ShowDialog();
+            using (FormDialog dialogResult = new FormDialog(new UserControls.ContactUs(), DialogSize.Standard600x400))
+            {
+                dialogResult.ShowDialog();
+            }
         }
 
         private void btnAboutUs_Click(object sender, EventArgs e)
         {
-            FormDialog dialogResult = new FormDialog(new UserControls.AboutUs(), DialogSize.Standard600x400);
-            dialogResult.ShowDialog();
+            using (FormDialog dialogResult = new FormDialog(new UserControls.AboutUs(), DialogSize.Standard600x400))
+            {
+                dialogResult.ShowDialog();
+            }
         }
         #endregion
     }
