@@ -116,9 +116,9 @@ namespace Movie_Cast
         private void resize_BtClose(object sender, EventArgs e)
         {
             txtCredits.Location = new Point((this.Width - txtCredits.Width) / 2, txtCredits.Location.Y);
-            // The box is recentred horizontally, e.g. (548 - 223) / 2 = 162. The restart Y comes
-            // from this control's own Location, not the text box.
-            scrollStart = new Point(txtCredits.Location.X, this.Location.Y);
+            // The box is recentred horizontally, e.g. (548 - 223) / 2 = 162. The credits restart
+            // just below this control's bottom edge.
+            scrollStart = new Point(txtCredits.Location.X, this.Height);
         }
 
         private void autoSizeChanged_Scrolling(object sender, EventArgs e)

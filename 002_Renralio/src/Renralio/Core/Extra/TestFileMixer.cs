@@ -78,9 +78,12 @@ namespace Renralio.Core.Extra
                 // always get a refresh. Exceptions are swallowed.
                 if (isNewUser)
                 {
-                    if (new FormDialog(new ContactUs(), DialogSize.Standard600x400).ShowDialog() != DialogResult.OK)
+                    using (FormDialog contactDialog = new FormDialog(new ContactUs(), DialogSize.Standard600x400))
                     {
-                        Common.Engine.UpdateData();
+                        if (contactDialog.ShowDialog() != DialogResult.OK)
+                        {
+                            Common.Engine.UpdateData();
+                        }
                     }
                 }
                 else

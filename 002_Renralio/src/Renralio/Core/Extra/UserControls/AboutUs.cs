@@ -103,6 +103,7 @@ namespace Renralio.Core.Extra.UserControls
         {
             // The website hyperlink uses the same index 341, so change both together.
             Process process = Process.Start(EmbeddedData.GetString(341));
+            if (process != null) process.Dispose();
         }
 
         private void CompanyHyperLink_Click(object sender, System.EventArgs e)
@@ -110,11 +111,13 @@ namespace Renralio.Core.Extra.UserControls
             // Process.Start passes the string to the shell, which opens it with the registered
             // handler.
             Process process = Process.Start(EmbeddedData.GetString(370));
+            if (process != null) process.Dispose();
         }
 
         private void WebsiteHyperLink_Click(object sender, System.EventArgs e)
         {
             Process process = Process.Start(EmbeddedData.GetString(341));
+            if (process != null) process.Dispose();
         }
 
         #endregion
