@@ -69,6 +69,25 @@ namespace Renralio.Tests
         }
 
         [Fact]
+        public void CheckLogicErrorFileReadsNineOptionsAndAGroup()
+        {
+            AxTXTextControl bank = Bank.Control(
+                "#Pick the last letter", "a. one", "b. two", "c. three", "d. four", "e. five",
+                "f. six", "g. seven", "h. eight", "*i. nine",
+                "#&^Read: Hanoi is the capital, Hue the old capital.",
+                "#$^Which is the capital?",
+                "*a. Hanoi",
+                "b. Hue");
+            EditorEngine engine = new EditorEngine();
+
+            Assert.True(engine.CheckLogicErrorFile(bank, new AxTXTextControl(), new AxTXTextControl(), 0), engine.LogErr);
+            Assert.Equal(9, (int)MainContexts.TempQuestionList[0].NAnswer);
+            Assert.Equal(". nine", Bank.Text(MainContexts.TempQuestionList[0].Avalue9));
+            Assert.True(MainContexts.TempQuestionList[0].Acorrect9);
+            Assert.Equal(". Hue", Bank.Text(MainContexts.TempQuestionList[2].Avalue2));
+        }
+
+        [Fact]
         public void CountContentFindsMarkersThatStartALine()
         {
             AxTXTextControl text = Bank.Control("#one # two", "  #three", "four#");
