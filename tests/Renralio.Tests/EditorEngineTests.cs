@@ -88,6 +88,21 @@ namespace Renralio.Tests
         }
 
         [Fact]
+        public void CheckLogicErrorFileClearsTheFirstLineOfALongEssay()
+        {
+            MainContexts.Info.G_Session.OptionProperties.AutoClearFisrtLine = true;
+            AxTXTextControl bank = Bank.Control(
+                "#&~Part one",
+                "Hanoi is the capital.",
+                "#$~Which city is the capital?",
+                ">Hanoi.");
+            EditorEngine engine = new EditorEngine();
+
+            Assert.True(engine.CheckLogicErrorFile(bank, new AxTXTextControl(), new AxTXTextControl(), 0), engine.LogErr);
+            Assert.Equal("Hanoi is the capital.", Bank.Text(MainContexts.TempQuestionList[0].Content));
+        }
+
+        [Fact]
         public void CountContentFindsMarkersThatStartALine()
         {
             AxTXTextControl text = Bank.Control("#one # two", "  #three", "four#");

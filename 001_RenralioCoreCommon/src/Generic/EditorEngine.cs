@@ -3347,10 +3347,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     LocationPos1 = LocationPos1 + 1;
                                     _txContentOneQuestion.SelStart = LocationPos1;
-                                    // arrLocation here still holds offsets from an earlier
-                                    // question, because no search was done for this one.
-                                    _txContentOneQuestion.SelLength = arrLocation[0] - MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length - LocationPos1 +
-                                                                              LocationPos3;
+                                    _txContentOneQuestion.SelLength = _txContentOneQuestion.CtlText.Length - _txContentOneQuestion.SelStart;
                                     if (_txContentOneQuestion.SelLength <= 0)
                                     {
                                         LogErr = "IGNOREERROR: Fail to create file because Question number " +
