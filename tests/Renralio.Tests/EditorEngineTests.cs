@@ -48,6 +48,8 @@ namespace Renralio.Tests
             Assert.Equal("Which number is even?", Bank.Text(first.Content));
             Assert.Equal(2, (int)MainContexts.TempQuestionList[1].NAnswer);
             Assert.True(MainContexts.TempQuestionList[1].Acorrect1);
+            Assert.Equal("a", MainContexts.TempQuestionList[1].CorrectPos);
+            Assert.Equal("Pick the colour of grass", Bank.Text(MainContexts.TempQuestionList[1].Content));
             Assert.Equal(4, (int)MainContexts.TempQuestionList[2].NAnswer);
             Assert.True(MainContexts.TempQuestionList[2].Acorrect3);
             Assert.Equal(". river", Bank.Text(MainContexts.TempQuestionList[2].Avalue4));
@@ -85,6 +87,8 @@ namespace Renralio.Tests
             Assert.Equal(". nine", Bank.Text(MainContexts.TempQuestionList[0].Avalue9));
             Assert.True(MainContexts.TempQuestionList[0].Acorrect9);
             Assert.Equal(". Hue", Bank.Text(MainContexts.TempQuestionList[2].Avalue2));
+            Assert.Equal("a", MainContexts.TempQuestionList[2].CorrectPos);
+            Assert.Equal("Which is the capital?", Bank.Text(MainContexts.TempQuestionList[2].Content));
         }
 
         [Fact]
