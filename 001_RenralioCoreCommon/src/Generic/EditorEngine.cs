@@ -1258,12 +1258,10 @@ namespace Renralio.Core.Common.Generic
 
                                 //Check loai cau hoi
                                 _txContentOneQuestion.SelStart = 0;
-                                // arrPos2 still holds the previous offsets and is used as the Find
-                                // start, not reset to 0. NumLine also keeps its last value when no
-                                // break is found.
-                                arrPos2[0] = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), arrPos2[0], 16);
+                                // NumLine keeps its last value when no break is found.
+                                arrPos2[0] = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), 0, 16);
                                 _txContentOneQuestion.SelStart = 0;
-                                arrPos2[1] = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), arrPos2[1], 16);
+                                arrPos2[1] = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), 0, 16);
                                 if (arrPos2[0] > 0)
                                 {
                                     NumLine = arrPos2[0];
@@ -3488,9 +3486,9 @@ namespace Renralio.Core.Common.Generic
 
                                 //Check loai cau hoi
                                 _txContentOneQuestion.SelStart = 0;
-                                arrPos2[0] = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), arrPos2[0], 16);
+                                arrPos2[0] = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), 0, 16);
                                 _txContentOneQuestion.SelStart = 0;
-                                arrPos2[1] = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), arrPos2[1], 16);
+                                arrPos2[1] = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), 0, 16);
                                 if (arrPos2[0] > 0)
                                 {
                                     NumLine = arrPos2[0];
