@@ -99,6 +99,7 @@ namespace Renralio.Core.Common.Generic
             if (!IsBusy)
                 return;
             _cancel = true;
+            CancellationPending = true;
         }
 
         public void RunWorkerAsync()
