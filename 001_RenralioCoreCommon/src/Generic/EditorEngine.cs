@@ -3514,7 +3514,7 @@ namespace Renralio.Core.Common.Generic
                                 if (CountContent(_txContentOneQuestion, MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar, ref arrLocation) == false)
                                 {
                                     LogErr = "IGNOREERROR: Wrong type of content is answers in question number " +
-                                             Convert.ToString(idQuestion + 1);
+                                             Convert.ToString(A + 1);
                                     MainContexts.TempQuestionList =
                                                    new List<TempQuestionTable>();
                                     return false;
@@ -3522,7 +3522,7 @@ namespace Renralio.Core.Common.Generic
                                 if (arrLocation.Length == 0)
                                 {
                                     LogErr = "IGNOREERROR: Fail to create file because Question number " +
-                                             Convert.ToString(idQuestion + 1) +
+                                             Convert.ToString(A + 1) +
                                              " is wrong content of line 5!!!";
                                     MainContexts.TempQuestionList =
                                                    new List<TempQuestionTable>();
