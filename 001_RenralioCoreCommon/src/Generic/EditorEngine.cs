@@ -2598,11 +2598,19 @@ namespace Renralio.Core.Common.Generic
                                 }
                             }
 
+                            // A question with only one hit of the first label has no pair for
+                            // it and is rejected.
+                            if (arrLocation.Length < 3)
+                            {
+                                LogErr = "Error CapDoi file in question number " +
+                                         Convert.ToString(idQuestion + 1);
+                                MainContexts.TempQuestionList =
+                                        new List<TempQuestionTable>();
+                                return false;
+                            }
                             _txContentOneQuestion.SelStart = arrLocation[0];
                             // Matching pairs use arrLocation[2] as the block end, so the block
-                            // covers the first two label hits. A question with only one label hit
-                            // reads the sentinel at index 1 and then index 2, which is past the
-                            // array.
+                            // covers the first two label hits.
                             _txContentOneQuestion.SelLength = (arrLocation[2] - (arrLocation[0] + 1));
                             strUnicode = _txContentOneQuestion.SaveToMemoryBuffer(strUnicode, 5, true).ToString();
                             _txContentOneAnswer.ResetContents();
