@@ -28,6 +28,13 @@ namespace Renralio.Tests
         }
 
         [Fact]
+        public void CharactersTheDestinationLacksAreKept()
+        {
+            Assert.Equal(Phrase, FontConvert.Convert(Phrase, TABLECODE.UniCode, TABLECODE.VIQR));
+            Assert.Equal("ca| nÜng", FontConvert.Convert("c¹ nÜng", TABLECODE.TCVN3, TABLECODE.VietWareF));
+        }
+
+        [Fact]
         public void EmptyAndMissingTextConvertToEmpty()
         {
             Assert.Equal(string.Empty, FontConvert.Convert(string.Empty, TABLECODE.UniCode, TABLECODE.TCVN3));

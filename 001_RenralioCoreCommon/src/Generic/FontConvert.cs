@@ -460,8 +460,8 @@ namespace Renralio.Core.Common.Generic
 			// later Remove(Length - 7, 7) assumes that CommonConst.Flag is exactly seven
 			// characters long.
 			strConv += CommonConst.Flag;
-			// The index advances inside the loop: by j on a match, otherwise by one. The loop
-			// stops before the seven sentinel characters.
+			// The index advances inside the loop: by j on a match found in the destination,
+			// otherwise by one. The loop stops before the seven sentinel characters.
 			for (int i = 0; i < strConv.Length - 7;)
 			{
 				// bắt đầu duyệt tìm chuỗi khớp
@@ -494,14 +494,17 @@ namespace Renralio.Core.Common.Generic
 							}
 							else
 							{
-								// The destination cell may be null or empty. An empty string is
-								// then treated as "not found" below, and a null cell adds nothing
-								// to the output.
+								// The destination cell may be null or empty. Either is treated as
+								// "not found" below, so the source character is copied.
 								unicodeCharacter = m_arrCharmapCharset[i2, rDest];
 							}
-							// On a match the scan jumps past the whole matched window, so the next
-							// window starts right after it.
-							i += j;
+							unicodeCharacter = unicodeCharacter ?? "";
+							// On a match found in the destination the scan jumps past the whole
+							// matched window, so the next window starts right after it.
+							if (unicodeCharacter != "")
+							{
+								i += j;
+							}
 							break;
 						} // endwin
 					} // endfor
