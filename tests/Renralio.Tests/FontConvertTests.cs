@@ -35,6 +35,13 @@ namespace Renralio.Tests
         }
 
         [Fact]
+        public void TableCellsHoldCharactersNotNumbers()
+        {
+            Assert.Equal("Â\u0018'", FontConvert.Convert("ẽ", TABLECODE.UniCode, TABLECODE.VNI_Windows));
+            Assert.Equal("AA", FontConvert.Convert("ấ", TABLECODE.UniCode, TABLECODE.VietWareX));
+        }
+
+        [Fact]
         public void EmptyAndMissingTextConvertToEmpty()
         {
             Assert.Equal(string.Empty, FontConvert.Convert(string.Empty, TABLECODE.UniCode, TABLECODE.TCVN3));
