@@ -25,6 +25,11 @@ namespace Renralio.Tests
             Assert.True(convert.isVietnamese(FontConvert.Convert(Phrase, TABLECODE.UniCode, TABLECODE.TCVN3), ref code));
             Assert.Equal(TABLECODE.TCVN3, code);
             Assert.False(convert.isVietnamese("Plain ASCII text"));
+            Assert.False(convert.isVietnamese("I have a cat"));
+            Assert.True(convert.isVietnamese("after " + FontConvert.Convert(Phrase, TABLECODE.UniCode, TABLECODE.TCVN3), ref code));
+            Assert.Equal(TABLECODE.TCVN3, code);
+            Assert.True(convert.isVietnamese("B&#7841;n", ref code));
+            Assert.Equal(TABLECODE.NCR_Decimal, code);
         }
 
         [Fact]

@@ -583,7 +583,8 @@ namespace Renralio.Core.Common.Generic
 			_strText = _strText + CommonConst.Flag;
 			for (int i = 0; i < _strText.Length - 7; i++)
 			{
-				if (_strText.Substring(i, 1) == CommonConst.Flag)
+				// No window starts at a space, which ordinary text puts before many letters.
+				if (_strText.Substring(i, 1) == CommonConst.Flag || _strText.Substring(i, 1) == " ")
 				{
 					continue;
 				}
@@ -596,10 +597,10 @@ namespace Renralio.Core.Common.Generic
 					for (int i2 = 0; i2 < 7; i2++)
 					{
 						// Windows of 4 or 5 characters are never tested. Windows of 6 or 7
-						// characters are tested only against column 0.
-						if (j == 4 || j == 5 || j >= 6 && i2 != 0)
+						// characters are tested only against the NCR_Decimal column.
+						if (j == 4 || j == 5 || j >= 6 && i2 != OFFSET_NCR_Decimal)
 						{
-							break;
+							continue;
 						}
 						else if (j == 3 && i2 != 1)
 						{
@@ -615,10 +616,10 @@ namespace Renralio.Core.Common.Generic
 							{
 								if (text == m_arrCharmapCharset[i1, i2]) // tìm ra trong mảng với offset đã tìm được ứng với mã nguồn
 								{
-									// The alternate list is used for VietWareX and NCR_Decimal
-									// matches. Any text longer than 2 characters is never in
-									// either list, so such a match returns immediately.
-									if (CharMapDetect_checkOtherChart(text, i2 == OFFSET_VietWareX || i2 == OFFSET_NCR_Decimal)) //kiểm tra lại bảng mã này có chứa text nào trong các bảng mã tiếng anh hay không
+									// The alternate list is used for NCR_Decimal matches. Any
+									// text longer than 2 characters is never in either list, so
+									// such a match returns immediately.
+									if (CharMapDetect_checkOtherChart(text, i2 == OFFSET_NCR_Decimal)) //kiểm tra lại bảng mã này có chứa text nào trong các bảng mã tiếng anh hay không
 									{
 										// The break leaves only the row loop. Scanning continues,
 										// so a later match can replace itmp or return first.
