@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AxTx4oleLib;
@@ -84,6 +85,15 @@ namespace Renralio.Tests
 
             ui.Pump(() => ui.Messages.Count > 0);
             Assert.Equal("Bạn chưa chọn ngân hàng đề thi nguồn.", ui.Messages[0]);
+        }
+
+        [Fact]
+        public void AProgressTitleReachesTheStatusLabel()
+        {
+            panel.GetType().GetMethod("engine_TestFileEngineChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(panel, new object[] { panel, new Renralio.Core.Common.TestFile.EditorChangedEventArgs(0, "Đang tạo đề số 1") });
+
+            Assert.Equal("Đang tạo đề số 1", Screen.Find<DevExpress.XtraLayout.SimpleLabelItem>(panel, "simpleLabelItem4").Text);
         }
 
         [Fact]
