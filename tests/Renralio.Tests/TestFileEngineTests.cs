@@ -132,6 +132,18 @@ namespace Renralio.Tests
             Assert.Equal(new[] { true, false, false, true }, new[] { rows[1].Acorrect1, rows[1].Acorrect2, rows[2].Acorrect1, rows[2].Acorrect2 });
         }
 
+        [Fact]
+        public void GetQuestionsFindsTheSecondLabelStyleOfFillInAndMatchingQuestions()
+        {
+            MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.StartAnswerChar = "2615";
+            RenralioCompletedEventArgs result = GetQuestions(Bank.Control("#`Hà Nội là ___ của Việt Nam.", "2605. thủ đô",
+                "#|Nối cột", "2605. Hà Nội", "2605. thủ đô", "2660. Huế", "2660. cố đô"));
+
+            Assert.Null(result.Error);
+            List<TempQuestionTable> rows = (List<TempQuestionTable>)result.Result;
+            Assert.Equal(new[] { ". thủ đô", ". Hà Nội", ". Huế" }, new[] { rows[0].Avalue1, Bank.Text(rows[1].Avalue1), Bank.Text(rows[1].Avalue2) });
+        }
+
         /// <summary>
         /// Counts the bank and reads all its questions in bank order.
         /// </summary>

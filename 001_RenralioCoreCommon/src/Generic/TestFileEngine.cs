@@ -1688,17 +1688,17 @@ namespace Renralio.Core.Common.Generic
                         {
                             if (G_Session.OptionProperties.AutoFindQuesContent)
                             {
-                                // For fill-in questions, GetCharPositions returns null only when
-                                // it throws, so a list with no entries still counts as found here.
+                                // A style counts as found when at least one of its first labels
+                                // begins a line.
                                 List<int> list8 = new List<int>();
                                 list8 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2615));
-                                if (list8 == null)
+                                if ((list8 == null) || (list8.Count == 0))
                                 {
                                     list8 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2605));
-                                    if (list8 == null)
+                                    if ((list8 == null) || (list8.Count == 0))
                                     {
                                         list8 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2610));
-                                        if (list8 != null)
+                                        if ((list8 != null) && (list8.Count > 0))
                                         {
                                             G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2610);
                                         }
@@ -2088,13 +2088,13 @@ namespace Renralio.Core.Common.Generic
                             if (G_Session.OptionProperties.AutoFindQuesContent)
                             {
                                 List<int> list9 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2615));
-                                if (list9 == null)
+                                if ((list9 == null) || (list9.Count == 0))
                                 {
                                     list9 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2605));
-                                    if (list9 == null)
+                                    if ((list9 == null) || (list9.Count == 0))
                                     {
                                         list9 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2610));
-                                        if (list9 != null)
+                                        if ((list9 != null) && (list9.Count > 0))
                                         {
                                             G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2610);
                                         }
