@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using AxTx4oleLib;
 using Renralio.Core.Common;
@@ -142,6 +143,23 @@ namespace Renralio.Tests
             Assert.Null(result.Error);
             List<TempQuestionTable> rows = (List<TempQuestionTable>)result.Result;
             Assert.Equal(new[] { ". thủ đô", ". Hà Nội", ". Huế" }, new[] { rows[0].Avalue1, Bank.Text(rows[1].Avalue1), Bank.Text(rows[1].Avalue2) });
+        }
+
+        [Fact]
+        public void GetQuestionsClearsTheFirstLineOfEachKindOfQuestion()
+        {
+            // The stand-in's first-line end is the text 3612; the stem starts one character after its start.
+            MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.StartAnswerChar = "2615";
+            MainContexts.Info.G_Session.OptionProperties.AutoClearFisrtLine = true;
+            RenralioCompletedEventArgs result = GetQuestions(Bank.Control("#&~Câu 1 3612", "Hà Nội là thủ đô.", "#$~Thủ đô là gì?", ">Hà Nội.",
+                "#~Câu 2 3612", "Vì sao Huế là cố đô?", ">Huế là kinh đô.", "#^Câu 3 3612", "Số nào chẵn?", "2615. ba", "*2620. bốn",
+                "#`Câu 4 3612", "Hà Nội là ___.", "2615. thủ đô", "#|Câu 5 3612", "Nối cột", "2615. Hà Nội", "2615. thủ đô",
+                "#&^Câu 6 3612", "Đọc.", "#$^Câu a 3612", "Thủ đô là gì?", "*2615. Hà Nội", "2620. Huế"));
+
+            Assert.Null(result.Error);
+            List<TempQuestionTable> rows = (List<TempQuestionTable>)result.Result;
+            Assert.Equal(new[] { "Hà Nội là thủ đô.", "Vì sao Huế là cố đô?", "Số nào chẵn?", "Hà Nội là ___.", "Nối cột", "Thủ đô là gì?" },
+                new[] { 0, 2, 3, 4, 5, 7 }.Select(n => Bank.Text(rows[n].Content).Replace("612\n", "")));
         }
 
         /// <summary>

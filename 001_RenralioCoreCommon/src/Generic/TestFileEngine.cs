@@ -623,13 +623,11 @@ namespace Renralio.Core.Common.Generic
                                 txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
                             }
                             // When AutoClearFisrtLine is set, the stem instead starts just after
-                            // the first line end. Its length is corrected by the original SelStart
-                            // (num20), so the end stays at the first label.
+                            // the first line end, and still ends at the first label.
                             if (G_Session.OptionProperties.AutoClearFisrtLine)
                             {
                                 int num18 = 0;
                                 int num19 = 0;
-                                int num20 = txOneQuestionContent.SelStart;
                                 num18 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num18, 0x10);
                                 num19 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num19, 0x10);
                                 // The Find results -1 and -2 are both treated as not found. The
@@ -642,7 +640,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num18 = num18 + 1;
                                     txOneQuestionContent.SelStart = num18;
-                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - num18 + num20;
+                                    txOneQuestionContent.SelLength = list2[0] - num18;
                                     // An empty or negative stem means the question has only a
                                     // first line, which is reported as an error.
                                     if (txOneQuestionContent.SelLength <= 0)
@@ -1330,7 +1328,6 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     int num26 = 0;
                                     int num27 = 0;
-                                    int num28 = txOneQuestionContent.SelStart;
                                     num26 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num26, 0x10);
                                     num27 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num27, 0x10);
                                     if (((num27 != -1) && (num27 != -2)) && (num26 > num27))
@@ -1341,7 +1338,7 @@ namespace Renralio.Core.Common.Generic
                                     {
                                         num26 = num26 + 1;
                                         txOneQuestionContent.SelStart = num26;
-                                        txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - num26 + num28;
+                                        txOneQuestionContent.SelLength = list2[0] - num26;
                                         str4 = txOneQuestionContent.SaveToMemoryBuffer(str4, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(str4, 5, false);
@@ -1817,7 +1814,6 @@ namespace Renralio.Core.Common.Generic
                             {
                                 int num24 = 0;
                                 int num26 = 0;
-                                int num27 = txOneQuestionContent.SelStart;
                                 num24 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num24, 0x10);
                                 num26 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num26, 0x10);
                                 if (((num26 != -1) && (num26 != -2)) && (num24 > num26))
@@ -1828,7 +1824,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num24 = num24 + 1;
                                     txOneQuestionContent.SelStart = num24;
-                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - num24 + num27;
+                                    txOneQuestionContent.SelLength = list2[0] - num24;
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
@@ -2212,7 +2208,6 @@ namespace Renralio.Core.Common.Generic
                             {
                                 int num25 = 0;
                                 int num28 = 0;
-                                int num29 = txOneQuestionContent.SelStart;
                                 num25 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num25, 0x10);
                                 num28 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num28, 0x10);
                                 if (((num28 != -1) && (num28 != -2)) && (num25 > num28))
@@ -2223,7 +2218,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num25 = num25 + 1;
                                     txOneQuestionContent.SelStart = num25;
-                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - num25 + num29;
+                                    txOneQuestionContent.SelLength = list2[0] - num25;
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9076), Convert.ToString(i + 1))), true));
@@ -2615,9 +2610,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num37 = num37 + 1;
                                     txOneQuestionContent.SelStart = num37;
-                                    // This length subtracts the StartAnswerChar length, not the
-                                    // StartQuesAnswerContentChar length used in the else branch.
-                                    txOneQuestionContent.SelLength = list2[0] - (G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length + num37);
+                                    txOneQuestionContent.SelLength = list2[0] - (G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length + num37);
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
@@ -2736,13 +2729,12 @@ namespace Renralio.Core.Common.Generic
                         else if (G_Session.OptionProperties.QuesType == QuestionType.LONG_QUESTION)
                         {
                             string str9 = "";
-                            // In this branch list2 still holds the result of an earlier search for
-                            // this question, or it is empty when nothing has set it yet.
+                            // With AutoClearFisrtLine set, the parent content is everything after
+                            // the first line end.
                             if (G_Session.OptionProperties.AutoClearFisrtLine)
                             {
                                 int num42 = 0;
                                 int num43 = 0;
-                                int num44 = txOneQuestionContent.SelStart;
                                 num42 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num42, 0x10);
                                 num43 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num43, 0x10);
                                 if (((num43 != -1) && (num43 != -2)) && (num42 > num43))
@@ -2753,7 +2745,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num42 = num42 + 1;
                                     txOneQuestionContent.SelStart = num42;
-                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length) - num42 + num44;
+                                    txOneQuestionContent.SelLength = txOneQuestionContent.CtlText.Length - num42;
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
