@@ -185,7 +185,7 @@ namespace Renralio.Core.Common.Generic
                             {
                                 num3 = numArray[0];
                             }
-                            if ((numArray[1] > 0) && (numArray[0] > numArray[1]))
+                            if ((numArray[1] > 0) && ((num3 == 0) || (num3 > numArray[1])))
                             {
                                 num3 = numArray[1];
                             }
@@ -369,7 +369,7 @@ namespace Renralio.Core.Common.Generic
                         {
                             num9 = numArray2[0];
                         }
-                        if ((numArray2[1] > 0) && (numArray2[0] > numArray2[1]))
+                        if ((numArray2[1] > 0) && ((num9 == 0) || (num9 > numArray2[1])))
                         {
                             num9 = numArray2[1];
                         }
@@ -1138,10 +1138,12 @@ namespace Renralio.Core.Common.Generic
                                 txOneQuestionContent.ResetContents();
                                 txOneQuestionContent.LoadFromMemory(text2, 5, false);
                                 text2 = "";
+                                // numArray2 and num9 are renewed for each segment, so each Find
+                                // starts from offset 0 and no line end is kept from the previous
+                                // segment.
+                                numArray2 = new int[2];
+                                num9 = 0;
                                 txOneQuestionContent.SelStart = 0;
-                                // numArray2 and num9 carry over from the previous segment. Each
-                                // Find therefore starts at the previous result, and num9 keeps its
-                                // old value when no line end is found.
                                 numArray2[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), numArray2[0], 0x10);
                                 txOneQuestionContent.SelStart = 0;
                                 numArray2[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), numArray2[1], 0x10);
@@ -1149,7 +1151,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num9 = numArray2[0];
                                 }
-                                if ((numArray2[1] > 0) && (numArray2[0] > numArray2[1]))
+                                if ((numArray2[1] > 0) && ((num9 == 0) || (num9 > numArray2[1])))
                                 {
                                     num9 = numArray2[1];
                                 }
@@ -2864,6 +2866,8 @@ namespace Renralio.Core.Common.Generic
                                 txOneQuestionContent.ResetContents();
                                 txOneQuestionContent.LoadFromMemory(text2, 5, false);
                                 text2 = "";
+                                numArray2 = new int[2];
+                                num9 = 0;
                                 txOneQuestionContent.SelStart = 0;
                                 numArray2[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), numArray2[0], 0x10);
                                 txOneQuestionContent.SelStart = 0;
@@ -2872,7 +2876,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num9 = numArray2[0];
                                 }
-                                if ((numArray2[1] > 0) && (numArray2[0] > numArray2[1]))
+                                if ((numArray2[1] > 0) && ((num9 == 0) || (num9 > numArray2[1])))
                                 {
                                     num9 = numArray2[1];
                                 }
