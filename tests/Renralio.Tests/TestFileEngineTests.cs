@@ -134,6 +134,22 @@ namespace Renralio.Tests
         }
 
         [Fact]
+        public void GetQuestionsReadsNineAnswersOfAQuestionAndOfASubQuestion()
+        {
+            MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.StartAnswerChar = "2615";
+            List<string> lines = new List<string> { "#Pick one" };
+            for (int k = 0; k < 9; k++) lines.Add((2615 + 5 * k) + ". choice " + k);
+            lines.AddRange(new[] { "#&^Read this", "#$^Pick again" });
+            lines.AddRange(lines.GetRange(1, 9));
+            RenralioCompletedEventArgs result = GetQuestions(Bank.Control(lines.ToArray()));
+
+            Assert.Null(result.Error);
+            List<TempQuestionTable> rows = (List<TempQuestionTable>)result.Result;
+            Assert.Equal(new[] { 9, 9 }, new[] { (int)rows[0].NAnswer, (int)rows[2].NAnswer });
+            Assert.Equal(new[] { ". choice 8", ". choice 8" }, new[] { Bank.Text(rows[0].Avalue9), Bank.Text(rows[2].Avalue9) });
+        }
+
+        [Fact]
         public void GetQuestionsFindsTheSecondLabelStyleOfFillInAndMatchingQuestions()
         {
             MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.StartAnswerChar = "2615";
