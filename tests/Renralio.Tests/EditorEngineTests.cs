@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using AxTx4oleLib;
 using Renralio.Core.Common;
 using Renralio.Core.Common.DbModal;
@@ -104,6 +105,25 @@ namespace Renralio.Tests
 
             Assert.True(engine.CheckLogicErrorFile(bank, new AxTXTextControl(), new AxTXTextControl(), 0), engine.LogErr);
             Assert.Equal("Hanoi is the capital.", Bank.Text(MainContexts.TempQuestionList[0].Content));
+        }
+
+        [Fact]
+        public void CheckLogicErrorFileClearsTheFirstLineOfEachKindOfQuestion()
+        {
+            MainContexts.Info.G_Session.OptionProperties.AutoClearFisrtLine = true;
+            AxTXTextControl bank = Bank.Control("#^Line one", "Which is even?", "a. three", "*b. four",
+                "#`Fill first", "Hanoi is ___.", "a. capital", "#|Match first", "Pair up", "a. Hanoi", "a. capital",
+                "#~Essay first", "Why is Hue old?", ">Because.", "#&^Group first", "Read this.", "#$^Sub first", "Which?", "*a. x", "b. y");
+            EditorEngine engine = new EditorEngine();
+
+            Assert.True(engine.CheckLogicErrorFile(bank, new AxTXTextControl(), new AxTXTextControl(), 0), engine.LogErr);
+            Assert.Equal(new[] { "Which is even?", "Hanoi is ___.", "Pair up", "Why is Hue old?", "Read this.", "Which?" },
+                MainContexts.TempQuestionList.Select(q => Bank.Text(q.Content)));
+
+            // A short essay's stem ends before its answer mark, whatever the option label's length.
+            MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartAnswerChar = "a)";
+            Assert.True(engine.CheckLogicErrorFile(Bank.Control("#~Essay", "Why is Hue old?", ">Because."), new AxTXTextControl(), new AxTXTextControl(), 0), engine.LogErr);
+            Assert.Equal("Why is Hue old?", Bank.Text(MainContexts.TempQuestionList[0].Content));
         }
 
         [Fact]

@@ -675,8 +675,6 @@ namespace Renralio.Core.Common.Generic
                             {
                                 Int32 LocationPos1 = 0;
                                 Int32 LocationPos2 = 0;
-                                Int32 LocationPos3 = 0;
-                                LocationPos3 = _txContentOneQuestion.SelStart;
                                 LocationPos1 = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), LocationPos1, 16);
                                 LocationPos2 = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), LocationPos2, 16);
                                 if (LocationPos2 != -1 && LocationPos2 != -2 && LocationPos1 > LocationPos2)
@@ -688,7 +686,7 @@ namespace Renralio.Core.Common.Generic
                                     LocationPos1 = LocationPos1 + 1;
                                     _txContentOneQuestion.SelStart = LocationPos1;
                                     _txContentOneQuestion.SelLength = arrLocation[0] - MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length - LocationPos1 +
-                                                                      LocationPos3;
+                                                                      MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
                                     if (_txContentOneQuestion.SelLength <= 0)
                                     {
                                         LogErr = "IGNOREERROR: Fail to create file because Question number " +
@@ -1498,8 +1496,6 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     Int32 LocationPos1 = 0;
                                     Int32 LocationPos2 = 0;
-                                    Int32 LocationPos3 = 0;
-                                    LocationPos3 = _txContentOneQuestion.SelStart;
                                     LocationPos1 = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), LocationPos1, 16);
                                     LocationPos2 = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), LocationPos2, 16);
                                     if (LocationPos2 != -1 && LocationPos2 != -2 && LocationPos1 > LocationPos2)
@@ -1514,7 +1510,7 @@ namespace Renralio.Core.Common.Generic
                                         LocationPos1 = LocationPos1 + 1;
                                         _txContentOneQuestion.SelStart = LocationPos1;
                                         _txContentOneQuestion.SelLength = arrLocation[0] - MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length - LocationPos1 +
-                                                                          LocationPos3;
+                                                                          MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
                                         strUnicode = _txContentOneQuestion.SaveToMemoryBuffer(strUnicode, 5, true).ToString();
                                         _txContentOneQuestion.ResetContents();
                                         _txContentOneQuestion.LoadFromMemory(strUnicode, 5, false);
@@ -2131,7 +2127,6 @@ namespace Renralio.Core.Common.Generic
                             {
                                 Int32 LocationPos1 = 0;
                                 Int32 LocationPos2 = 0;
-                                Int32 LocationPos3 = _txContentOneQuestion.SelStart;
                                 LocationPos1 = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), LocationPos1, 16);
                                 LocationPos2 = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), LocationPos2, 16);
                                 if (LocationPos2 != -1 && LocationPos2 != -2 && LocationPos1 > LocationPos2)
@@ -2143,7 +2138,7 @@ namespace Renralio.Core.Common.Generic
                                     LocationPos1 = LocationPos1 + 1;
                                     _txContentOneQuestion.SelStart = LocationPos1;
                                     _txContentOneQuestion.SelLength = arrLocation[0] - MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length - LocationPos1 +
-                                                                      LocationPos3;
+                                                                      MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
 
                                     if (_txContentOneQuestion.SelLength <= 0)
                                     {
@@ -2659,7 +2654,6 @@ namespace Renralio.Core.Common.Generic
                             {
                                 Int32 LocationPos1 = 0;
                                 Int32 LocationPos2 = 0;
-                                Int32 LocationPos3 = _txContentOneQuestion.SelStart;
                                 LocationPos1 = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), LocationPos1, 16);
                                 LocationPos2 = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), LocationPos2, 16);
                                 if (LocationPos2 != -1 && LocationPos2 != -2 && LocationPos1 > LocationPos2)
@@ -2671,7 +2665,7 @@ namespace Renralio.Core.Common.Generic
                                     LocationPos1 = LocationPos1 + 1;
                                     _txContentOneQuestion.SelStart = LocationPos1;
                                     _txContentOneQuestion.SelLength = arrLocation[0] - MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length - LocationPos1 +
-                                                                      LocationPos3;
+                                                                      MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
 
                                     if (_txContentOneQuestion.SelLength <= 0)
                                     {
@@ -3204,7 +3198,6 @@ namespace Renralio.Core.Common.Generic
                             {
                                 Int32 LocationPos1 = 0;
                                 Int32 LocationPos2 = 0;
-                                Int32 LocationPos3 = _txContentOneQuestion.SelStart;
                                 LocationPos1 = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), LocationPos1, 16);
                                 LocationPos2 = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), LocationPos2, 16);
                                 if (LocationPos2 != -1 && LocationPos2 != -2 && LocationPos1 > LocationPos2)
@@ -3215,11 +3208,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     LocationPos1 = LocationPos1 + 1;
                                     _txContentOneQuestion.SelStart = LocationPos1;
-                                    // This subtracts StartAnswerChar's length, not
-                                    // StartQuesAnswerContentChar's, so the stem end depends on the
-                                    // option-letter setting.
-                                    _txContentOneQuestion.SelLength = arrLocation[0] - MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length - LocationPos1 +
-                                                                              LocationPos3;
+                                    _txContentOneQuestion.SelLength = arrLocation[0] - MainContexts.Info.G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length - LocationPos1;
                                     if (_txContentOneQuestion.SelLength <= 0)
                                     {
                                         LogErr = "IGNOREERROR: Fail to create file because Question number " +
