@@ -353,7 +353,7 @@ namespace Renralio.Core.Common.Generic
                         {
                             NumLine = arrPos2[0];
                         }
-                        if (arrPos2[1] > 0 && arrPos2[0] > arrPos2[1])
+                        if (arrPos2[1] > 0 && (NumLine == 0 || NumLine > arrPos2[1]))
                         {
                             NumLine = arrPos2[1];
                         }
@@ -1265,7 +1265,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     NumLine = arrPos2[0];
                                 }
-                                if (arrPos2[1] > 0 && arrPos2[0] > arrPos2[1])
+                                if (arrPos2[1] > 0 && (NumLine == 0 || NumLine > arrPos2[1]))
                                 {
                                     NumLine = arrPos2[1];
                                 }
@@ -3491,7 +3491,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     NumLine = arrPos2[0];
                                 }
-                                if (arrPos2[1] > 0 && arrPos2[0] > arrPos2[1])
+                                if (arrPos2[1] > 0 && (NumLine == 0 || NumLine > arrPos2[1]))
                                 {
                                     NumLine = arrPos2[1];
                                 }
