@@ -1257,7 +1257,9 @@ namespace Renralio.Core.Common.Generic
 
                                 //Check loai cau hoi
                                 _txContentOneQuestion.SelStart = 0;
-                                // NumLine keeps its last value when no break is found.
+                                // NumLine is renewed for each segment, so no line end is kept
+                                // from the previous one.
+                                NumLine = 0;
                                 arrPos2[0] = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), 0, 16);
                                 _txContentOneQuestion.SelStart = 0;
                                 arrPos2[1] = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), 0, 16);
@@ -3484,6 +3486,7 @@ namespace Renralio.Core.Common.Generic
 
                                 //Check loai cau hoi
                                 _txContentOneQuestion.SelStart = 0;
+                                NumLine = 0;
                                 arrPos2[0] = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), 0, 16);
                                 _txContentOneQuestion.SelStart = 0;
                                 arrPos2[1] = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), 0, 16);
