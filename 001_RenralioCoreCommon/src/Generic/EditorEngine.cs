@@ -616,10 +616,7 @@ namespace Renralio.Core.Common.Generic
 
                             // A true or fixed mark just before the first label belongs to the first
                             // option, not to the stem.
-                            while (arrLocation[0] > 0 && (_txContentOneQuestion.Find(MainContexts.Info.G_Session.OptionProperties.TextEditorChar.TrueAnswerChar, arrLocation[0] - 1, 16) == arrLocation[0] - 1 || _txContentOneQuestion.Find(MainContexts.Info.G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar, arrLocation[0] - 1, 16) == arrLocation[0] - 1))
-                            {
-                                arrLocation[0]--;
-                            }
+                            TestFileEngine.IncludeFirstAnswerMarks(_txContentOneQuestion, arrLocation);
                             // The answer block runs from the first option and its marks to just
                             // before the second label hit (arrLocation[1]). When only one label
                             // exists, arrLocation[1] is the sentinel.
@@ -1445,10 +1442,7 @@ namespace Renralio.Core.Common.Generic
                                     }
                                 }
 
-                                while (arrLocation[0] > 0 && (_txContentOneQuestion.Find(MainContexts.Info.G_Session.OptionProperties.TextEditorChar.TrueAnswerChar, arrLocation[0] - 1, 16) == arrLocation[0] - 1 || _txContentOneQuestion.Find(MainContexts.Info.G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar, arrLocation[0] - 1, 16) == arrLocation[0] - 1))
-                                {
-                                    arrLocation[0]--;
-                                }
+                                TestFileEngine.IncludeFirstAnswerMarks(_txContentOneQuestion, arrLocation);
                                 _txContentOneQuestion.SelStart = arrLocation[0];
                                 _txContentOneQuestion.SelLength = (arrLocation[1] - (arrLocation[0] + 1));
                                 strUnicode = _txContentOneQuestion.SaveToMemoryBuffer(strUnicode, 5, true).ToString();

@@ -593,7 +593,7 @@ namespace Renralio.Core.Common.Generic
                                     return;
                                 }
                             }
-                            this.IncludeFirstAnswerMarks(txOneQuestionContent, list2);
+                            IncludeFirstAnswerMarks(txOneQuestionContent, list2);
                             // The answer block starts at the first label. Its length is taken as
                             // list2[1] - (list2[0] + 1), where list2[1] is the next match or the
                             // end sentinel. Example: labels at 200 and 260 give a 59-character
@@ -1304,7 +1304,7 @@ namespace Renralio.Core.Common.Generic
                                         return;
                                     }
                                 }
-                                this.IncludeFirstAnswerMarks(txOneQuestionContent, list2);
+                                IncludeFirstAnswerMarks(txOneQuestionContent, list2);
                                 txOneQuestionContent.SelStart = list2[0];
                                 txOneQuestionContent.SelLength = list2[1] - (list2[0] + 1);
                                 text2 = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
@@ -3134,7 +3134,7 @@ namespace Renralio.Core.Common.Generic
         /// Moves the first label's position back over a correct or fixed mark just before it, so
         /// the mark belongs to the first answer and not to the question text.
         /// </summary>
-        private void IncludeFirstAnswerMarks(AxTXTextControl txtEditor, List<int> positions)
+        internal static void IncludeFirstAnswerMarks(AxTXTextControl txtEditor, IList<int> positions)
         {
             while ((positions[0] > 0) && ((txtEditor.Find(G_Session.OptionProperties.TextEditorChar.TrueAnswerChar, positions[0] - 1, 0x10) == (positions[0] - 1)) || (txtEditor.Find(G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar, positions[0] - 1, 0x10) == (positions[0] - 1))))
             {
