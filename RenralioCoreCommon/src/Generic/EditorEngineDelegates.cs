@@ -5,7 +5,7 @@ namespace Renralio.Core.Common.Generic
 {
     /// <summary>
     /// Lives in Renralio.Core.Common.Generic, the same namespace as the Start and Pending delegates
-    /// in Generic/Generic/Delegate.cs, so names must stay unique across both files.
+    /// in Delegate.cs, so names must stay unique across both files.
     /// </summary>
     public delegate void Cancel();
     public delegate void RunWorker();
