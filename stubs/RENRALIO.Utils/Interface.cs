@@ -1,5 +1,5 @@
 // Stand-ins for the maker's user-interface helpers, which can't be had: the host icon, the
-// localisation type, the font family names and sound. Sound is a device: Play does nothing.
+// localisation type and sound. Sound is a device: Play does nothing.
 using System.Drawing;
 
 namespace RENRALIO.Utils
@@ -32,13 +32,5 @@ namespace Servers.Core.ResxFramework
     /// </summary>
     public sealed class LocalizationLanguage
     {
-    }
-}
-
-namespace Globalisation.Localise
-{
-    public static class Windows98
-    {
-        public const string TimesNewRoman = "Times New Roman";
     }
 }
