@@ -58,7 +58,7 @@ namespace Renralio.Core.Extra
         private EmptySpaceItem emptySpaceGradingTop;
         private EmptySpaceItem emptySpaceGradingBottom;
         private LayoutControlItem layoutItemGradeMax;
-        private TextEdit spinEdit1;
+        private TextEdit txtDuration;
         private LayoutControlItem layoutItemDuration;
         private EmptySpaceItem emptySpaceGradingMiddle;
         private EmptySpaceItem emptySpaceGradingRight;
@@ -94,7 +94,7 @@ namespace Renralio.Core.Extra
         private void InitializeComponent()
         {
             layoutControl1 = new LayoutControl();
-            spinEdit1 = new TextEdit();
+            txtDuration = new TextEdit();
             txtGradeMax = new TextEdit();
             okButton = new SimpleButton();
             cancelButton = new SimpleButton();
@@ -147,7 +147,7 @@ namespace Renralio.Core.Extra
             layoutItemEmail = new LayoutControlItem();
             ((ISupportInitialize)(layoutControl1)).BeginInit();
             layoutControl1.SuspendLayout();
-            ((ISupportInitialize)(spinEdit1.Properties)).BeginInit();
+            ((ISupportInitialize)(txtDuration.Properties)).BeginInit();
             ((ISupportInitialize)(txtGradeMax.Properties)).BeginInit();
             ((ISupportInitialize)(cbSystemPrint.Properties)).BeginInit();
             ((ISupportInitialize)(cbFooterPrint.Properties)).BeginInit();
@@ -201,7 +201,7 @@ namespace Renralio.Core.Extra
             // layoutControl1
             // 
             layoutControl1.Controls.Add(tbEmail);
-            layoutControl1.Controls.Add(spinEdit1);
+            layoutControl1.Controls.Add(txtDuration);
             layoutControl1.Controls.Add(txtGradeMax);
             layoutControl1.Controls.Add(okButton);
             layoutControl1.Controls.Add(cancelButton);
@@ -226,15 +226,15 @@ namespace Renralio.Core.Extra
             layoutControl1.TabIndex = 0;
             layoutControl1.Text = EmbeddedData.bz(449);
             // 
-            // spinEdit1
+            // txtDuration
             // 
-            spinEdit1.EditValue = EmbeddedData.bz(12805);
-            spinEdit1.Location = new Point(408, 106);
-            spinEdit1.Name = EmbeddedData.bz(12810);
-            spinEdit1.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            spinEdit1.Size = new Size(50, 20);
-            spinEdit1.StyleController = layoutControl1;
-            spinEdit1.TabIndex = 1;
+            txtDuration.EditValue = EmbeddedData.bz(12805);
+            txtDuration.Location = new Point(408, 106);
+            txtDuration.Name = EmbeddedData.bz(12810);
+            txtDuration.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+            txtDuration.Size = new Size(50, 20);
+            txtDuration.StyleController = layoutControl1;
+            txtDuration.TabIndex = 1;
             // 
             // txtGradeMax
             // 
@@ -556,7 +556,7 @@ namespace Renralio.Core.Extra
             // 
             // layoutItemDuration
             // 
-            layoutItemDuration.Control = spinEdit1;
+            layoutItemDuration.Control = txtDuration;
             layoutItemDuration.CustomizationFormText = EmbeddedData.bz(13576);
             layoutItemDuration.Location = new Point(291, 62);
             layoutItemDuration.Name = EmbeddedData.bz(5436);
@@ -786,7 +786,7 @@ namespace Renralio.Core.Extra
             Size = new Size(583, 303);
             ((ISupportInitialize)(layoutControl1)).EndInit();
             layoutControl1.ResumeLayout(false);
-            ((ISupportInitialize)(spinEdit1.Properties)).EndInit();
+            ((ISupportInitialize)(txtDuration.Properties)).EndInit();
             ((ISupportInitialize)(txtGradeMax.Properties)).EndInit();
             ((ISupportInitialize)(cbSystemPrint.Properties)).EndInit();
             ((ISupportInitialize)(cbFooterPrint.Properties)).EndInit();
@@ -866,7 +866,7 @@ namespace Renralio.Core.Extra
             tbTeacherName.Text = ParaInfo.TeacherName;
 
             txtGradeMax.Text = ParaInfo.GradeMax.ToString(System.Globalization.CultureInfo.InvariantCulture);
-            spinEdit1.Text = ParaInfo.Duration.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            txtDuration.Text = ParaInfo.Duration.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 
             cbFooterPrint.Checked = ParaInfo.isFooterPrint;
@@ -890,7 +890,7 @@ namespace Renralio.Core.Extra
                 try
                 {
                     int gradeMax = Convert.ToInt32(txtGradeMax.EditValue);
-                    int duration = Convert.ToInt32(spinEdit1.EditValue);
+                    int duration = Convert.ToInt32(txtDuration.EditValue);
                     ParaInfo.TestName = tbTestName.Text;
                     ParaInfo.Description = tbDescription.Text;
                     ParaInfo.HeaderText = tbHeaderText.Text;
