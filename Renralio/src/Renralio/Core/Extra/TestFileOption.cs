@@ -881,9 +881,9 @@ namespace Renralio.Core.Extra
         /// <summary>
         /// OK button handler
         /// </summary>
-        /// <param name="e">Sender</param>
-        /// <param name="evtArgs">Event agrs</param>
-        private void okButton_Click(object e, EventArgs evtArgs)
+        /// <param name="sender">Sender</param>
+        /// <param name="e">Event agrs</param>
+        private void okButton_Click(object sender, EventArgs e)
         {
             if (ParentForm != null)
             {
@@ -942,9 +942,9 @@ namespace Renralio.Core.Extra
                     }
 
                 }
-                catch (Exception e2)
+                catch (Exception ex)
                 {
-                    System.Windows.Forms.DialogResult result = XtraMessageBox.Show(e2.Message);
+                    System.Windows.Forms.DialogResult result = XtraMessageBox.Show(ex.Message);
                     return;
                 }
 
@@ -957,9 +957,9 @@ namespace Renralio.Core.Extra
         /// <summary>
         /// Cance button handler
         /// </summary>
-        /// <param name="e">Sender</param>
-        /// <param name="evtArgs">Event args</param>
-        private void cancelButton_Click(object e, EventArgs evtArgs)
+        /// <param name="sender">Sender</param>
+        /// <param name="e">Event args</param>
+        private void cancelButton_Click(object sender, EventArgs e)
         {
             if (ParentForm != null)
             {
