@@ -78,20 +78,20 @@ namespace Movie_Cast
             }
         }
 
-        private void mouseEnter_PnScrollMain(object sender, EventArgs e)
+        private void mouseEnter_Scrolling(object sender, EventArgs e)
         {
             tmrScrolling.Stop();
             tmrBlink.Start();
             lbHelp.Visible = false;
         }
 
-        private void btLogOff_tmrScroll(object sender, EventArgs e)
+        private void load_Scrolling(object sender, EventArgs e)
         {
             tmrScrolling.Start();
             Sound.Play(EmbeddedData.GetString(1), PlaySoundFlags.Async);
         }
 
-        private void mouseLeave_PnScrollMain(object sender, EventArgs e)
+        private void mouseLeave_Scrolling(object sender, EventArgs e)
         {
             tmrScrolling.Start();
             tmrBlink.Stop();
@@ -113,7 +113,7 @@ namespace Movie_Cast
             Sound.Play(EmbeddedData.GetString(20), PlaySoundFlags.Async);
         }
 
-        private void resize_BtClose(object sender, EventArgs e)
+        private void resize_Scrolling(object sender, EventArgs e)
         {
             txtCredits.Location = new Point((this.Width - txtCredits.Width) / 2, txtCredits.Location.Y);
             // The box is recentred horizontally, e.g. (548 - 223) / 2 = 162. The credits restart
@@ -254,10 +254,10 @@ namespace Movie_Cast
             this.Name = EmbeddedData.GetString(291);
             this.Size = new System.Drawing.Size(548, 374);
             this.AutoSizeChanged += new System.EventHandler(this.autoSizeChanged_Scrolling);
-            this.Load += new System.EventHandler(this.btLogOff_tmrScroll);
-            this.MouseEnter += new System.EventHandler(this.mouseEnter_PnScrollMain);
-            this.MouseLeave += new System.EventHandler(this.mouseLeave_PnScrollMain);
-            this.Resize += new System.EventHandler(this.resize_BtClose);
+            this.Load += new System.EventHandler(this.load_Scrolling);
+            this.MouseEnter += new System.EventHandler(this.mouseEnter_Scrolling);
+            this.MouseLeave += new System.EventHandler(this.mouseLeave_Scrolling);
+            this.Resize += new System.EventHandler(this.resize_Scrolling);
             this.pnBottom.ResumeLayout(false);
             this.pnBottom.PerformLayout();
             this.ResumeLayout(false);
