@@ -57,12 +57,10 @@ namespace Renralio.Core.Components
         }
         public static bool IsNumeric(object Expression)
         {
-            bool IsNum;
             int returnValue;
             // Integer parse with invariant culture and NumberStyles.Any. "1,000" and "1.0" pass,
             // "1.5" fails, and null becomes an empty string, which returns false.
-            IsNum = Int32.TryParse(System.Convert.ToString(Expression), System.Globalization.NumberStyles.Any, NumberFormatInfo.InvariantInfo, out returnValue);
-            return IsNum;
+            return Int32.TryParse(System.Convert.ToString(Expression), System.Globalization.NumberStyles.Any, NumberFormatInfo.InvariantInfo, out returnValue);
         }
 
         /// <summary>
@@ -165,7 +163,7 @@ namespace Renralio.Core.Components
             {
                 textval += item.ToString();
             }
-            bool IsNum = Int32.TryParse(textval, out returnValue);
+            Int32.TryParse(textval, out returnValue);
             return returnValue;
         } 
         #endregion
@@ -222,7 +220,7 @@ namespace Renralio.Core.Components
             catch (Exception ex)
             {
                 // One failure ends the loop, so the remaining controls keep their old fonts.
-                System.Windows.Forms.DialogResult nmsg = XtraMessageBox.Show(ex.Message);
+                XtraMessageBox.Show(ex.Message);
             }           
         }
 

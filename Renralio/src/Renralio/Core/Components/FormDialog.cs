@@ -237,7 +237,7 @@ namespace Renralio.Core.Components
             {
                 return;
             }
-            bool saveLayout = this.UserControlBase.SaveLayOut();
+            this.UserControlBase.SaveLayOut();
         }
 
     }
