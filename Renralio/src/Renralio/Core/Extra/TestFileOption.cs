@@ -944,7 +944,7 @@ namespace Renralio.Core.Extra
                 }
                 catch (Exception ex)
                 {
-                    System.Windows.Forms.DialogResult result = XtraMessageBox.Show(ex.Message);
+                    XtraMessageBox.Show(ex.Message);
                     return;
                 }
 
