@@ -15,13 +15,13 @@ namespace a {
             // field is still null on entry here.
             if (loadedAssembly == null) {
                 Assembly executingAssembly = Assembly.GetExecutingAssembly();
-                string s = executingAssembly.GetName().Name;
-                foreach (string str2 in executingAssembly.GetManifestResourceNames()) {
+                string assemblyName = executingAssembly.GetName().Name;
+                foreach (string resourceName in executingAssembly.GetManifestResourceNames()) {
                     // The resource must be named exactly the assembly's simple name. If no
                     // resource matches, loadedAssembly stays null and nothing else is loaded.
-                    if (s == str2) {
-                        Stream s1 = executingAssembly.GetManifestResourceStream(s);
-                        byte[] bytes = f.af(s1);
+                    if (assemblyName == resourceName) {
+                        Stream stream = executingAssembly.GetManifestResourceStream(assemblyName);
+                        byte[] bytes = f.af(stream);
                         // Assembly.Load on a byte array gives an assembly with no file location,
                         // so Location on it is an empty string.
                         loadedAssembly = Assembly.Load(bytes);
@@ -145,8 +145,8 @@ namespace a {
                 // The resource name is the assembly name written twice. For example, an assembly
                 // named "Quiz" reads the resource "QuizQuiz". If that resource is absent,
                 // GetManifestResourceStream returns null, and that null is passed on as it is.
-                Stream s = executingAssembly.GetManifestResourceStream(executingAssembly.GetName().Name + executingAssembly.GetName().Name);
-                Data = f.af(s);
+                Stream stream = executingAssembly.GetManifestResourceStream(executingAssembly.GetName().Name + executingAssembly.GetName().Name);
+                Data = f.af(stream);
             }
         }
 
