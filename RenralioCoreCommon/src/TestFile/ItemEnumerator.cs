@@ -13,13 +13,13 @@ namespace Renralio.Core.Common.TestFile
     {
         private TestFileStructCollection _collection;
         private int curIndex;
-        private TestFileInfo curBox;
+        private TestFileInfo curItem;
 
         public ItemEnumerator(TestFileStructCollection collection)
         {
             this._collection = collection;
             this.curIndex = -1;
-            this.curBox = null;
+            this.curItem = null;
         }
 
         public bool MoveNext()
@@ -28,7 +28,7 @@ namespace Renralio.Core.Common.TestFile
             // once.
             if (++this.curIndex >= this._collection.Count)
                 return false;
-            this.curBox = this._collection[this.curIndex];
+            this.curItem = this._collection[this.curIndex];
             return true;
         }
 
@@ -45,7 +45,7 @@ namespace Renralio.Core.Common.TestFile
         {
             get
             {
-                return this.curBox;
+                return this.curItem;
             }
         }
 
