@@ -98,7 +98,7 @@ namespace Renralio.Core.Common
             }
             foreach (TempQuestionTable question in questions)
             {
-                if (question.ContentType == 1 && question.NAnswer > 1)
+                if (question.ContentType == (int)QuestionContentTypeEnum.TracNghiem && question.NAnswer > 1)
                 {
                     MixAnswers(question, mixCorrectAnswers);
                 }

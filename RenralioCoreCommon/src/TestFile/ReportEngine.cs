@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Renralio.Core.Common.Generic;
 
 namespace Renralio.Core.Common.TestFile
 {
@@ -67,8 +68,8 @@ namespace Renralio.Core.Common.TestFile
     [Serializable]
     public sealed class TestFileContent
     {
-        public int Type = 1;
-        public int ContentType = 1;
+        public int Type = (int)QuestionType.SHORT_QUESTION;
+        public int ContentType = (int)QuestionContentTypeEnum.TracNghiem;
         public int MCType;
         public int AType;
         public string Content;

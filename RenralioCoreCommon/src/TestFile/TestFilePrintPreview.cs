@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Text;
 using AxTx4oleLib;
 using Renralio.Core.Common.DbModal;
+using Renralio.Core.Common.Generic;
 
 namespace Renralio.Core.Common.TestFile
 {
@@ -62,30 +63,30 @@ namespace Renralio.Core.Common.TestFile
                 // A matching question's right items are numbered in a shuffled order.
                 List<int> order = new List<int>();
                 for (int i = 0; i < count; i++) order.Add(i);
-                if (question.ContentType == 4) Engine.Shuffle(order);
-                for (int i = 0; (question.ContentType == 1 || question.ContentType == 4) && i < count; i++)
+                if (question.ContentType == (int)QuestionContentTypeEnum.CapDoi) Engine.Shuffle(order);
+                for (int i = 0; (question.ContentType == (int)QuestionContentTypeEnum.TracNghiem || question.ContentType == (int)QuestionContentTypeEnum.CapDoi) && i < count; i++)
                 {
                     string letter = ((char)('A' + i)).ToString();
                     Engine.Answer answer = Engine.Answer.Read(question, i);
                     Append(testControl, Rtf(letter), false);
                     AppendRtf(testControl, answer.Avalue);
-                    if (question.ContentType == 4) correct += (i == 0 ? "" : ", ") + letter + "-" + Number(order.IndexOf(i));
+                    if (question.ContentType == (int)QuestionContentTypeEnum.CapDoi) correct += (i == 0 ? "" : ", ") + letter + "-" + Number(order.IndexOf(i));
                     else if (answer.Acorrect) correct += (correct.Length == 0 ? "" : ",") + letter;
                 }
-                for (int i = 0; question.ContentType == 4 && i < count; i++)
+                for (int i = 0; question.ContentType == (int)QuestionContentTypeEnum.CapDoi && i < count; i++)
                 {
                     Append(testControl, Rtf(Number(i)), false);
                     AppendRtf(testControl, Engine.Answer.Read(question, order[i]).Pvalue);
                 }
                 // A fill-in question's answers are plain text.
-                for (int i = 0; question.ContentType == 3 && i < count; i++)
+                for (int i = 0; question.ContentType == (int)QuestionContentTypeEnum.DienKhuyet && i < count; i++)
                 {
                     correct += (i == 0 ? "" : "; ") + Number(i) + Engine.Answer.Read(question, i).Avalue;
                 }
                 if (printAnswers)
                 {
                     Append(answerControl, Rtf(title + correct), false);
-                    AppendRtf(answerControl, question.ContentType == 1 ? null : question.Answer);
+                    AppendRtf(answerControl, question.ContentType == (int)QuestionContentTypeEnum.TracNghiem ? null : question.Answer);
                 }
             }
             if (option.isFooterPrint) AppendLine(testControl, option.FooterText);
