@@ -289,12 +289,12 @@ namespace Renralio.Core.Common.Generic
                 Int32[] arrLocationSub2 = new Int32[0];
                 bool[] arrLocationSub3 = new bool[9];
                 bool[] arrLocationSub4 = new bool[9];
-                Int32 NumLine = 0;
+                Int32 FirstLineEnd = 0;
                 Int32 NumSubTask = 0;
                 Int32 NumLineChilrent = 0;
-                Int32 NumCorrect = 0;
+                Int32 NumFixedPos = 0;
                 String arrPos = "";
-                bool hasCorrect = true;
+                bool noCorrect = true;
                 // The list is rebuilt from scratch on every call. Entry index equals question
                 // index, which the indexed writes below rely on.
                 MainContexts.TempQuestionList = new List<TempQuestionTable>();
@@ -324,7 +324,7 @@ namespace Renralio.Core.Common.Generic
                 for (int idQuestion = 0; idQuestion < questionMaxNumber; idQuestion++)
                 {
                     int[] arrPos2 = new int[2];    //position Long and Other
-                    NumLine = 0;
+                    FirstLineEnd = 0;
                     NumLineChilrent = 0;
                     //GET 1 QUESTION FROM LIST QUESTION
                     _txSourceAllQuestion.SelStart = _ArrFind1[idQuestion];
@@ -346,30 +346,30 @@ namespace Renralio.Core.Common.Generic
                         arrPos2[0] = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), arrPos2[0], 16);
                         _txContentOneQuestion.SelStart = 0;
                         arrPos2[1] = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), arrPos2[1], 16);
-                        // NumLine is the end of the first line: the earlier of the first hard and
+                        // FirstLineEnd is the end of the first line: the earlier of the first hard and
                         // first soft break. It stays 0 when there is no break, so no type marker
                         // can qualify.
                         if (arrPos2[0] > 0)
                         {
-                            NumLine = arrPos2[0];
+                            FirstLineEnd = arrPos2[0];
                         }
-                        if (arrPos2[1] > 0 && (NumLine == 0 || NumLine > arrPos2[1]))
+                        if (arrPos2[1] > 0 && (FirstLineEnd == 0 || FirstLineEnd > arrPos2[1]))
                         {
-                            NumLine = arrPos2[1];
+                            FirstLineEnd = arrPos2[1];
                         }
                         _txContentOneQuestion.SelStart = 0;
                         arrPos3[0] = _txContentOneQuestion.Find(MainContexts.Info.G_Session.OptionProperties.TextEditorChar.LongQuesContentChar, arrPos3[0], 16);
                         NumSubTask = 0;
                         // Offset 0 is excluded, because the question start marker itself occupies
                         // it.
-                        if (arrPos3[0] > 0 && NumLine > arrPos3[0])
+                        if (arrPos3[0] > 0 && FirstLineEnd > arrPos3[0])
                         {
                             NumSubTask++;
                             MainContexts.Info.G_Session.OptionProperties.QuesType = QuestionType.LONG_QUESTION;
                         }
                         _txContentOneQuestion.SelStart = 0;
                         arrPos3[1] = _txContentOneQuestion.Find(MainContexts.Info.G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, arrPos3[1], 16);
-                        if (arrPos3[1] > 0 && NumLine > arrPos3[1])
+                        if (arrPos3[1] > 0 && FirstLineEnd > arrPos3[1])
                         {
                             NumSubTask++;
                             MainContexts.Info.G_Session.OptionProperties.QuesType = QuestionType.SUB_QUESTION;
@@ -391,28 +391,28 @@ namespace Renralio.Core.Common.Generic
                         NumSubTask = 0;
                         _txContentOneQuestion.SelStart = 0;
                         arrPos4[0] = _txContentOneQuestion.Find(MainContexts.Info.G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, arrPos4[0], 16);
-                        if (arrPos4[0] > 0 && NumLine > arrPos4[0])
+                        if (arrPos4[0] > 0 && FirstLineEnd > arrPos4[0])
                         {
                             NumSubTask++;
                             MainContexts.Info.G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TracNghiem;
                         }
                         _txContentOneQuestion.SelStart = 0;
                         arrPos4[1] = _txContentOneQuestion.Find(MainContexts.Info.G_Session.OptionProperties.TextEditorChar.DKQuesContentChar, arrPos4[1], 16);
-                        if (arrPos4[1] > 0 && NumLine > arrPos4[1])
+                        if (arrPos4[1] > 0 && FirstLineEnd > arrPos4[1])
                         {
                             NumSubTask++;
                             MainContexts.Info.G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.DienKhuyet;
                         }
                         _txContentOneQuestion.SelStart = 0;
                         arrPos4[2] = _txContentOneQuestion.Find(MainContexts.Info.G_Session.OptionProperties.TextEditorChar.CDQuesContentChar, arrPos4[2], 16);
-                        if (arrPos4[2] > 0 && NumLine > arrPos4[2])
+                        if (arrPos4[2] > 0 && FirstLineEnd > arrPos4[2])
                         {
                             NumSubTask++;
                             MainContexts.Info.G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.CapDoi;
                         }
                         _txContentOneQuestion.SelStart = 0;
                         arrPos4[3] = _txContentOneQuestion.Find(MainContexts.Info.G_Session.OptionProperties.TextEditorChar.TLQuesContentChar, arrPos4[3], 16);
-                        if (arrPos4[3] > 0 && NumLine > arrPos4[3])
+                        if (arrPos4[3] > 0 && FirstLineEnd > arrPos4[3])
                         {
                             NumSubTask++;
                             MainContexts.Info.G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TuLuan;
@@ -548,18 +548,18 @@ namespace Renralio.Core.Common.Generic
                                                  new List<TempQuestionTable>();
                                 return false;
                             }
-                            NumCorrect = 0;
-                            // NumCorrect here counts fixed-position (locked) marks, not correct
+                            NumFixedPos = 0;
+                            // NumFixedPos here counts fixed-position (locked) marks, not correct
                             // answers.
                             if (CountContent(_txContentOneQuestion, MainContexts.Info.G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar, ref _ArrFind4))
                             {
                                 if (_ArrFind4.Length == 0)
                                 {
-                                    NumCorrect = 0;
+                                    NumFixedPos = 0;
                                 }
                                 else
                                 {
-                                    NumCorrect = _ArrFind4.Length - 1;
+                                    NumFixedPos = _ArrFind4.Length - 1;
                                 }
                             }
                             else
@@ -758,7 +758,7 @@ namespace Renralio.Core.Common.Generic
                                         }
                                     }
 
-                                    if (NumCorrect != 0)
+                                    if (NumFixedPos != 0)
                                     {
                                         if (CountContent(_txContentOneAnswer, MainContexts.Info.G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar, ref arrLocationSub))
                                         {
@@ -788,17 +788,17 @@ namespace Renralio.Core.Common.Generic
 
                             // With no option marked correct, the first option becomes the correct
                             // one.
-                            hasCorrect = true;
+                            noCorrect = true;
                             for (int i = 0; i < arrLocation.Length; i++)
                             {
 
                                 if (arrLocationSub3[i])
                                 {
-                                    hasCorrect = false;
+                                    noCorrect = false;
                                     break;
                                 }
                             }
-                            if (hasCorrect)
+                            if (noCorrect)
                             {
                                 arrLocationSub3[0] = true;
                             }
@@ -1254,22 +1254,22 @@ namespace Renralio.Core.Common.Generic
 
                                 //Check loai cau hoi
                                 _txContentOneQuestion.SelStart = 0;
-                                // NumLine is renewed for each segment, so no line end is kept
+                                // FirstLineEnd is renewed for each segment, so no line end is kept
                                 // from the previous one.
-                                NumLine = 0;
+                                FirstLineEnd = 0;
                                 arrPos2[0] = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), 0, 16);
                                 _txContentOneQuestion.SelStart = 0;
                                 arrPos2[1] = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), 0, 16);
                                 if (arrPos2[0] > 0)
                                 {
-                                    NumLine = arrPos2[0];
+                                    FirstLineEnd = arrPos2[0];
                                 }
-                                if (arrPos2[1] > 0 && (NumLine == 0 || NumLine > arrPos2[1]))
+                                if (arrPos2[1] > 0 && (FirstLineEnd == 0 || FirstLineEnd > arrPos2[1]))
                                 {
-                                    NumLine = arrPos2[1];
+                                    FirstLineEnd = arrPos2[1];
                                 }
                                 NumSubTask = _txContentOneQuestion.Find(MainContexts.Info.G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, 0, 16);
-                                if (NumSubTask > 0 && NumSubTask < NumLine)  //neu la cau hoi con
+                                if (NumSubTask > 0 && NumSubTask < FirstLineEnd)  //neu la cau hoi con
                                 {
                                     NumLineChilrent++;
                                 }
@@ -1381,16 +1381,16 @@ namespace Renralio.Core.Common.Generic
                                                      new List<TempQuestionTable>();
                                     return false;
                                 }
-                                NumCorrect = 0;
+                                NumFixedPos = 0;
                                 if (CountContent(_txContentOneQuestion, MainContexts.Info.G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar, ref _ArrFind4))
                                 {
                                     if (_ArrFind4.Length == 0)
                                     {
-                                        NumCorrect = 0;
+                                        NumFixedPos = 0;
                                     }
                                     else
                                     {
-                                        NumCorrect = _ArrFind4.Length - 1;
+                                        NumFixedPos = _ArrFind4.Length - 1;
                                     }
                                 }
                                 else
@@ -1601,7 +1601,7 @@ namespace Renralio.Core.Common.Generic
                                             }
                                         }
 
-                                        if (NumCorrect != 0)
+                                        if (NumFixedPos != 0)
                                         {
                                             if (CountContent(_txContentOneAnswer, MainContexts.Info.G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar, ref arrLocationSub))
                                             {
@@ -1629,17 +1629,17 @@ namespace Renralio.Core.Common.Generic
                                     }
                                 }
 
-                                hasCorrect = true;
+                                noCorrect = true;
                                 for (int i = 0; i < arrLocation.Length; i++)
                                 {
 
                                     if (arrLocationSub3[i])
                                     {
-                                        hasCorrect = false;
+                                        noCorrect = false;
                                         break;
                                     }
                                 }
-                                if (hasCorrect)
+                                if (noCorrect)
                                 {
                                     arrLocationSub3[0] = true;
                                 }
@@ -3480,20 +3480,20 @@ namespace Renralio.Core.Common.Generic
 
                                 //Check loai cau hoi
                                 _txContentOneQuestion.SelStart = 0;
-                                NumLine = 0;
+                                FirstLineEnd = 0;
                                 arrPos2[0] = _txContentOneQuestion.Find(Convert.ToChar(10).ToString(), 0, 16);
                                 _txContentOneQuestion.SelStart = 0;
                                 arrPos2[1] = _txContentOneQuestion.Find(Convert.ToChar(11).ToString(), 0, 16);
                                 if (arrPos2[0] > 0)
                                 {
-                                    NumLine = arrPos2[0];
+                                    FirstLineEnd = arrPos2[0];
                                 }
-                                if (arrPos2[1] > 0 && (NumLine == 0 || NumLine > arrPos2[1]))
+                                if (arrPos2[1] > 0 && (FirstLineEnd == 0 || FirstLineEnd > arrPos2[1]))
                                 {
-                                    NumLine = arrPos2[1];
+                                    FirstLineEnd = arrPos2[1];
                                 }
                                 NumSubTask = _txContentOneQuestion.Find(MainContexts.Info.G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, 0, 16);
-                                if (NumSubTask > 0 && NumSubTask < NumLine)  //neu la cau hoi con
+                                if (NumSubTask > 0 && NumSubTask < FirstLineEnd)  //neu la cau hoi con
                                 {
                                     NumLineChilrent++;
                                 }
