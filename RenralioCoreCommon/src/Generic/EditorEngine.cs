@@ -869,10 +869,10 @@ namespace Renralio.Core.Common.Generic
                                     // selection that was set above. The Add and the indexed write
                                     // that follows keep list index equal to idQuestion.
                                     case 0:
-                                        String strUnicode0 = "";
-                                        strUnicode0 = _txContentOneQuestion.SaveToMemoryBuffer(strUnicode0, 5, true).ToString();
+                                        String strQuestionContent = "";
+                                        strQuestionContent = _txContentOneQuestion.SaveToMemoryBuffer(strQuestionContent, 5, true).ToString();
                                         _txContentOneQuestion.ResetContents();
-                                        _txContentOneQuestion.LoadFromMemory(strUnicode0, 5, false);
+                                        _txContentOneQuestion.LoadFromMemory(strQuestionContent, 5, false);
                                         if (_txContentOneQuestion.CtlText.Trim() == "")
                                         {
                                             LogErr = "IGNOREERROR: Fail to create file because Question number " +
@@ -919,8 +919,8 @@ namespace Renralio.Core.Common.Generic
                                         MainContexts.TempQuestionList[idQuestion].AType = 1;
                                         MainContexts.TempQuestionList[idQuestion].NSubtask = 1;
                                         MainContexts.TempQuestionList[idQuestion].StoreType = 2; //kieu RTF
-                                        MainContexts.TempQuestionList[idQuestion].Content = strUnicode0;
-                                        strUnicode0 = "";
+                                        MainContexts.TempQuestionList[idQuestion].Content = strQuestionContent;
+                                        strQuestionContent = "";
                                         MainContexts.TempQuestionList[idQuestion].MCAnswer = 1;
                                         if (MainContexts.Info.G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet) //mac dinh la kieu ly thuyet
                                         {
@@ -1230,19 +1230,19 @@ namespace Renralio.Core.Common.Generic
                             MainContexts.TempQuestionList[idQuestion].Acorrect8 = false;
                             MainContexts.TempQuestionList[idQuestion].Acorrect9 = false;
                             Int32 A = idQuestion;
-                            bool B = false;
+                            bool reachedEnd = false;
                             NumLineChilrent = 0;
                             // Scans the following questions and counts those whose first line
                             // carries the sub-question marker. The first question without it ends
                             // the group.
-                            while (B == false)    //thuc hien so sanh de xac dinh so cau hoi con trong cau hoi cha
+                            while (reachedEnd == false)    //thuc hien so sanh de xac dinh so cau hoi con trong cau hoi cha
                             {
                                 A++;
                                 // A is the child's index. Stopping at Length - 1 keeps _ArrFind1[A
                                 // + 1] within the sentinel.
                                 if (A >= _ArrFind1.Length - 1)
                                 {
-                                    B = true;
+                                    reachedEnd = true;
                                     break;
                                 }
                                 _txSourceAllQuestion.SelStart = _ArrFind1[A];
@@ -1275,7 +1275,7 @@ namespace Renralio.Core.Common.Generic
                                 }
                                 else
                                 {
-                                    B = false;
+                                    reachedEnd = false;
                                     break;
                                 }
                                 //Xac dinh bat dau noi dung cau trac nghiem cha
@@ -3461,14 +3461,14 @@ namespace Renralio.Core.Common.Generic
                             // group, by checking for the sub marker on each following question's
                             // first line.
                             Int32 A = idQuestion;
-                            bool B = false;
+                            bool reachedEnd = false;
                             NumLineChilrent = 0;
-                            while (B == false)    //thuc hien so sanh de xac dinh so cau hoi con trong cau hoi cha
+                            while (reachedEnd == false)    //thuc hien so sanh de xac dinh so cau hoi con trong cau hoi cha
                             {
                                 A = A + 1;
                                 if (A >= _ArrFind1.Length - 1)
                                 {
-                                    B = true;
+                                    reachedEnd = true;
                                     break;
                                 }
                                 _txSourceAllQuestion.SelStart = _ArrFind1[A];
@@ -3499,7 +3499,7 @@ namespace Renralio.Core.Common.Generic
                                 }
                                 else
                                 {
-                                    B = false;
+                                    reachedEnd = false;
                                     break;
                                 }
                                 //Xac dinh bat dau noi dung
