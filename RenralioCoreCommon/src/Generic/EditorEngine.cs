@@ -906,11 +906,11 @@ namespace Renralio.Core.Common.Generic
 
                                         if (MainContexts.Info.G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.TracNghiem)
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].ContentType = 1;
+                                            MainContexts.TempQuestionList[idQuestion].ContentType = (short)QuestionContentTypeEnum.TracNghiem;
                                         }
                                         else
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].ContentType = 2;
+                                            MainContexts.TempQuestionList[idQuestion].ContentType = (short)QuestionContentTypeEnum.TuLuan;
                                         }
 
                                         MainContexts.TempQuestionList[idQuestion].CategoryAnswer = Convert.ToByte(MainContexts.Info.G_Session.OptionProperties.QuesCategoryContentType);
@@ -918,30 +918,30 @@ namespace Renralio.Core.Common.Generic
                                         MainContexts.TempQuestionList[idQuestion].MCType = 2;
                                         MainContexts.TempQuestionList[idQuestion].AType = 1;
                                         MainContexts.TempQuestionList[idQuestion].NSubtask = 1;
-                                        MainContexts.TempQuestionList[idQuestion].StoreType = 2; //kieu RTF
+                                        MainContexts.TempQuestionList[idQuestion].StoreType = (short)StoreTypeEnum.RTF_STORETYPE; //kieu RTF
                                         MainContexts.TempQuestionList[idQuestion].Content = strQuestionContent;
                                         strQuestionContent = "";
                                         MainContexts.TempQuestionList[idQuestion].MCAnswer = 1;
                                         if (MainContexts.Info.G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet) //mac dinh la kieu ly thuyet
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].QuestionType = 1;
+                                            MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                                         }
                                         else
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].QuestionType = 2; //mac dinh la kieu thực hành
+                                            MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.BaiTap; //mac dinh la kieu thực hành
                                         }
                                         MainContexts.TempQuestionList[idQuestion].Timer = (decimal)MainContexts.Info.G_Session.OptionProperties.TimeExcute;
                                         if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].DLevel = 1;
+                                            MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.EASY;
                                         }
                                         else if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].DLevel = 2;
+                                            MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.MEDIUM;
                                         }
                                         else
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].DLevel = 3;
+                                            MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.DIFFICULT;
                                         }
 
                                         MainContexts.TempQuestionList[idQuestion].Answer = "";
@@ -1163,30 +1163,30 @@ namespace Renralio.Core.Common.Generic
                             MainContexts.TempQuestionList[idQuestion].QID = (idQuestion + 1) * random.Next(200) + 1;
                             MainContexts.TempQuestionList[idQuestion].QName = "Question_" + Convert.ToString(idQuestion + 1);
                             MainContexts.TempQuestionList[idQuestion].Complexity = 2;
-                            MainContexts.TempQuestionList[idQuestion].ContentType = 1;
+                            MainContexts.TempQuestionList[idQuestion].ContentType = (short)QuestionContentTypeEnum.TracNghiem;
                             MainContexts.TempQuestionList[idQuestion].Content = strUnicode;
                             strUnicode = "";
-                            MainContexts.TempQuestionList[idQuestion].StoreType = 2; //kieu RTF
+                            MainContexts.TempQuestionList[idQuestion].StoreType = (short)StoreTypeEnum.RTF_STORETYPE; //kieu RTF
                             if (MainContexts.Info.G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet) //mac dinh la kieu ly thuyet
                             {
-                                MainContexts.TempQuestionList[idQuestion].QuestionType = 1;
+                                MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                             }
                             else
                             {
-                                MainContexts.TempQuestionList[idQuestion].QuestionType = 2; //mac dinh la kieu thực hành
+                                MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.BaiTap; //mac dinh la kieu thực hành
                             }
                             MainContexts.TempQuestionList[idQuestion].Timer = 1;
                             if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                             {
-                                MainContexts.TempQuestionList[idQuestion].DLevel = 1;
+                                MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.EASY;
                             }
                             else if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                             {
-                                MainContexts.TempQuestionList[idQuestion].DLevel = 2;
+                                MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.MEDIUM;
                             }
                             else
                             {
-                                MainContexts.TempQuestionList[idQuestion].DLevel = 3;
+                                MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.DIFFICULT;
                             }
                             MainContexts.TempQuestionList[idQuestion].Solution = "";
                             MainContexts.TempQuestionList[idQuestion].Dmax = 0;
@@ -1728,26 +1728,26 @@ namespace Renralio.Core.Common.Generic
                                             if (MainContexts.Info.G_Session.OptionProperties.QuesContentType ==
                                                 QuestionContentTypeEnum.TracNghiem)
                                             {
-                                                MainContexts.TempQuestionList[A].ContentType = 1;
+                                                MainContexts.TempQuestionList[A].ContentType = (short)QuestionContentTypeEnum.TracNghiem;
                                             }
                                             else
                                             {
-                                                MainContexts.TempQuestionList[A].ContentType = 2;
+                                                MainContexts.TempQuestionList[A].ContentType = (short)QuestionContentTypeEnum.TuLuan;
                                             }
                                             MainContexts.TempQuestionList[A].MCType = 2;
                                             MainContexts.TempQuestionList[A].AType = 1;
-                                            MainContexts.TempQuestionList[A].StoreType = 2; //kieu RTF
+                                            MainContexts.TempQuestionList[A].StoreType = (short)StoreTypeEnum.RTF_STORETYPE; //kieu RTF
                                             MainContexts.TempQuestionList[A].Content = strUnicode;
                                             strUnicode = "";
                                             MainContexts.TempQuestionList[A].MCAnswer = 1;
                                             if (MainContexts.Info.G_Session.OptionProperties.QuesQType ==
                                                 QuestionQTypeEnum.LyThuyet) //mac dinh la kieu ly thuyet
                                             {
-                                                MainContexts.TempQuestionList[A].QuestionType = 1;
+                                                MainContexts.TempQuestionList[A].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                                             }
                                             else
                                             {
-                                                MainContexts.TempQuestionList[A].QuestionType = 2;
+                                                MainContexts.TempQuestionList[A].QuestionType = (short)QuestionQTypeEnum.BaiTap;
                                                 //mac dinh la kieu thực hành
                                             }
                                             MainContexts.TempQuestionList[A].Timer =
@@ -1755,16 +1755,16 @@ namespace Renralio.Core.Common.Generic
                                             if (MainContexts.Info.G_Session.OptionProperties.Difficulty ==
                                                 DifficultyEnum.EASY)
                                             {
-                                                MainContexts.TempQuestionList[A].DLevel = 1;
+                                                MainContexts.TempQuestionList[A].DLevel = (short)DifficultyEnum.EASY;
                                             }
                                             else if (MainContexts.Info.G_Session.OptionProperties.Difficulty ==
                                                      DifficultyEnum.MEDIUM)
                                             {
-                                                MainContexts.TempQuestionList[A].DLevel = 2;
+                                                MainContexts.TempQuestionList[A].DLevel = (short)DifficultyEnum.MEDIUM;
                                             }
                                             else
                                             {
-                                                MainContexts.TempQuestionList[A].DLevel = 3;
+                                                MainContexts.TempQuestionList[A].DLevel = (short)DifficultyEnum.DIFFICULT;
                                             }
 
                                             MainContexts.TempQuestionList[A].Answer = "";
@@ -2240,34 +2240,34 @@ namespace Renralio.Core.Common.Generic
                                         MainContexts.TempQuestionList[idQuestion].QID = (idQuestion + 1) * random.Next(200) + 1;
                                         MainContexts.TempQuestionList[idQuestion].QName = "Question_" + Convert.ToString(idQuestion + 1);
                                         MainContexts.TempQuestionList[idQuestion].Complexity = 1;
-                                        MainContexts.TempQuestionList[idQuestion].ContentType = 3;
+                                        MainContexts.TempQuestionList[idQuestion].ContentType = (short)QuestionContentTypeEnum.DienKhuyet;
                                         MainContexts.TempQuestionList[idQuestion].MCType = 2;
                                         MainContexts.TempQuestionList[idQuestion].AType = 1;
                                         MainContexts.TempQuestionList[idQuestion].NSubtask = 1;
-                                        MainContexts.TempQuestionList[idQuestion].StoreType = 2; //kieu RTF
+                                        MainContexts.TempQuestionList[idQuestion].StoreType = (short)StoreTypeEnum.RTF_STORETYPE; //kieu RTF
                                         MainContexts.TempQuestionList[idQuestion].Content = strUnicode;
                                         strUnicode = "";
                                         MainContexts.TempQuestionList[idQuestion].MCAnswer = 1;
                                         if (MainContexts.Info.G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet) //mac dinh la kieu ly thuyet
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].QuestionType = 1;
+                                            MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                                         }
                                         else
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].QuestionType = 2; //mac dinh la kieu thực hành
+                                            MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.BaiTap; //mac dinh la kieu thực hành
                                         }
                                         MainContexts.TempQuestionList[idQuestion].Timer = (decimal)MainContexts.Info.G_Session.OptionProperties.TimeExcute;
                                         if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].DLevel = 1;
+                                            MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.EASY;
                                         }
                                         else if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].DLevel = 2;
+                                            MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.MEDIUM;
                                         }
                                         else
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].DLevel = 3;
+                                            MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.DIFFICULT;
                                         }
 
                                         MainContexts.TempQuestionList[idQuestion].Answer = "";
@@ -2789,34 +2789,34 @@ namespace Renralio.Core.Common.Generic
                                         MainContexts.TempQuestionList[idQuestion].QID = (idQuestion + 1) * random.Next(200) + 1;
                                         MainContexts.TempQuestionList[idQuestion].QName = "Question_" + Convert.ToString(idQuestion + 1);
                                         MainContexts.TempQuestionList[idQuestion].Complexity = 1;
-                                        MainContexts.TempQuestionList[idQuestion].ContentType = 4;
+                                        MainContexts.TempQuestionList[idQuestion].ContentType = (short)QuestionContentTypeEnum.CapDoi;
                                         MainContexts.TempQuestionList[idQuestion].MCType = 2;
                                         MainContexts.TempQuestionList[idQuestion].AType = 1;
                                         MainContexts.TempQuestionList[idQuestion].NSubtask = 1;
-                                        MainContexts.TempQuestionList[idQuestion].StoreType = 2; //kieu RTF
+                                        MainContexts.TempQuestionList[idQuestion].StoreType = (short)StoreTypeEnum.RTF_STORETYPE; //kieu RTF
                                         MainContexts.TempQuestionList[idQuestion].Content = strUnicode;
                                         strUnicode = "";
                                         MainContexts.TempQuestionList[idQuestion].MCAnswer = 1;
                                         if (MainContexts.Info.G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet) //mac dinh la kieu ly thuyet
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].QuestionType = 1;
+                                            MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                                         }
                                         else
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].QuestionType = 2; //mac dinh la kieu thực hành
+                                            MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.BaiTap; //mac dinh la kieu thực hành
                                         }
                                         MainContexts.TempQuestionList[idQuestion].Timer = (decimal)MainContexts.Info.G_Session.OptionProperties.TimeExcute;
                                         if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].DLevel = 1;
+                                            MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.EASY;
                                         }
                                         else if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].DLevel = 2;
+                                            MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.MEDIUM;
                                         }
                                         else
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].DLevel = 3;
+                                            MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.DIFFICULT;
                                         }
 
                                         MainContexts.TempQuestionList[idQuestion].Answer = "";
@@ -3241,34 +3241,34 @@ namespace Renralio.Core.Common.Generic
                             MainContexts.TempQuestionList[idQuestion].QName = "Question_" + Convert.ToString(idQuestion + 1);
                             MainContexts.TempQuestionList[idQuestion].Complexity = 1;
                             MainContexts.TempQuestionList[idQuestion].CorrectPos = "";
-                            MainContexts.TempQuestionList[idQuestion].ContentType = 2;
+                            MainContexts.TempQuestionList[idQuestion].ContentType = (short)QuestionContentTypeEnum.TuLuan;
                             MainContexts.TempQuestionList[idQuestion].MCType = 2;
                             MainContexts.TempQuestionList[idQuestion].AType = 2;
                             MainContexts.TempQuestionList[idQuestion].NSubtask = 1;
-                            MainContexts.TempQuestionList[idQuestion].StoreType = 2; //kieu RTF
+                            MainContexts.TempQuestionList[idQuestion].StoreType = (short)StoreTypeEnum.RTF_STORETYPE; //kieu RTF
                             MainContexts.TempQuestionList[idQuestion].Content = strUnicode;
                             strUnicode = "";
                             MainContexts.TempQuestionList[idQuestion].MCAnswer = 1;
                             if (MainContexts.Info.G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet) //mac dinh la kieu ly thuyet
                             {
-                                MainContexts.TempQuestionList[idQuestion].QuestionType = 1;
+                                MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                             }
                             else
                             {
-                                MainContexts.TempQuestionList[idQuestion].QuestionType = 2; //mac dinh la kieu thực hành
+                                MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.BaiTap; //mac dinh la kieu thực hành
                             }
                             MainContexts.TempQuestionList[idQuestion].Timer = 1;
                             if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                             {
-                                MainContexts.TempQuestionList[idQuestion].DLevel = 1;
+                                MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.EASY;
                             }
                             else if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                             {
-                                MainContexts.TempQuestionList[idQuestion].DLevel = 2;
+                                MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.MEDIUM;
                             }
                             else
                             {
-                                MainContexts.TempQuestionList[idQuestion].DLevel = 3;
+                                MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.DIFFICULT;
                             }
 
                             // The model answer runs from after its marker to the next marker hit,
@@ -3386,34 +3386,34 @@ namespace Renralio.Core.Common.Generic
                             MainContexts.TempQuestionList[idQuestion].QName = "Question_" + Convert.ToString(idQuestion + 1);
                             MainContexts.TempQuestionList[idQuestion].Complexity = 2;
                             MainContexts.TempQuestionList[idQuestion].CorrectPos = "";
-                            MainContexts.TempQuestionList[idQuestion].ContentType = 2;
+                            MainContexts.TempQuestionList[idQuestion].ContentType = (short)QuestionContentTypeEnum.TuLuan;
                             MainContexts.TempQuestionList[idQuestion].MCType = 2;
                             MainContexts.TempQuestionList[idQuestion].AType = 2;
                             MainContexts.TempQuestionList[idQuestion].NSubtask = 1;
-                            MainContexts.TempQuestionList[idQuestion].StoreType = 2; //kieu RTF
+                            MainContexts.TempQuestionList[idQuestion].StoreType = (short)StoreTypeEnum.RTF_STORETYPE; //kieu RTF
                             MainContexts.TempQuestionList[idQuestion].Content = strUnicode;
                             strUnicode = "";
                             MainContexts.TempQuestionList[idQuestion].MCAnswer = 1;
                             if (MainContexts.Info.G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet) //mac dinh la kieu ly thuyet
                             {
-                                MainContexts.TempQuestionList[idQuestion].QuestionType = 1;
+                                MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                             }
                             else
                             {
-                                MainContexts.TempQuestionList[idQuestion].QuestionType = 2; //mac dinh la kieu thực hành
+                                MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.BaiTap; //mac dinh la kieu thực hành
                             }
                             MainContexts.TempQuestionList[idQuestion].Timer = 1;
                             if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                             {
-                                MainContexts.TempQuestionList[idQuestion].DLevel = 1;
+                                MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.EASY;
                             }
                             else if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                             {
-                                MainContexts.TempQuestionList[idQuestion].DLevel = 2;
+                                MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.MEDIUM;
                             }
                             else
                             {
-                                MainContexts.TempQuestionList[idQuestion].DLevel = 3;
+                                MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.DIFFICULT;
                             }
                             MainContexts.TempQuestionList[idQuestion].Answer = "";
                             MainContexts.TempQuestionList[idQuestion].Solution = "";
@@ -3546,33 +3546,33 @@ namespace Renralio.Core.Common.Generic
                                 MainContexts.TempQuestionList[A].QName = "Question_" + Convert.ToString(A - idQuestion);
                                 MainContexts.TempQuestionList[A].Complexity = 1;
                                 MainContexts.TempQuestionList[A].CorrectPos = "";
-                                MainContexts.TempQuestionList[A].ContentType = 2;
+                                MainContexts.TempQuestionList[A].ContentType = (short)QuestionContentTypeEnum.TuLuan;
                                 MainContexts.TempQuestionList[A].MCType = 2;
                                 MainContexts.TempQuestionList[A].AType = 2;
-                                MainContexts.TempQuestionList[A].StoreType = 2; //kieu RTF
+                                MainContexts.TempQuestionList[A].StoreType = (short)StoreTypeEnum.RTF_STORETYPE; //kieu RTF
                                 MainContexts.TempQuestionList[A].Content = strUnicode;
                                 strUnicode = "";
                                 MainContexts.TempQuestionList[A].MCAnswer = 1;
                                 if (MainContexts.Info.G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet) //mac dinh la kieu ly thuyet
                                 {
-                                    MainContexts.TempQuestionList[A].QuestionType = 1;
+                                    MainContexts.TempQuestionList[A].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                                 }
                                 else
                                 {
-                                    MainContexts.TempQuestionList[A].QuestionType = 2; //mac dinh la kieu thực hành
+                                    MainContexts.TempQuestionList[A].QuestionType = (short)QuestionQTypeEnum.BaiTap; //mac dinh la kieu thực hành
                                 }
                                 MainContexts.TempQuestionList[A].Timer = 1;
                                 if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                 {
-                                    MainContexts.TempQuestionList[A].DLevel = 1;
+                                    MainContexts.TempQuestionList[A].DLevel = (short)DifficultyEnum.EASY;
                                 }
                                 else if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                 {
-                                    MainContexts.TempQuestionList[A].DLevel = 2;
+                                    MainContexts.TempQuestionList[A].DLevel = (short)DifficultyEnum.MEDIUM;
                                 }
                                 else
                                 {
-                                    MainContexts.TempQuestionList[A].DLevel = 3;
+                                    MainContexts.TempQuestionList[A].DLevel = (short)DifficultyEnum.DIFFICULT;
                                 }
 
                                 //Ghi noi dung cau hoi
@@ -3672,7 +3672,7 @@ namespace Renralio.Core.Common.Generic
             {
                 for (int i = 0; i < _testFileContents.Count; i++)
                 {
-                    if (_testFileContents[i].ContentType == 1)
+                    if (_testFileContents[i].ContentType == (int)QuestionContentTypeEnum.TracNghiem)
                     {
                         // An entry with MCType 1 is added only when AType is also 1. Any other
                         // MCType is always added.
