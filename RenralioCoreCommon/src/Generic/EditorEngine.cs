@@ -894,7 +894,7 @@ namespace Renralio.Core.Common.Generic
 
                                         if (NumSubTask == 0)
                                         {
-                                            MainContexts.TempQuestionList[idQuestion].CorrectPos = arrListChar[0].ToString()
+                                            MainContexts.TempQuestionList[idQuestion].CorrectPos = arrListChar[0]
                                                 .Substring(0, 1);
                                         }
                                         else
@@ -930,7 +930,7 @@ namespace Renralio.Core.Common.Generic
                                         {
                                             MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.BaiTap; //mac dinh la kieu thực hành
                                         }
-                                        MainContexts.TempQuestionList[idQuestion].Timer = (decimal)MainContexts.Info.G_Session.OptionProperties.TimeExcute;
+                                        MainContexts.TempQuestionList[idQuestion].Timer = MainContexts.Info.G_Session.OptionProperties.TimeExcute;
                                         if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
                                             MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.EASY;
@@ -1715,7 +1715,7 @@ namespace Renralio.Core.Common.Generic
                                             if (NumSubTask == 0)
                                             {
                                                 MainContexts.TempQuestionList[A].CorrectPos =
-                                                    arrListChar[0].ToString()
+                                                    arrListChar[0]
                                                     .Substring(0, 1);
                                             }
                                             else
@@ -1751,7 +1751,7 @@ namespace Renralio.Core.Common.Generic
                                                 //mac dinh la kieu thực hành
                                             }
                                             MainContexts.TempQuestionList[A].Timer =
-                                                (decimal)MainContexts.Info.G_Session.OptionProperties.TimeExcute;
+                                                MainContexts.Info.G_Session.OptionProperties.TimeExcute;
                                             if (MainContexts.Info.G_Session.OptionProperties.Difficulty ==
                                                 DifficultyEnum.EASY)
                                             {
@@ -2256,7 +2256,7 @@ namespace Renralio.Core.Common.Generic
                                         {
                                             MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.BaiTap; //mac dinh la kieu thực hành
                                         }
-                                        MainContexts.TempQuestionList[idQuestion].Timer = (decimal)MainContexts.Info.G_Session.OptionProperties.TimeExcute;
+                                        MainContexts.TempQuestionList[idQuestion].Timer = MainContexts.Info.G_Session.OptionProperties.TimeExcute;
                                         if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
                                             MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.EASY;
@@ -2805,7 +2805,7 @@ namespace Renralio.Core.Common.Generic
                                         {
                                             MainContexts.TempQuestionList[idQuestion].QuestionType = (short)QuestionQTypeEnum.BaiTap; //mac dinh la kieu thực hành
                                         }
-                                        MainContexts.TempQuestionList[idQuestion].Timer = (decimal)MainContexts.Info.G_Session.OptionProperties.TimeExcute;
+                                        MainContexts.TempQuestionList[idQuestion].Timer = MainContexts.Info.G_Session.OptionProperties.TimeExcute;
                                         if (MainContexts.Info.G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
                                             MainContexts.TempQuestionList[idQuestion].DLevel = (short)DifficultyEnum.EASY;
