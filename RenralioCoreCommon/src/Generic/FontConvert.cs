@@ -426,20 +426,20 @@ namespace Renralio.Core.Common.Generic
 			}
 			string text = "";
 			string unicodeCharacter = "";
-			int itmp;
+			int detected;
 
 			// A source value of -1 asks for the encoding to be detected from the text itself.
 			if (rSrc == -1) //  thì xác định bảng mã
 			{
-				itmp = (int) CharmapDetect(strConv);
+				detected = (int) CharmapDetect(strConv);
 				// Detection that finds nothing ends the conversion with false, and strConv is left
 				// unchanged.
-				if (itmp <= -1) //  thì đếch chuyển gì
+				if (detected <= -1) //  thì đếch chuyển gì
 				{
 					return false;
 				}
 				else
-					rSrc = itmp;
+					rSrc = detected;
 			}
 
 			// A destination of -1 is replaced by column 0.
@@ -477,26 +477,26 @@ namespace Renralio.Core.Common.Generic
 					}
 					text = strConv.Substring(i, j);
 					// tìm từ trong mảng m_arrCharmapCharset với offset theo bảng chọn và tùy theo chữ hoa, thường mà tìm khác nhau
-					for (int i2 = 1; i2 < 135; i2++)
+					for (int row = 1; row < 135; row++)
 					{
-						if (text == m_arrCharmapCharset[i2, rSrc]) // tìm ra trong mảng với offset đã tìm được ứng với mã nguồn
+						if (text == m_arrCharmapCharset[row, rSrc]) // tìm ra trong mảng với offset đã tìm được ứng với mã nguồn
 						{
 							// Case folding relies on the upper and lower forms sitting 67 rows
 							// apart. When CharCase has the value 0, a match in rows 1 to 67 is
-							// redirected to row i2 + 67. For example, row 5 becomes row 72.
-							if ((int) _CharCase == 0 && i2 < 68)
+							// redirected to row + 67. For example, row 5 becomes row 72.
+							if ((int) _CharCase == 0 && row < 68)
 							{
-								unicodeCharacter = m_arrCharmapCharset[i2 + 67, rDest]; // chuyển từ chữ thường sang chữ hoa
+								unicodeCharacter = m_arrCharmapCharset[row + 67, rDest]; // chuyển từ chữ thường sang chữ hoa
 							}
-							else if (_CharCase == CASETABLE.LOWERCASE && i2 >= 68)
+							else if (_CharCase == CASETABLE.LOWERCASE && row >= 68)
 							{
-								unicodeCharacter = m_arrCharmapCharset[i2 - 67, rDest];
+								unicodeCharacter = m_arrCharmapCharset[row - 67, rDest];
 							}
 							else
 							{
 								// The destination cell may be null or empty. Either is treated as
 								// "not found" below, so the source character is copied.
-								unicodeCharacter = m_arrCharmapCharset[i2, rDest];
+								unicodeCharacter = m_arrCharmapCharset[row, rDest];
 							}
 							unicodeCharacter = unicodeCharacter ?? "";
 							// On a match found in the destination the scan jumps past the whole
@@ -576,7 +576,7 @@ namespace Renralio.Core.Common.Generic
 			{
 				return TABLECODE.NotKnown;
 			}
-			int itmp = -1; // từ vị trí
+			int foundColumn = -1; // từ vị trí
 			string text = "";
 			// The same seven-character sentinel as in ConvertFontCheck keeps windows of up to 7
 			// characters inside the string.
@@ -594,43 +594,43 @@ namespace Renralio.Core.Common.Generic
 					text = _strText.Substring(i, j);
 					// Only columns 0 to 6 are scanned. UTF_8, CP1258, UniCode and UniCodeToHop
 					// (columns 8 and above) are never reported by this method.
-					for (int i2 = 0; i2 < 7; i2++)
+					for (int column = 0; column < 7; column++)
 					{
 						// Windows of 4 or 5 characters are never tested. Windows of 6 or 7
 						// characters are tested only against the NCR_Decimal column.
-						if (j == 4 || j == 5 || j >= 6 && i2 != OFFSET_NCR_Decimal)
+						if (j == 4 || j == 5 || j >= 6 && column != OFFSET_NCR_Decimal)
 						{
 							continue;
 						}
-						else if (j == 3 && i2 != 1)
+						else if (j == 3 && column != 1)
 						{
 							continue;
 						}
-						else if (((i2 == 3 || i2 == 2 || i2 == 5 || i2 == 4) && j > 2))
+						else if (((column == 3 || column == 2 || column == 5 || column == 4) && j > 2))
 						{
 							continue;
 						}
 						else
 						{
-							for (int i1 = 1; i1 < 135; i1++)
+							for (int row = 1; row < 135; row++)
 							{
-								if (text == m_arrCharmapCharset[i1, i2]) // tìm ra trong mảng với offset đã tìm được ứng với mã nguồn
+								if (text == m_arrCharmapCharset[row, column]) // tìm ra trong mảng với offset đã tìm được ứng với mã nguồn
 								{
 									// The alternate list is used for NCR_Decimal matches. Any
 									// text longer than 2 characters is never in either list, so
 									// such a match returns immediately.
-									if (CharMapDetect_checkOtherChart(text, i2 == OFFSET_NCR_Decimal)) //kiểm tra lại bảng mã này có chứa text nào trong các bảng mã tiếng anh hay không
+									if (CharMapDetect_checkOtherChart(text, column == OFFSET_NCR_Decimal)) //kiểm tra lại bảng mã này có chứa text nào trong các bảng mã tiếng anh hay không
 									{
 										// The break leaves only the row loop. Scanning continues,
-										// so a later match can replace itmp or return first.
-										itmp = i2; // đó là vị trí
+										// so a later match can replace foundColumn or return first.
+										foundColumn = column; // đó là vị trí
 										break;
 									}
 									else // nếu có tiếng anh thì không phải là tiếng việt
 									{
 										// Returns on the first match not found in the list,
 										// skipping all remaining positions.
-										return (TABLECODE) (int.Parse(m_arrCharmapCharset[0, i2])); // trả về tròn bảng mã theo số trong bảng hợp nhất				
+										return (TABLECODE) (int.Parse(m_arrCharmapCharset[0, column])); // trả về tròn bảng mã theo số trong bảng hợp nhất				
 									}
 								} // endwin
 							} // endfor
@@ -638,12 +638,12 @@ namespace Renralio.Core.Common.Generic
 					}
 				} //  loop j
 			} //for i
-			if (itmp < 0)
+			if (foundColumn < 0)
 			{
 				return TABLECODE.NotKnown;
 			}
 			// Row 0 turns the remembered column back into a TABLECODE.
-			return (TABLECODE) (int.Parse(m_arrCharmapCharset[0, itmp]));
+			return (TABLECODE) (int.Parse(m_arrCharmapCharset[0, foundColumn]));
 		}
 
 		/// <summary>
