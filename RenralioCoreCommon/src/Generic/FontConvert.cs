@@ -484,7 +484,7 @@ namespace Renralio.Core.Common.Generic
 							// Case folding relies on the upper and lower forms sitting 67 rows
 							// apart. When CharCase has the value 0, a match in rows 1 to 67 is
 							// redirected to row + 67. For example, row 5 becomes row 72.
-							if ((int) _CharCase == 0 && row < 68)
+							if (_CharCase == CASETABLE.UPPERCASE && row < 68)
 							{
 								unicodeCharacter = m_arrCharmapCharset[row + 67, rDest]; // chuyển từ chữ thường sang chữ hoa
 							}
@@ -525,7 +525,7 @@ namespace Renralio.Core.Common.Generic
 				{
 					// An unmatched character is copied one character at a time, with the case
 					// forced according to CharCase.
-					if ((int) _CharCase == 0)
+					if (_CharCase == CASETABLE.UPPERCASE)
 					{
 						strTemp += (text.Substring(0, 1)).ToUpper(); // chuyển thàng chữ hoa
 					}
@@ -546,7 +546,7 @@ namespace Renralio.Core.Common.Generic
 			if (!isConversed)
 			{
 				strConv = strConv.Remove(strConv.Length - 7, 7);
-				if ((int) _CharCase == 0)
+				if (_CharCase == CASETABLE.UPPERCASE)
 				{
 					strConv = strConv.ToUpper();
 					return true;
@@ -602,11 +602,11 @@ namespace Renralio.Core.Common.Generic
 						{
 							continue;
 						}
-						else if (j == 3 && column != 1)
+						else if (j == 3 && column != OFFSET_TCVN3)
 						{
 							continue;
 						}
-						else if (((column == 3 || column == 2 || column == 5 || column == 4) && j > 2))
+						else if (((column == OFFSET_VIQR || column == OFFSET_VNI_Windows || column == OFFSET_VietWareX || column == OFFSET_VietWareF) && j > 2))
 						{
 							continue;
 						}
