@@ -362,13 +362,13 @@ namespace Renralio.Core.Common.Generic
 			switch (_CASETABLE)
 			{
 				case CASETABLE.LOWERCASE:
-					_StrText = _StrText.ToString().Trim().ToLower();
+					_StrText = _StrText.Trim().ToLower();
 					break;
 				case CASETABLE.UPPERCASE:
-					_StrText = _StrText.ToString().Trim().ToUpper();
+					_StrText = _StrText.Trim().ToUpper();
 					break;
 				case CASETABLE.NORMAL:
-					_StrText = _StrText.ToString().Trim();
+					_StrText = _StrText.Trim();
 					break;
 			}
 			// Casing is applied here, before conversion. The instance built by the three-argument
