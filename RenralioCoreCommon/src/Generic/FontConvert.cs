@@ -704,20 +704,20 @@ namespace Renralio.Core.Common.Generic
 		/// kiểm tra lại bảng mã này có chứa text nào trong các bảng mã tiếng anh hay không
 		/// </summary>
 		/// <param name="strCheck">string</param>
-		/// <param name="isFlag">use the second list</param>
+		/// <param name="isNcrDecimal">use the second list</param>
 		/// <returns>true false</returns>
-		private bool CharMapDetect_checkOtherChart(string strCheck, bool isFlag)
+		private bool CharMapDetect_checkOtherChart(string strCheck, bool isNcrDecimal)
 		{
 			if (strCheck.Length <= 2)
 			{
-				string[] arrTemp = {
+				string[] arrOtherChart = {
 										"af","Af","aF","AF","bf","Bf","c5","C5","cf","Cf","CF","dd","Dd","dD","DD","ef",
 										"Ef","EF","ff","Ff","FF","gf","Gf","GF","Hn","hn","hN","Hn","HN","jf","J5","jn","Jn",
 										"JN","J6","+D","+d","+J","kf","Kf","KF","l?","L?","mf","Mf","mn","Mn","MN","M5","nf",
 										"Nf","NF","nn","Nn","NN","of","Of","OF","of","Of","OF","s5","S5","SN","Sn","sn",
 										"tf","Tf","TF","xf","Xf","XF","wf","Wf","WF","wn","Wn","WN","zN","ZN","Zn"
 									};
-				string[] arrTemp1 = {
+				string[] arrOtherChartNcr = {
 										 "0004","0005","0005","0001","0005","0005","0002","0002","0002","0002","0002","0002","0002","0002",
 										 "0002","0002","0002","0002","0003","0001","0002","0005","0005","0002","0005","0003","0003","0001",
 										 "0001"," 0002","0002","0002","0012","0012","0012","0144","0144","0144","0004","0006","0006","0001",
@@ -725,7 +725,7 @@ namespace Renralio.Core.Common.Generic
 										 "0601","0601","0601","0202","0202","0001","0001","0005","0005","0005","0001","0005","0005","0005",
 										 "0005","0005","0005","0005","0005","0005"
 									 };
-				string[] arrCheck = isFlag ? arrTemp1 : arrTemp;
+				string[] arrCheck = isNcrDecimal ? arrOtherChartNcr : arrOtherChart;
 				for (int i = 0; i < arrCheck.Length; i++)
 				{
 					// The comparison ignores case, so duplicate entries that differ only in case
