@@ -81,7 +81,7 @@ namespace Renralio.Tests
         [Fact]
         public void ExpressWithoutABankSaysSo()
         {
-            Screen.Find<SimpleButton>(panel, "btnDelete").PerformClick();
+            Screen.Find<SimpleButton>(panel, "btnExpress").PerformClick();
 
             ui.Pump(() => ui.Messages.Count > 0);
             Assert.Equal("Bạn chưa chọn ngân hàng đề thi nguồn.", ui.Messages[0]);
@@ -104,7 +104,7 @@ namespace Renralio.Tests
             Screen.Find<TextEdit>(panel, "txtTestAfterSchool").Text = "4";
             ui.Answer = DialogResult.No;
 
-            Screen.Find<SimpleButton>(panel, "btnDelete").PerformClick();
+            Screen.Find<SimpleButton>(panel, "btnExpress").PerformClick();
             ui.Pump(() => ui.Said("Đã tạo xong"));
 
             Assert.Contains("Đã tạo xong 3 đề thi. Bạn có muốn mở thư mục chứa không?", ui.Messages);
@@ -143,7 +143,7 @@ namespace Renralio.Tests
             Screen.Find<RadioGroup>(panel, "cbMenuOut").EditValue = false;
             ui.Answer = DialogResult.No;
 
-            Screen.Find<SimpleButton>(panel, "btnDelete").PerformClick();
+            Screen.Find<SimpleButton>(panel, "btnExpress").PerformClick();
             ui.Pump(() => ui.Said("Đã tạo xong"));
 
             Assert.False(File.Exists(Path.Combine(folder, "De_thi_DapAn.xls")));
@@ -164,7 +164,7 @@ namespace Renralio.Tests
             Screen.Find<RadioGroup>(panel, "cbXaoTron").EditValue = false;
             ui.Answer = DialogResult.No;
 
-            Screen.Find<SimpleButton>(panel, "btnDelete").PerformClick();
+            Screen.Find<SimpleButton>(panel, "btnExpress").PerformClick();
             ui.Pump(() => ui.Said("Đã tạo xong"));
 
             HashSet<string> orders = new HashSet<string>();
@@ -196,7 +196,7 @@ namespace Renralio.Tests
             Screen.Find<RadioGroup>(panel, "cbMenuOut").EditValue = false;
             ui.Answer = DialogResult.No;
 
-            Screen.Find<SimpleButton>(panel, "btnDelete").PerformClick();
+            Screen.Find<SimpleButton>(panel, "btnExpress").PerformClick();
             ui.Pump(() => ui.Said("Đã tạo xong"));
 
             string text = Read(Path.Combine(folder, "De_thi_1.rtf"));

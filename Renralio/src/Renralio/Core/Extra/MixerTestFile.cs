@@ -47,7 +47,7 @@ namespace Renralio.Core.Extra
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem7;
         private DevExpress.XtraEditors.SimpleButton btnCreate;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem9;
-        private DevExpress.XtraEditors.SimpleButton btnDelete;
+        private DevExpress.XtraEditors.SimpleButton btnExpress;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem10;
         private DevExpress.XtraEditors.SimpleButton btnClose;
@@ -179,7 +179,7 @@ namespace Renralio.Core.Extra
             this.progressBar = new DevExpress.XtraEditors.ProgressBarControl();
             this.btnClose = new DevExpress.XtraEditors.SimpleButton();
             this.cbMenuOut = new DevExpress.XtraEditors.RadioGroup();
-            this.btnDelete = new DevExpress.XtraEditors.SimpleButton();
+            this.btnExpress = new DevExpress.XtraEditors.SimpleButton();
             this.btnCreate = new DevExpress.XtraEditors.SimpleButton();
             this.cbMoTron = new DevExpress.XtraEditors.RadioGroup();
             this.txtFileSource = new DevExpress.XtraEditors.ButtonEdit();
@@ -299,7 +299,7 @@ namespace Renralio.Core.Extra
             this.layoutControlMain.Controls.Add(this.progressBar);
             this.layoutControlMain.Controls.Add(this.btnClose);
             this.layoutControlMain.Controls.Add(this.cbMenuOut);
-            this.layoutControlMain.Controls.Add(this.btnDelete);
+            this.layoutControlMain.Controls.Add(this.btnExpress);
             this.layoutControlMain.Controls.Add(this.btnCreate);
             this.layoutControlMain.Controls.Add(this.cbMoTron);
             this.layoutControlMain.Controls.Add(this.txtFileSource);
@@ -495,18 +495,18 @@ namespace Renralio.Core.Extra
             this.cbMenuOut.StyleController = this.layoutControlMain;
             this.cbMenuOut.TabIndex = 6;
             // 
-            // btnDelete
+            // btnExpress
             // 
-            this.btnDelete.Image = global::App.Resources.ImageResources.Success16;
-            this.btnDelete.Location = new System.Drawing.Point(617, 417);
-            this.btnDelete.MaximumSize = new System.Drawing.Size(86, 22);
-            this.btnDelete.MinimumSize = new System.Drawing.Size(86, 22);
-            this.btnDelete.Name = "btnDelete";
-            this.btnDelete.Size = new System.Drawing.Size(86, 22);
-            this.btnDelete.StyleController = this.layoutControlMain;
-            this.btnDelete.TabIndex = 14;
-            this.btnDelete.Text = "&Express";
-            this.btnDelete.Click += new System.EventHandler(this.ccbCreateDatabaseFile_Click);
+            this.btnExpress.Image = global::App.Resources.ImageResources.Success16;
+            this.btnExpress.Location = new System.Drawing.Point(617, 417);
+            this.btnExpress.MaximumSize = new System.Drawing.Size(86, 22);
+            this.btnExpress.MinimumSize = new System.Drawing.Size(86, 22);
+            this.btnExpress.Name = "btnDelete";
+            this.btnExpress.Size = new System.Drawing.Size(86, 22);
+            this.btnExpress.StyleController = this.layoutControlMain;
+            this.btnExpress.TabIndex = 14;
+            this.btnExpress.Text = "&Express";
+            this.btnExpress.Click += new System.EventHandler(this.btnExpress_Click);
             // 
             // btnCreate
             // 
@@ -743,7 +743,7 @@ namespace Renralio.Core.Extra
             // 
             // layoutControlItem10
             // 
-            this.layoutControlItem10.Control = this.btnDelete;
+            this.layoutControlItem10.Control = this.btnExpress;
             this.layoutControlItem10.CustomizationFormText = "layoutControlItem10";
             this.layoutControlItem10.Location = new System.Drawing.Point(610, 410);
             this.layoutControlItem10.Name = "layoutControlItem10";
@@ -1112,7 +1112,7 @@ namespace Renralio.Core.Extra
                 if (e.Error != null)
                 {
                     OpenFileEngine_StartStopWaitting(false, string.Empty, false);
-                    btnDelete.Enabled = false;
+                    btnExpress.Enabled = false;
                     XtraMessageBox.Show(e.Error.GetBaseException().Message);
                 }
                 else
@@ -1125,7 +1125,7 @@ namespace Renralio.Core.Extra
                     // follow it, to keep the file picker, the counting option and the export
                     // button disabled until counting ends.
                     OpenFileEngine_StartStopWaitting(false, "Đang thống kê ngân hàng đề thi...", true);
-                    btnDelete.Enabled = false;
+                    btnExpress.Enabled = false;
                     chkUsedWait.Enabled = false;
                     txtFileSource.Enabled = false;
                     // Counting reports through engine_QuestionCountCompleted, which stores the
@@ -1194,7 +1194,7 @@ namespace Renralio.Core.Extra
             try
             {
                 // This first call re-enables the inputs, so each failure path below disables
-                // btnDelete again afterwards. Only a successful count leaves export available.
+                // btnExpress again afterwards. Only a successful count leaves export available.
                 OpenFileEngine_StartStopWaitting(false, "Đang thống kê ngân hàng đề thi...");
 
                 if (e.Cancelled)
@@ -1204,7 +1204,7 @@ namespace Renralio.Core.Extra
                     else
                         XtraMessageBox.Show("Quá trình đọc ngân hàng đề thi bị gián đoạn.");
                     simpleLabelItem1.Text = string.Empty;
-                    btnDelete.Enabled = false;
+                    btnExpress.Enabled = false;
                     return;
                 }
 
@@ -1217,14 +1217,14 @@ namespace Renralio.Core.Extra
                 {
                     // The empty ReportEngine replaces the previous one, so later exports start
                     // from its default settings.
-                    btnDelete.Enabled = false;
+                    btnExpress.Enabled = false;
                     ReportEngine = new Renralio.Core.Common.TestFile.ReportEngine();
                     XtraMessageBox.Show("Không thể đọc ngân hàng đề thi, vui lòng thử lại.");
                 }
             }
             catch (Exception ex)
             {
-                btnDelete.Enabled = false;
+                btnExpress.Enabled = false;
                 XtraMessageBox.Show("Lỗi khi đọc ngân hàng đề thi: " + ex.Message);
             }
         }
@@ -1386,7 +1386,7 @@ namespace Renralio.Core.Extra
         /// those questions. Work continues in engine_QuestionCountCompleting, which starts the
         /// generation worker.
         /// </summary>
-        private void ccbCreateDatabaseFile_Click(object sender, EventArgs e)
+        private void btnExpress_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1596,7 +1596,7 @@ namespace Renralio.Core.Extra
             txtTestInMonth.Enabled = !enableProressBar;
             txtLearned.Enabled = !enableProressBar;
             textEdit16.Enabled = !enableProressBar;
-            btnDelete.Enabled = !enableProressBar;
+            btnExpress.Enabled = !enableProressBar;
             btnClose.Enabled = !enableProressBar;
             chkUsedWait.Enabled = !enableProressBar;
 
