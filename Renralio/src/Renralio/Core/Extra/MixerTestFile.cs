@@ -45,7 +45,7 @@ namespace Renralio.Core.Extra
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem4;
         private DevExpress.XtraEditors.RadioGroup cbMenuOut;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem7;
-        private DevExpress.XtraEditors.SimpleButton btnCreate;
+        private DevExpress.XtraEditors.SimpleButton btnSpecialOption;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem9;
         private DevExpress.XtraEditors.SimpleButton btnExpress;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem1;
@@ -90,7 +90,7 @@ namespace Renralio.Core.Extra
         private AxTx4oleLib.AxTXTextControl axTXTextControl3;
         private AxTx4oleLib.AxTXTextControl axTXTextControl1;
         private AxTx4oleLib.AxTXTextControl axTXTextControl2;
-        private DevExpress.XtraEditors.SimpleButton hyperLinkEdit3;
+        private DevExpress.XtraEditors.SimpleButton btnAboutUs;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem18;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup2;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem7;
@@ -162,7 +162,7 @@ namespace Renralio.Core.Extra
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject1 = new DevExpress.Utils.SerializableAppearanceObject();
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject2 = new DevExpress.Utils.SerializableAppearanceObject();
             this.layoutControlMain = new DevExpress.XtraLayout.LayoutControl();
-            this.hyperLinkEdit3 = new DevExpress.XtraEditors.SimpleButton();
+            this.btnAboutUs = new DevExpress.XtraEditors.SimpleButton();
             this.txtTestAfterSchool = new DevExpress.XtraEditors.TextEdit();
             this.txtTestTo = new DevExpress.XtraEditors.TextEdit();
             this.chkUsedWait = new DevExpress.XtraEditors.CheckEdit();
@@ -180,7 +180,7 @@ namespace Renralio.Core.Extra
             this.btnClose = new DevExpress.XtraEditors.SimpleButton();
             this.cbMenuOut = new DevExpress.XtraEditors.RadioGroup();
             this.btnExpress = new DevExpress.XtraEditors.SimpleButton();
-            this.btnCreate = new DevExpress.XtraEditors.SimpleButton();
+            this.btnSpecialOption = new DevExpress.XtraEditors.SimpleButton();
             this.cbMoTron = new DevExpress.XtraEditors.RadioGroup();
             this.txtFileSource = new DevExpress.XtraEditors.ButtonEdit();
             this.cbXaoTron = new DevExpress.XtraEditors.RadioGroup();
@@ -282,7 +282,7 @@ namespace Renralio.Core.Extra
             // 
             // layoutControlMain
             // 
-            this.layoutControlMain.Controls.Add(this.hyperLinkEdit3);
+            this.layoutControlMain.Controls.Add(this.btnAboutUs);
             this.layoutControlMain.Controls.Add(this.txtTestAfterSchool);
             this.layoutControlMain.Controls.Add(this.txtTestTo);
             this.layoutControlMain.Controls.Add(this.chkUsedWait);
@@ -300,7 +300,7 @@ namespace Renralio.Core.Extra
             this.layoutControlMain.Controls.Add(this.btnClose);
             this.layoutControlMain.Controls.Add(this.cbMenuOut);
             this.layoutControlMain.Controls.Add(this.btnExpress);
-            this.layoutControlMain.Controls.Add(this.btnCreate);
+            this.layoutControlMain.Controls.Add(this.btnSpecialOption);
             this.layoutControlMain.Controls.Add(this.cbMoTron);
             this.layoutControlMain.Controls.Add(this.txtFileSource);
             this.layoutControlMain.Controls.Add(this.cbXaoTron);
@@ -313,18 +313,18 @@ namespace Renralio.Core.Extra
             this.layoutControlMain.TabIndex = 0;
             this.layoutControlMain.Text = "layoutControlMain";
             // 
-            // hyperLinkEdit3
+            // btnAboutUs
             // 
-            this.hyperLinkEdit3.Image = global::App.Resources.ImageResources.Information16;
-            this.hyperLinkEdit3.Location = new System.Drawing.Point(437, 417);
-            this.hyperLinkEdit3.MaximumSize = new System.Drawing.Size(86, 22);
-            this.hyperLinkEdit3.MinimumSize = new System.Drawing.Size(86, 22);
-            this.hyperLinkEdit3.Name = "hyperLinkEdit3";
-            this.hyperLinkEdit3.Size = new System.Drawing.Size(86, 22);
-            this.hyperLinkEdit3.StyleController = this.layoutControlMain;
-            this.hyperLinkEdit3.TabIndex = 16;
-            this.hyperLinkEdit3.Text = "Bảng Đặc Tả";
-            this.hyperLinkEdit3.Click += new System.EventHandler(this.btnAboutUs_Click);
+            this.btnAboutUs.Image = global::App.Resources.ImageResources.Information16;
+            this.btnAboutUs.Location = new System.Drawing.Point(437, 417);
+            this.btnAboutUs.MaximumSize = new System.Drawing.Size(86, 22);
+            this.btnAboutUs.MinimumSize = new System.Drawing.Size(86, 22);
+            this.btnAboutUs.Name = "hyperLinkEdit3";
+            this.btnAboutUs.Size = new System.Drawing.Size(86, 22);
+            this.btnAboutUs.StyleController = this.layoutControlMain;
+            this.btnAboutUs.TabIndex = 16;
+            this.btnAboutUs.Text = "Bảng Đặc Tả";
+            this.btnAboutUs.Click += new System.EventHandler(this.btnAboutUs_Click);
             // 
             // txtTestAfterSchool
             // 
@@ -508,18 +508,18 @@ namespace Renralio.Core.Extra
             this.btnExpress.Text = "&Express";
             this.btnExpress.Click += new System.EventHandler(this.btnExpress_Click);
             // 
-            // btnCreate
+            // btnSpecialOption
             // 
-            this.btnCreate.Image = global::App.Resources.ImageResources.Special16;
-            this.btnCreate.Location = new System.Drawing.Point(409, 365);
-            this.btnCreate.MaximumSize = new System.Drawing.Size(190, 22);
-            this.btnCreate.MinimumSize = new System.Drawing.Size(190, 22);
-            this.btnCreate.Name = "btnCreate";
-            this.btnCreate.Size = new System.Drawing.Size(190, 22);
-            this.btnCreate.StyleController = this.layoutControlMain;
-            this.btnCreate.TabIndex = 12;
-            this.btnCreate.Text = "Thiết lập &bộ đề thi...";
-            this.btnCreate.Click += new System.EventHandler(this.btnSpecialOption_Click);
+            this.btnSpecialOption.Image = global::App.Resources.ImageResources.Special16;
+            this.btnSpecialOption.Location = new System.Drawing.Point(409, 365);
+            this.btnSpecialOption.MaximumSize = new System.Drawing.Size(190, 22);
+            this.btnSpecialOption.MinimumSize = new System.Drawing.Size(190, 22);
+            this.btnSpecialOption.Name = "btnCreate";
+            this.btnSpecialOption.Size = new System.Drawing.Size(190, 22);
+            this.btnSpecialOption.StyleController = this.layoutControlMain;
+            this.btnSpecialOption.TabIndex = 12;
+            this.btnSpecialOption.Text = "Thiết lập &bộ đề thi...";
+            this.btnSpecialOption.Click += new System.EventHandler(this.btnSpecialOption_Click);
             // 
             // cbMoTron
             // 
@@ -822,7 +822,7 @@ namespace Renralio.Core.Extra
             // 
             // layoutControlItem9
             // 
-            this.layoutControlItem9.Control = this.btnCreate;
+            this.layoutControlItem9.Control = this.btnSpecialOption;
             this.layoutControlItem9.CustomizationFormText = "layoutControlItem9";
             this.layoutControlItem9.Location = new System.Drawing.Point(402, 358);
             this.layoutControlItem9.Name = "layoutControlItem9";
@@ -896,7 +896,7 @@ namespace Renralio.Core.Extra
             // 
             // layoutControlItem18
             // 
-            this.layoutControlItem18.Control = this.hyperLinkEdit3;
+            this.layoutControlItem18.Control = this.btnAboutUs;
             this.layoutControlItem18.CustomizationFormText = "layoutControlItem18";
             this.layoutControlItem18.Location = new System.Drawing.Point(430, 410);
             this.layoutControlItem18.Name = "layoutControlItem18";
