@@ -80,7 +80,7 @@ namespace Renralio.Core.Extra
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem19;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem8;
         private DevExpress.XtraLayout.SimpleLabelItem simpleLabelItem1;
-        private DevExpress.XtraEditors.CheckEdit chkUsedWait;
+        private DevExpress.XtraEditors.CheckEdit chkDetailedStatistics;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem21;
         private DevExpress.XtraEditors.TextEdit txtTestTo;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem22;
@@ -165,7 +165,7 @@ namespace Renralio.Core.Extra
             this.btnAboutUs = new DevExpress.XtraEditors.SimpleButton();
             this.txtTestAfterSchool = new DevExpress.XtraEditors.TextEdit();
             this.txtTestTo = new DevExpress.XtraEditors.TextEdit();
-            this.chkUsedWait = new DevExpress.XtraEditors.CheckEdit();
+            this.chkDetailedStatistics = new DevExpress.XtraEditors.CheckEdit();
             this.btnTestOption = new DevExpress.XtraEditors.SimpleButton();
             this.btnContactUs = new DevExpress.XtraEditors.SimpleButton();
             this.textEdit16 = new DevExpress.XtraEditors.TextEdit();
@@ -226,7 +226,7 @@ namespace Renralio.Core.Extra
             this.layoutControlMain.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.txtTestAfterSchool.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtTestTo.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.chkUsedWait.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkDetailedStatistics.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEdit16.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtLearned.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtTestCode.Properties)).BeginInit();
@@ -285,7 +285,7 @@ namespace Renralio.Core.Extra
             this.layoutControlMain.Controls.Add(this.btnAboutUs);
             this.layoutControlMain.Controls.Add(this.txtTestAfterSchool);
             this.layoutControlMain.Controls.Add(this.txtTestTo);
-            this.layoutControlMain.Controls.Add(this.chkUsedWait);
+            this.layoutControlMain.Controls.Add(this.chkDetailedStatistics);
             this.layoutControlMain.Controls.Add(this.btnTestOption);
             this.layoutControlMain.Controls.Add(this.btnContactUs);
             this.layoutControlMain.Controls.Add(this.textEdit16);
@@ -348,16 +348,16 @@ namespace Renralio.Core.Extra
             this.txtTestTo.StyleController = this.layoutControlMain;
             this.txtTestTo.TabIndex = 1;
             // 
-            // chkUsedWait
+            // chkDetailedStatistics
             // 
-            this.chkUsedWait.Location = new System.Drawing.Point(7, 7);
-            this.chkUsedWait.MaximumSize = new System.Drawing.Size(160, 26);
-            this.chkUsedWait.MinimumSize = new System.Drawing.Size(160, 26);
-            this.chkUsedWait.Name = "chkUsedWait";
-            this.chkUsedWait.Properties.Caption = "Thống kê chi tiết câu hỏi";
-            this.chkUsedWait.Size = new System.Drawing.Size(160, 19);
-            this.chkUsedWait.StyleController = this.layoutControlMain;
-            this.chkUsedWait.TabIndex = 31;
+            this.chkDetailedStatistics.Location = new System.Drawing.Point(7, 7);
+            this.chkDetailedStatistics.MaximumSize = new System.Drawing.Size(160, 26);
+            this.chkDetailedStatistics.MinimumSize = new System.Drawing.Size(160, 26);
+            this.chkDetailedStatistics.Name = "chkUsedWait";
+            this.chkDetailedStatistics.Properties.Caption = "Thống kê chi tiết câu hỏi";
+            this.chkDetailedStatistics.Size = new System.Drawing.Size(160, 19);
+            this.chkDetailedStatistics.StyleController = this.layoutControlMain;
+            this.chkDetailedStatistics.TabIndex = 31;
             // 
             // btnTestOption
             // 
@@ -851,7 +851,7 @@ namespace Renralio.Core.Extra
             // 
             // layoutControlItem21
             // 
-            this.layoutControlItem21.Control = this.chkUsedWait;
+            this.layoutControlItem21.Control = this.chkDetailedStatistics;
             this.layoutControlItem21.CustomizationFormText = "layoutControlItem21";
             this.layoutControlItem21.Location = new System.Drawing.Point(0, 0);
             this.layoutControlItem21.Name = "layoutControlItem21";
@@ -1032,7 +1032,7 @@ namespace Renralio.Core.Extra
             this.layoutControlMain.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.txtTestAfterSchool.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtTestTo.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.chkUsedWait.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkDetailedStatistics.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEdit16.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtLearned.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtTestCode.Properties)).EndInit();
@@ -1126,11 +1126,11 @@ namespace Renralio.Core.Extra
                     // button disabled until counting ends.
                     OpenFileEngine_StartStopWaitting(false, "Đang thống kê ngân hàng đề thi...", true);
                     btnExpress.Enabled = false;
-                    chkUsedWait.Enabled = false;
+                    chkDetailedStatistics.Enabled = false;
                     txtFileSource.Enabled = false;
                     // Counting reports through engine_QuestionCountCompleted, which stores the
                     // result as ReportEngine.
-                    engine.QuestionCount(axTXTextControl3, axTXTextControl1, chkUsedWait.Checked);
+                    engine.QuestionCount(axTXTextControl3, axTXTextControl1, chkDetailedStatistics.Checked);
                 }
             }
         }
@@ -1165,10 +1165,10 @@ namespace Renralio.Core.Extra
             if (tempReportEngine == null)
                 tempReportEngine = new Renralio.Core.Common.TestFile.ReportEngine();
 
-            // With chkUsedWait checked, the label uses the template in simpleLabelItem1.Tag. The
+            // With chkDetailedStatistics checked, the label uses the template in simpleLabelItem1.Tag. The
             // progress value and the four counts fill {0} to {4} in that order. A placeholder
             // above {4} in the template makes string.Format throw FormatException.
-            if (chkUsedWait.Checked)
+            if (chkDetailedStatistics.Checked)
             {
                 simpleLabelItem1.Text = string.Format(
                                          simpleLabelItem1.Tag.ToString()
@@ -1598,7 +1598,7 @@ namespace Renralio.Core.Extra
             textEdit16.Enabled = !enableProressBar;
             btnExpress.Enabled = !enableProressBar;
             btnClose.Enabled = !enableProressBar;
-            chkUsedWait.Enabled = !enableProressBar;
+            chkDetailedStatistics.Enabled = !enableProressBar;
 
         }
 
