@@ -100,8 +100,8 @@ namespace Renralio.Tests
         public void ExpressWritesShuffledTestsAndTheAnswerKey()
         {
             Open(WriteBank());
-            Screen.Find<TextEdit>(panel, "txtTestTo").Text = "3";
-            Screen.Find<TextEdit>(panel, "txtTestAfterSchool").Text = "4";
+            Screen.Find<TextEdit>(panel, "txtTestFileNumber").Text = "3";
+            Screen.Find<TextEdit>(panel, "txtMaxQuestionNum").Text = "4";
             ui.Answer = DialogResult.No;
 
             Screen.Find<SimpleButton>(panel, "btnExpress").PerformClick();
@@ -139,7 +139,7 @@ namespace Renralio.Tests
         public void WithoutTheAnswerKeyTheTestsCarryTheirAnswers()
         {
             Open(WriteBank());
-            Screen.Find<TextEdit>(panel, "txtTestTo").Text = "1";
+            Screen.Find<TextEdit>(panel, "txtTestFileNumber").Text = "1";
             Screen.Find<RadioGroup>(panel, "cbMenuOut").EditValue = false;
             ui.Answer = DialogResult.No;
 
@@ -160,7 +160,7 @@ namespace Renralio.Tests
         public void WithoutShufflingQuestionsEveryTestKeepsOneOrderButShufflesItsAnswers()
         {
             Open(WriteBank());
-            Screen.Find<TextEdit>(panel, "txtTestTo").Text = "3";
+            Screen.Find<TextEdit>(panel, "txtTestFileNumber").Text = "3";
             Screen.Find<RadioGroup>(panel, "cbXaoTron").EditValue = false;
             ui.Answer = DialogResult.No;
 
@@ -192,7 +192,7 @@ namespace Renralio.Tests
                 "#|Nối cột", "2615. Hà Nội", "2615. thủ đô", "2620. Huế", "2620. cố đô"));
             Open(bank);
             Screen.Find<CheckEdit>(panel, "checkAutoColorText").Checked = false;
-            Screen.Find<TextEdit>(panel, "txtTestTo").Text = "1";
+            Screen.Find<TextEdit>(panel, "txtTestFileNumber").Text = "1";
             Screen.Find<RadioGroup>(panel, "cbMenuOut").EditValue = false;
             ui.Answer = DialogResult.No;
 

@@ -82,9 +82,9 @@ namespace Renralio.Core.Extra
         private DevExpress.XtraLayout.SimpleLabelItem simpleLabelItem1;
         private DevExpress.XtraEditors.CheckEdit chkDetailedStatistics;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem21;
-        private DevExpress.XtraEditors.TextEdit txtTestTo;
+        private DevExpress.XtraEditors.TextEdit txtTestFileNumber;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem22;
-        private DevExpress.XtraEditors.TextEdit txtTestAfterSchool;
+        private DevExpress.XtraEditors.TextEdit txtMaxQuestionNum;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem23;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem9;
         private AxTx4oleLib.AxTXTextControl axTXTextControl3;
@@ -163,8 +163,8 @@ namespace Renralio.Core.Extra
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject2 = new DevExpress.Utils.SerializableAppearanceObject();
             this.layoutControlMain = new DevExpress.XtraLayout.LayoutControl();
             this.btnAboutUs = new DevExpress.XtraEditors.SimpleButton();
-            this.txtTestAfterSchool = new DevExpress.XtraEditors.TextEdit();
-            this.txtTestTo = new DevExpress.XtraEditors.TextEdit();
+            this.txtMaxQuestionNum = new DevExpress.XtraEditors.TextEdit();
+            this.txtTestFileNumber = new DevExpress.XtraEditors.TextEdit();
             this.chkDetailedStatistics = new DevExpress.XtraEditors.CheckEdit();
             this.btnTestOption = new DevExpress.XtraEditors.SimpleButton();
             this.btnContactUs = new DevExpress.XtraEditors.SimpleButton();
@@ -224,8 +224,8 @@ namespace Renralio.Core.Extra
             this.axTXTextControl2 = new AxTx4oleLib.AxTXTextControl();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlMain)).BeginInit();
             this.layoutControlMain.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.txtTestAfterSchool.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.txtTestTo.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtMaxQuestionNum.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTestFileNumber.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.chkDetailedStatistics.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEdit16.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtLearned.Properties)).BeginInit();
@@ -283,8 +283,8 @@ namespace Renralio.Core.Extra
             // layoutControlMain
             // 
             this.layoutControlMain.Controls.Add(this.btnAboutUs);
-            this.layoutControlMain.Controls.Add(this.txtTestAfterSchool);
-            this.layoutControlMain.Controls.Add(this.txtTestTo);
+            this.layoutControlMain.Controls.Add(this.txtMaxQuestionNum);
+            this.layoutControlMain.Controls.Add(this.txtTestFileNumber);
             this.layoutControlMain.Controls.Add(this.chkDetailedStatistics);
             this.layoutControlMain.Controls.Add(this.btnTestOption);
             this.layoutControlMain.Controls.Add(this.btnContactUs);
@@ -326,27 +326,27 @@ namespace Renralio.Core.Extra
             this.btnAboutUs.Text = "Bảng Đặc Tả";
             this.btnAboutUs.Click += new System.EventHandler(this.btnAboutUs_Click);
             // 
-            // txtTestAfterSchool
+            // txtMaxQuestionNum
             // 
-            this.txtTestAfterSchool.Location = new System.Drawing.Point(565, 73);
-            this.txtTestAfterSchool.Name = "txtTestAfterSchool";
-            this.txtTestAfterSchool.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            this.txtTestAfterSchool.Properties.Mask.EditMask = "f2";
-            this.txtTestAfterSchool.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
-            this.txtTestAfterSchool.Size = new System.Drawing.Size(50, 20);
-            this.txtTestAfterSchool.StyleController = this.layoutControlMain;
-            this.txtTestAfterSchool.TabIndex = 2;
+            this.txtMaxQuestionNum.Location = new System.Drawing.Point(565, 73);
+            this.txtMaxQuestionNum.Name = "txtTestAfterSchool";
+            this.txtMaxQuestionNum.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+            this.txtMaxQuestionNum.Properties.Mask.EditMask = "f2";
+            this.txtMaxQuestionNum.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.txtMaxQuestionNum.Size = new System.Drawing.Size(50, 20);
+            this.txtMaxQuestionNum.StyleController = this.layoutControlMain;
+            this.txtMaxQuestionNum.TabIndex = 2;
             // 
-            // txtTestTo
+            // txtTestFileNumber
             // 
-            this.txtTestTo.Location = new System.Drawing.Point(283, 73);
-            this.txtTestTo.Name = "txtTestTo";
-            this.txtTestTo.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            this.txtTestTo.Properties.Mask.EditMask = "f2";
-            this.txtTestTo.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
-            this.txtTestTo.Size = new System.Drawing.Size(68, 20);
-            this.txtTestTo.StyleController = this.layoutControlMain;
-            this.txtTestTo.TabIndex = 1;
+            this.txtTestFileNumber.Location = new System.Drawing.Point(283, 73);
+            this.txtTestFileNumber.Name = "txtTestTo";
+            this.txtTestFileNumber.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+            this.txtTestFileNumber.Properties.Mask.EditMask = "f2";
+            this.txtTestFileNumber.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.txtTestFileNumber.Size = new System.Drawing.Size(68, 20);
+            this.txtTestFileNumber.StyleController = this.layoutControlMain;
+            this.txtTestFileNumber.TabIndex = 1;
             // 
             // chkDetailedStatistics
             // 
@@ -864,7 +864,7 @@ namespace Renralio.Core.Extra
             // 
             // layoutControlItem22
             // 
-            this.layoutControlItem22.Control = this.txtTestTo;
+            this.layoutControlItem22.Control = this.txtTestFileNumber;
             this.layoutControlItem22.CustomizationFormText = "layoutControlItem22";
             this.layoutControlItem22.Location = new System.Drawing.Point(145, 66);
             this.layoutControlItem22.Name = "layoutControlItem22";
@@ -876,7 +876,7 @@ namespace Renralio.Core.Extra
             // 
             // layoutControlItem23
             // 
-            this.layoutControlItem23.Control = this.txtTestAfterSchool;
+            this.layoutControlItem23.Control = this.txtMaxQuestionNum;
             this.layoutControlItem23.CustomizationFormText = "Số câu hỏi trong 1 bộ đề :";
             this.layoutControlItem23.Location = new System.Drawing.Point(391, 66);
             this.layoutControlItem23.Name = "layoutControlItem23";
@@ -1030,8 +1030,8 @@ namespace Renralio.Core.Extra
             this.Size = new System.Drawing.Size(800, 468);
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlMain)).EndInit();
             this.layoutControlMain.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.txtTestAfterSchool.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.txtTestTo.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtMaxQuestionNum.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTestFileNumber.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.chkDetailedStatistics.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEdit16.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtLearned.Properties)).EndInit();
@@ -1309,8 +1309,8 @@ namespace Renralio.Core.Extra
         private void LoadValue()
         {
             txtFileSource.Text = ReportEngine.MixerTestModal.SourceFileName;
-            txtTestTo.Text = ReportEngine.MixerTestModal.TestFileNumber.ToString(System.Globalization.CultureInfo.InvariantCulture);
-            txtTestAfterSchool.Text = ReportEngine.MixerTestModal.MaxQuestionNum.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            txtTestFileNumber.Text = ReportEngine.MixerTestModal.TestFileNumber.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            txtMaxQuestionNum.Text = ReportEngine.MixerTestModal.MaxQuestionNum.ToString(System.Globalization.CultureInfo.InvariantCulture);
             cbMoTron.EditValue = ReportEngine.MixerTestModal.MixerMainSolution;
             cbXaoTron.EditValue = ReportEngine.MixerTestModal.MixerSubSolution;
             cbMenuOut.EditValue = ReportEngine.MixerTestModal.ExportAnswer;
@@ -1347,8 +1347,8 @@ namespace Renralio.Core.Extra
                 ReportEngine.MixerTestModal.ExportAnswer = Convert.ToBoolean(cbMenuOut.EditValue);
                 // Both counts go through Convert.ToInt16. A value outside -32768 to 32767 throws
                 // OverflowException, which the catch returns as the error text.
-                ReportEngine.MixerTestModal.MaxQuestionNum = Convert.ToInt16(txtTestAfterSchool.EditValue);
-                ReportEngine.MixerTestModal.TestFileNumber = Convert.ToInt16(txtTestTo.EditValue);
+                ReportEngine.MixerTestModal.MaxQuestionNum = Convert.ToInt16(txtMaxQuestionNum.EditValue);
+                ReportEngine.MixerTestModal.TestFileNumber = Convert.ToInt16(txtTestFileNumber.EditValue);
                 ReportEngine.MixerTestModal.ExportFolder = txtDestinationFolder.Text;
                 GetOptionInfor();
                 return messError;
@@ -1588,8 +1588,8 @@ namespace Renralio.Core.Extra
             cbMoTron.Enabled = !enableProressBar;
             cbXaoTron.Enabled = !enableProressBar;
             cbMenuOut.Enabled = !enableProressBar;
-            txtTestAfterSchool.Enabled = !enableProressBar;
-            txtTestTo.Enabled = !enableProressBar;
+            txtMaxQuestionNum.Enabled = !enableProressBar;
+            txtTestFileNumber.Enabled = !enableProressBar;
             textEdit6.Enabled = !enableProressBar;
             txtSchoolYear.Enabled = !enableProressBar;
             txtTestCode.Enabled = !enableProressBar;
