@@ -59,18 +59,18 @@ namespace Renralio.Core.Extra
         private DevExpress.XtraLayout.SimpleLabelItem simpleLabelItem4;
         private DevExpress.XtraEditors.ButtonEdit txtDestinationFolder;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem12;
-        private DevExpress.XtraEditors.TextEdit txtLearned;
+        private DevExpress.XtraEditors.TextEdit txtSubject;
         private DevExpress.XtraEditors.TextEdit txtTestCode;
         private DevExpress.XtraEditors.TextEdit txtTestInMonth;
         private DevExpress.XtraEditors.TextEdit txtSchoolYear;
-        private DevExpress.XtraEditors.TextEdit textEdit6;
+        private DevExpress.XtraEditors.TextEdit txtTestName;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem2;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem5;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem13;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem16;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem5;
-        private DevExpress.XtraEditors.TextEdit textEdit16;
+        private DevExpress.XtraEditors.TextEdit txtFilePrefix;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem17;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem6;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem4;
@@ -168,12 +168,12 @@ namespace Renralio.Core.Extra
             this.chkDetailedStatistics = new DevExpress.XtraEditors.CheckEdit();
             this.btnTestOption = new DevExpress.XtraEditors.SimpleButton();
             this.btnContactUs = new DevExpress.XtraEditors.SimpleButton();
-            this.textEdit16 = new DevExpress.XtraEditors.TextEdit();
-            this.txtLearned = new DevExpress.XtraEditors.TextEdit();
+            this.txtFilePrefix = new DevExpress.XtraEditors.TextEdit();
+            this.txtSubject = new DevExpress.XtraEditors.TextEdit();
             this.txtTestCode = new DevExpress.XtraEditors.TextEdit();
             this.txtTestInMonth = new DevExpress.XtraEditors.TextEdit();
             this.txtSchoolYear = new DevExpress.XtraEditors.TextEdit();
-            this.textEdit6 = new DevExpress.XtraEditors.TextEdit();
+            this.txtTestName = new DevExpress.XtraEditors.TextEdit();
             this.txtDestinationFolder = new DevExpress.XtraEditors.ButtonEdit();
             this.checkAutoColorText = new DevExpress.XtraEditors.CheckEdit();
             this.progressBar = new DevExpress.XtraEditors.ProgressBarControl();
@@ -227,12 +227,12 @@ namespace Renralio.Core.Extra
             ((System.ComponentModel.ISupportInitialize)(this.txtMaxQuestionNum.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtTestFileNumber.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.chkDetailedStatistics.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.textEdit16.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.txtLearned.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtFilePrefix.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtSubject.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtTestCode.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtTestInMonth.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtSchoolYear.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.textEdit6.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTestName.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtDestinationFolder.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkAutoColorText.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressBar.Properties)).BeginInit();
@@ -288,12 +288,12 @@ namespace Renralio.Core.Extra
             this.layoutControlMain.Controls.Add(this.chkDetailedStatistics);
             this.layoutControlMain.Controls.Add(this.btnTestOption);
             this.layoutControlMain.Controls.Add(this.btnContactUs);
-            this.layoutControlMain.Controls.Add(this.textEdit16);
-            this.layoutControlMain.Controls.Add(this.txtLearned);
+            this.layoutControlMain.Controls.Add(this.txtFilePrefix);
+            this.layoutControlMain.Controls.Add(this.txtSubject);
             this.layoutControlMain.Controls.Add(this.txtTestCode);
             this.layoutControlMain.Controls.Add(this.txtTestInMonth);
             this.layoutControlMain.Controls.Add(this.txtSchoolYear);
-            this.layoutControlMain.Controls.Add(this.textEdit6);
+            this.layoutControlMain.Controls.Add(this.txtTestName);
             this.layoutControlMain.Controls.Add(this.txtDestinationFolder);
             this.layoutControlMain.Controls.Add(this.checkAutoColorText);
             this.layoutControlMain.Controls.Add(this.progressBar);
@@ -385,23 +385,23 @@ namespace Renralio.Core.Extra
             this.btnContactUs.Text = "Liên hệ";
             this.btnContactUs.Click += new System.EventHandler(this.btnContactUs_Click);
             // 
-            // textEdit16
+            // txtFilePrefix
             // 
-            this.textEdit16.EditValue = "De_thi";
-            this.textEdit16.Location = new System.Drawing.Point(172, 365);
-            this.textEdit16.Name = "textEdit16";
-            this.textEdit16.Size = new System.Drawing.Size(154, 20);
-            this.textEdit16.StyleController = this.layoutControlMain;
-            this.textEdit16.TabIndex = 12;
+            this.txtFilePrefix.EditValue = "De_thi";
+            this.txtFilePrefix.Location = new System.Drawing.Point(172, 365);
+            this.txtFilePrefix.Name = "textEdit16";
+            this.txtFilePrefix.Size = new System.Drawing.Size(154, 20);
+            this.txtFilePrefix.StyleController = this.layoutControlMain;
+            this.txtFilePrefix.TabIndex = 12;
             // 
-            // txtLearned
+            // txtSubject
             // 
-            this.txtLearned.EditValue = "Môn học";
-            this.txtLearned.Location = new System.Drawing.Point(569, 297);
-            this.txtLearned.Name = "txtLearned";
-            this.txtLearned.Size = new System.Drawing.Size(212, 20);
-            this.txtLearned.StyleController = this.layoutControlMain;
-            this.txtLearned.TabIndex = 11;
+            this.txtSubject.EditValue = "Môn học";
+            this.txtSubject.Location = new System.Drawing.Point(569, 297);
+            this.txtSubject.Name = "txtLearned";
+            this.txtSubject.Size = new System.Drawing.Size(212, 20);
+            this.txtSubject.StyleController = this.layoutControlMain;
+            this.txtSubject.TabIndex = 11;
             // 
             // txtTestCode
             // 
@@ -430,14 +430,14 @@ namespace Renralio.Core.Extra
             this.txtSchoolYear.StyleController = this.layoutControlMain;
             this.txtSchoolYear.TabIndex = 8;
             // 
-            // textEdit6
+            // txtTestName
             // 
-            this.textEdit6.EditValue = "ĐỀ KIỂM TRA";
-            this.textEdit6.Location = new System.Drawing.Point(186, 249);
-            this.textEdit6.Name = "textEdit6";
-            this.textEdit6.Size = new System.Drawing.Size(595, 20);
-            this.textEdit6.StyleController = this.layoutControlMain;
-            this.textEdit6.TabIndex = 7;
+            this.txtTestName.EditValue = "ĐỀ KIỂM TRA";
+            this.txtTestName.Location = new System.Drawing.Point(186, 249);
+            this.txtTestName.Name = "textEdit6";
+            this.txtTestName.Size = new System.Drawing.Size(595, 20);
+            this.txtTestName.StyleController = this.layoutControlMain;
+            this.txtTestName.TabIndex = 7;
             // 
             // txtDestinationFolder
             // 
@@ -691,7 +691,7 @@ namespace Renralio.Core.Extra
             // 
             // layoutControlItem17
             // 
-            this.layoutControlItem17.Control = this.textEdit16;
+            this.layoutControlItem17.Control = this.txtFilePrefix;
             this.layoutControlItem17.CustomizationFormText = "Tiền tố tên tập tin";
             this.layoutControlItem17.Location = new System.Drawing.Point(0, 358);
             this.layoutControlItem17.Name = "layoutControlItem17";
@@ -945,7 +945,7 @@ namespace Renralio.Core.Extra
             // 
             // layoutControlItem1
             // 
-            this.layoutControlItem1.Control = this.textEdit6;
+            this.layoutControlItem1.Control = this.txtTestName;
             this.layoutControlItem1.CustomizationFormText = "Tiêu đề :";
             this.layoutControlItem1.Location = new System.Drawing.Point(0, 10);
             this.layoutControlItem1.Name = "layoutControlItem1";
@@ -985,7 +985,7 @@ namespace Renralio.Core.Extra
             // 
             // layoutControlItem16
             // 
-            this.layoutControlItem16.Control = this.txtLearned;
+            this.layoutControlItem16.Control = this.txtSubject;
             this.layoutControlItem16.CustomizationFormText = "Môn học   :";
             this.layoutControlItem16.Location = new System.Drawing.Point(383, 58);
             this.layoutControlItem16.Name = "layoutControlItem16";
@@ -1033,12 +1033,12 @@ namespace Renralio.Core.Extra
             ((System.ComponentModel.ISupportInitialize)(this.txtMaxQuestionNum.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtTestFileNumber.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.chkDetailedStatistics.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.textEdit16.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.txtLearned.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtFilePrefix.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtSubject.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtTestCode.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtTestInMonth.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtSchoolYear.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.textEdit6.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtTestName.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtDestinationFolder.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkAutoColorText.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressBar.Properties)).EndInit();
@@ -1368,8 +1368,8 @@ namespace Renralio.Core.Extra
             ReportEngine.TestFileInfo.OptionInfo.HeaderText = txtSchoolYear.Text;
             ReportEngine.TestFileInfo.OptionInfo.FooterText = txtTestCode.Text;
             ReportEngine.TestFileInfo.OptionInfo.SchoolName = txtTestInMonth.Text;
-            ReportEngine.TestFileInfo.OptionInfo.TeacherName = txtLearned.Text;
-            ReportEngine.TestFileInfo.OptionInfo.TestName = textEdit6.Text;
+            ReportEngine.TestFileInfo.OptionInfo.TeacherName = txtSubject.Text;
+            ReportEngine.TestFileInfo.OptionInfo.TestName = txtTestName.Text;
         }
 
         private void SetOptionInfor()
@@ -1377,8 +1377,8 @@ namespace Renralio.Core.Extra
             txtSchoolYear.Text = ReportEngine.TestFileInfo.OptionInfo.HeaderText;
             txtTestCode.Text = ReportEngine.TestFileInfo.OptionInfo.FooterText;
             txtTestInMonth.Text = ReportEngine.TestFileInfo.OptionInfo.SchoolName;
-            txtLearned.Text = ReportEngine.TestFileInfo.OptionInfo.TeacherName;
-            textEdit6.Text = ReportEngine.TestFileInfo.OptionInfo.TestName;
+            txtSubject.Text = ReportEngine.TestFileInfo.OptionInfo.TeacherName;
+            txtTestName.Text = ReportEngine.TestFileInfo.OptionInfo.TestName;
         }
 
         /// <summary>
@@ -1590,12 +1590,12 @@ namespace Renralio.Core.Extra
             cbMenuOut.Enabled = !enableProressBar;
             txtMaxQuestionNum.Enabled = !enableProressBar;
             txtTestFileNumber.Enabled = !enableProressBar;
-            textEdit6.Enabled = !enableProressBar;
+            txtTestName.Enabled = !enableProressBar;
             txtSchoolYear.Enabled = !enableProressBar;
             txtTestCode.Enabled = !enableProressBar;
             txtTestInMonth.Enabled = !enableProressBar;
-            txtLearned.Enabled = !enableProressBar;
-            textEdit16.Enabled = !enableProressBar;
+            txtSubject.Enabled = !enableProressBar;
+            txtFilePrefix.Enabled = !enableProressBar;
             btnExpress.Enabled = !enableProressBar;
             btnClose.Enabled = !enableProressBar;
             chkDetailedStatistics.Enabled = !enableProressBar;
@@ -1671,7 +1671,7 @@ namespace Renralio.Core.Extra
                                 // For the first saved variant noF is 1, the name is "De_thi_1.rtf"
                                 // with the default prefix, it is stored in TestFiles[0], and noF
                                 // becomes 2.
-                                e.TestFiles[noF - 1].NameTestfile = string.Format("{0}_{1}.rtf", textEdit16.Text, noF++);
+                                e.TestFiles[noF - 1].NameTestfile = string.Format("{0}_{1}.rtf", txtFilePrefix.Text, noF++);
                                 string targetPath = Path.Combine(e.FileName, e.TestFiles[noF - 2].NameTestfile);
                                 // An earlier file with the same prefix and number is deleted
                                 // first, so each export replaces it.
@@ -1768,7 +1768,7 @@ namespace Renralio.Core.Extra
 
                         // The key is saved next to the variant files. With the default prefix it
                         // is "De_thi_DapAn.xls" beside "De_thi_1.rtf", "De_thi_2.rtf" and so on.
-                        string pathDes = Path.Combine(e.FileName, string.Format("{0}_DapAn.xls", textEdit16.Text));
+                        string pathDes = Path.Combine(e.FileName, string.Format("{0}_DapAn.xls", txtFilePrefix.Text));
 
                         // Question numbers are 1-based, and how many rows get one is taken from
                         // the first variant alone.
