@@ -129,12 +129,12 @@ namespace Renralio.Core.Extra
             GenerateTestFileEngine.WorkerSupportsCancellation = true;
             GenerateTestFileEngine.DoWork += new DoWorkEventHandler(GenerateTestFileEngine_DoWork);
             GenerateTestFileEngine.RunWorkerCompleted += new RunWorkerCompletedEventHandler(GenerateTestFileEngine_RunWorkerCompleted);
-            GenerateTestFileEngine.ProgressChanged += new ProgressChangedEventHandler(OpenFileEngine_ProgressChanged);
+            GenerateTestFileEngine.ProgressChanged += new ProgressChangedEventHandler(GenerateTestFileEngine_ProgressChanged);
             
             LoadValue();
 
             TestFileOption = new TestFileOption();
-            TestFileOption.OnProgressChanged += new TestFileOption.ProgressChange(TestFileOption_OnProgressChanged_1);
+            TestFileOption.OnProgressChanged += new TestFileOption.ProgressChange(TestFileOption_OnProgressChanged);
             SpecialOption = new SpecialOption();
             SpecialOption.OnProgressChanged += new SpecialOption.ProgressChange(SpecialOption_OnProgressChanged);
         }
@@ -1233,7 +1233,7 @@ namespace Renralio.Core.Extra
         /// The generation worker never reports through here. Progress reaches the bar through
         /// engine_TestFileEngineChanging and engine_TestFileEngineChanged.
         /// </summary>
-        private void OpenFileEngine_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void GenerateTestFileEngine_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
         }
 
@@ -2017,14 +2017,14 @@ namespace Renralio.Core.Extra
         private void btnSettingQuestion_Click(object sender, EventArgs e)
         {
             // The heading boxes are copied into OptionInfo first, so the dialog opens with what is
-            // on screen. A confirmed change comes back through TestFileOption_OnProgressChanged_1,
+            // on screen. A confirmed change comes back through TestFileOption_OnProgressChanged,
             // which refreshes the boxes.
             GetOptionInfor();
             TestFileOption.InitData(ReportEngine.TestFileInfo.OptionInfo);
             DialogResult dialogResult = new FormDialog(TestFileOption, DialogSize.Standard600x400).ShowDialog();
         }
 
-        private void TestFileOption_OnProgressChanged_1(object sender, Renralio.Core.Common.TestFile.EditorChangedEventArgs e)
+        private void TestFileOption_OnProgressChanged(object sender, Renralio.Core.Common.TestFile.EditorChangedEventArgs e)
         {
             OptionInfo info = ((RenralioChangedEventArgs)e).UserState as OptionInfo;
             if (info != null)
