@@ -2036,17 +2036,17 @@ namespace Renralio.Core.Extra
 
         private void btnContactUs_Click(object sender, EventArgs e)
         {
-            using (FormDialog dialogResult = new FormDialog(new UserControls.ContactUs(), DialogSize.Standard600x400))
+            using (FormDialog contactDialog = new FormDialog(new UserControls.ContactUs(), DialogSize.Standard600x400))
             {
-                dialogResult.ShowDialog();
+                contactDialog.ShowDialog();
             }
         }
 
         private void btnAboutUs_Click(object sender, EventArgs e)
         {
-            using (FormDialog dialogResult = new FormDialog(new UserControls.AboutUs(), DialogSize.Standard600x400))
+            using (FormDialog aboutDialog = new FormDialog(new UserControls.AboutUs(), DialogSize.Standard600x400))
             {
-                dialogResult.ShowDialog();
+                aboutDialog.ShowDialog();
             }
         }
         #endregion
