@@ -1980,9 +1980,8 @@ namespace Renralio.Core.Extra
 
         private void SpecialOption_OnProgressChanged(object sender, EditorChangedEventArgs e)
         {
-            // The direct cast throws InvalidCastException unless the arguments are
-            // RenralioChangedEventArgs. A UserState of another type is ignored.
-            EditorSpecial special = ((RenralioChangedEventArgs)e).UserState as EditorSpecial;
+            // A UserState of another type is ignored.
+            EditorSpecial special = e.UserState as EditorSpecial;
             if (special != null)
             {
                 ReportEngine.MixerTestModal.EditorSpecial = new EditorSpecial(special);
@@ -2026,7 +2025,7 @@ namespace Renralio.Core.Extra
 
         private void TestFileOption_OnProgressChanged(object sender, Renralio.Core.Common.TestFile.EditorChangedEventArgs e)
         {
-            OptionInfo info = ((RenralioChangedEventArgs)e).UserState as OptionInfo;
+            OptionInfo info = e.UserState as OptionInfo;
             if (info != null)
             {
                 ReportEngine.TestFileInfo.OptionInfo =  new OptionInfo(info);
