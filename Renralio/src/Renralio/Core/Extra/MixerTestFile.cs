@@ -1492,7 +1492,7 @@ namespace Renralio.Core.Extra
             }
 
             // The load format is picked from the extension of the path.
-            int result = axTXTextControl3.Load(e.Result.ToString()
+            axTXTextControl3.Load(e.Result.ToString()
                 , 0
                 , Renralio.Core.Common.Engine.GetFormatFromExtension(e.Result.ToString())
                 , false);
@@ -1505,7 +1505,7 @@ namespace Renralio.Core.Extra
                 // Only one load can run at a time, because RunWorkerAsync on a busy worker throws.
                 if (OpenFileEngine.IsBusy)
                 {
-                    DialogResult rs = XtraMessageBox.Show("Bạn phải chờ quá trình hiện tại hoàn tất.");
+                    XtraMessageBox.Show("Bạn phải chờ quá trình hiện tại hoàn tất.");
                     return;
                 }
                 OpenFileDialog f = new OpenFileDialog();
@@ -1530,7 +1530,7 @@ namespace Renralio.Core.Extra
             }
             catch (Exception err)
             {
-                DialogResult rs = XtraMessageBox.Show(err.Message);
+                XtraMessageBox.Show(err.Message);
             }
         }
 
@@ -1543,10 +1543,9 @@ namespace Renralio.Core.Extra
         {
             ReportEngine = new Renralio.Core.Common.TestFile.ReportEngine();
             ReportEngine.MixerTestModal.EditorSpecial = ObjectCopier.Clone(MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial);
-            bool result = false;
-            result = axTXTextControl3.ResetContents();
-            result = axTXTextControl1.ResetContents();
-            result = axTXTextControl2.ResetContents();
+            axTXTextControl3.ResetContents();
+            axTXTextControl1.ResetContents();
+            axTXTextControl2.ResetContents();
             GetOptionInfor();
         }
 
@@ -1636,11 +1635,11 @@ namespace Renralio.Core.Extra
                         {
                             if (tfI.Questions.Count > 0)
                             {
-                                bool result = axTXTextControl1.Focus();
+                                axTXTextControl1.Focus();
                                 // Both output controls are emptied before each variant, so nothing
                                 // from the previous variant carries over.
-                                result = axTXTextControl1.ResetContents();
-                                result = axTXTextControl2.ResetContents();
+                                axTXTextControl1.ResetContents();
+                                axTXTextControl2.ResetContents();
 
                                 Renralio.Core.Common.TestFile.TestFilePrintPreview.TableID = 9;
 
@@ -1682,7 +1681,7 @@ namespace Renralio.Core.Extra
 
                                 if (!File.Exists(targetPath))
                                 {
-                                    int n = axTXTextControl1.Save(targetPath, 0, 9, 0);
+                                    axTXTextControl1.Save(targetPath, 0, 9, 0);
                                 }
                             }
                         }
@@ -1975,7 +1974,7 @@ namespace Renralio.Core.Extra
         private void btnSpecialOption_Click(object sender, EventArgs e)
         {
             SpecialOption.InitData(ReportEngine.MixerTestModal.EditorSpecial);
-            DialogResult dialogResult = new FormDialog(SpecialOption, DialogSize.Standard400x250).ShowDialog();
+            new FormDialog(SpecialOption, DialogSize.Standard400x250).ShowDialog();
         }
 
         private void SpecialOption_OnProgressChanged(object sender, EditorChangedEventArgs e)
@@ -2020,7 +2019,7 @@ namespace Renralio.Core.Extra
             // which refreshes the boxes.
             GetOptionInfor();
             TestFileOption.InitData(ReportEngine.TestFileInfo.OptionInfo);
-            DialogResult dialogResult = new FormDialog(TestFileOption, DialogSize.Standard600x400).ShowDialog();
+            new FormDialog(TestFileOption, DialogSize.Standard600x400).ShowDialog();
         }
 
         private void TestFileOption_OnProgressChanged(object sender, Renralio.Core.Common.TestFile.EditorChangedEventArgs e)
