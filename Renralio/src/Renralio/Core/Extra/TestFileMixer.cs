@@ -48,20 +48,20 @@ namespace Renralio.Core.Extra
             this.ShowInTaskbar = true;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Test File Mixer";
-            this.Load += new System.EventHandler(this.FormShowLog_Load);
-            this.Shown += new System.EventHandler(this.FormShowLog_Shown);
+            this.Load += new System.EventHandler(this.TestFileMixer_Load);
+            this.Shown += new System.EventHandler(this.TestFileMixer_Shown);
             this.ResumeLayout(false);
         }
         #region forms
-        private void FormShowLog_Load(object sender, EventArgs e)
+        private void TestFileMixer_Load(object sender, EventArgs e)
         {
             try
             {
-                MixerTestFile _TestFileMixer = new MixerTestFile();
+                MixerTestFile mixerPanel = new MixerTestFile();
                 // The mixer panel fills the whole client area. If creating it fails, a message is
                 // shown and the window opens empty.
-                _TestFileMixer.Dock = DockStyle.Fill;
-                this.Controls.Add(_TestFileMixer);
+                mixerPanel.Dock = DockStyle.Fill;
+                this.Controls.Add(mixerPanel);
             }
             catch (Exception ex)
             {
@@ -69,7 +69,7 @@ namespace Renralio.Core.Extra
             }
             
         }
-        private void FormShowLog_Shown(Object sender, EventArgs e)
+        private void TestFileMixer_Shown(Object sender, EventArgs e)
         {
             try
             {
