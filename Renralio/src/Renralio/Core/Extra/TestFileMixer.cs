@@ -20,7 +20,7 @@ namespace Renralio.Core.Extra
             // The check runs before InitProject, so the flag reflects whether the folder existed
             // when the window was created.
             if (!Directory.Exists(_batch.Settings.ConfigurationFolder)) isNewUser = true;
-            bool flag = Engine.InitProject();
+            Engine.InitProject();
         }
         protected override void Dispose(bool disposing)
         {
@@ -65,7 +65,7 @@ namespace Renralio.Core.Extra
             }
             catch (Exception ex)
             {
-                DialogResult dr = DevExpress.XtraEditors.XtraMessageBox.Show(ex.Message);
+                DevExpress.XtraEditors.XtraMessageBox.Show(ex.Message);
             }
             
         }
