@@ -93,7 +93,7 @@ namespace Renralio.Tests
             panel.GetType().GetMethod("engine_TestFileEngineChanged", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(panel, new object[] { panel, new Renralio.Core.Common.TestFile.EditorChangedEventArgs(0, "Đang tạo đề số 1") });
 
-            Assert.Equal("Đang tạo đề số 1", Screen.Find<DevExpress.XtraLayout.SimpleLabelItem>(panel, "simpleLabelItem4").Text);
+            Assert.Equal("Đang tạo đề số 1", Screen.Find<DevExpress.XtraLayout.SimpleLabelItem>(panel, "labelStatus").Text);
         }
 
         [Fact]

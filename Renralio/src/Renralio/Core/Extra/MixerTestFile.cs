@@ -53,10 +53,10 @@ namespace Renralio.Core.Extra
         private DevExpress.XtraEditors.SimpleButton btnClose;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem15;
         private DevExpress.XtraEditors.ProgressBarControl progressBar;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem8;
+        private DevExpress.XtraLayout.LayoutControlItem layoutItemProgressBar;
         private DevExpress.XtraEditors.CheckEdit checkAutoColorText;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem11;
-        private DevExpress.XtraLayout.SimpleLabelItem simpleLabelItem4;
+        private DevExpress.XtraLayout.SimpleLabelItem labelStatus;
         private DevExpress.XtraEditors.ButtonEdit txtDestinationFolder;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem12;
         private DevExpress.XtraEditors.TextEdit txtSubject;
@@ -79,7 +79,7 @@ namespace Renralio.Core.Extra
         private DevExpress.XtraEditors.SimpleButton btnTestOption;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem19;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem8;
-        private DevExpress.XtraLayout.SimpleLabelItem simpleLabelItem1;
+        private DevExpress.XtraLayout.SimpleLabelItem labelSystemNotice;
         private DevExpress.XtraEditors.CheckEdit chkDetailedStatistics;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem21;
         private DevExpress.XtraEditors.TextEdit txtTestFileNumber;
@@ -195,8 +195,8 @@ namespace Renralio.Core.Extra
             this.layoutControlItem12 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem17 = new DevExpress.XtraLayout.LayoutControlItem();
             this.emptySpaceItem6 = new DevExpress.XtraLayout.EmptySpaceItem();
-            this.layoutControlItem8 = new DevExpress.XtraLayout.LayoutControlItem();
-            this.simpleLabelItem4 = new DevExpress.XtraLayout.SimpleLabelItem();
+            this.layoutItemProgressBar = new DevExpress.XtraLayout.LayoutControlItem();
+            this.labelStatus = new DevExpress.XtraLayout.SimpleLabelItem();
             this.layoutControlItem10 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem15 = new DevExpress.XtraLayout.LayoutControlItem();
             this.emptySpaceItem1 = new DevExpress.XtraLayout.EmptySpaceItem();
@@ -205,7 +205,7 @@ namespace Renralio.Core.Extra
             this.emptySpaceItem5 = new DevExpress.XtraLayout.EmptySpaceItem();
             this.layoutControlItem19 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem9 = new DevExpress.XtraLayout.LayoutControlItem();
-            this.simpleLabelItem1 = new DevExpress.XtraLayout.SimpleLabelItem();
+            this.labelSystemNotice = new DevExpress.XtraLayout.SimpleLabelItem();
             this.layoutControlItem21 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem22 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem23 = new DevExpress.XtraLayout.LayoutControlItem();
@@ -251,8 +251,8 @@ namespace Renralio.Core.Extra
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem12)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem17)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.emptySpaceItem6)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem8)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.simpleLabelItem4)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutItemProgressBar)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.labelStatus)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem10)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem15)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.emptySpaceItem1)).BeginInit();
@@ -261,7 +261,7 @@ namespace Renralio.Core.Extra
             ((System.ComponentModel.ISupportInitialize)(this.emptySpaceItem5)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem19)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem9)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.simpleLabelItem1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.labelSystemNotice)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem21)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem22)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem23)).BeginInit();
@@ -573,8 +573,8 @@ namespace Renralio.Core.Extra
             this.layoutControlItem12,
             this.layoutControlItem17,
             this.emptySpaceItem6,
-            this.layoutControlItem8,
-            this.simpleLabelItem4,
+            this.layoutItemProgressBar,
+            this.labelStatus,
             this.layoutControlItem10,
             this.layoutControlItem15,
             this.emptySpaceItem1,
@@ -583,7 +583,7 @@ namespace Renralio.Core.Extra
             this.emptySpaceItem5,
             this.layoutControlItem19,
             this.layoutControlItem9,
-            this.simpleLabelItem1,
+            this.labelSystemNotice,
             this.layoutControlItem21,
             this.layoutControlItem22,
             this.layoutControlItem23,
@@ -711,35 +711,35 @@ namespace Renralio.Core.Extra
             this.emptySpaceItem6.Text = "emptySpaceItem6";
             this.emptySpaceItem6.TextSize = new System.Drawing.Size(0, 0);
             // 
-            // layoutControlItem8
+            // layoutItemProgressBar
             // 
-            this.layoutControlItem8.Control = this.progressBar;
-            this.layoutControlItem8.CustomizationFormText = "layoutControlItem1";
-            this.layoutControlItem8.Location = new System.Drawing.Point(0, 436);
-            this.layoutControlItem8.Name = "layoutControlItem8";
-            this.layoutControlItem8.Size = new System.Drawing.Size(790, 22);
-            this.layoutControlItem8.Text = "layoutControlItem8";
-            this.layoutControlItem8.TextAlignMode = DevExpress.XtraLayout.TextAlignModeItem.CustomSize;
-            this.layoutControlItem8.TextSize = new System.Drawing.Size(0, 0);
-            this.layoutControlItem8.TextToControlDistance = 0;
-            this.layoutControlItem8.TextVisible = false;
-            this.layoutControlItem8.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            this.layoutItemProgressBar.Control = this.progressBar;
+            this.layoutItemProgressBar.CustomizationFormText = "layoutControlItem1";
+            this.layoutItemProgressBar.Location = new System.Drawing.Point(0, 436);
+            this.layoutItemProgressBar.Name = "layoutControlItem8";
+            this.layoutItemProgressBar.Size = new System.Drawing.Size(790, 22);
+            this.layoutItemProgressBar.Text = "layoutControlItem8";
+            this.layoutItemProgressBar.TextAlignMode = DevExpress.XtraLayout.TextAlignModeItem.CustomSize;
+            this.layoutItemProgressBar.TextSize = new System.Drawing.Size(0, 0);
+            this.layoutItemProgressBar.TextToControlDistance = 0;
+            this.layoutItemProgressBar.TextVisible = false;
+            this.layoutItemProgressBar.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
             // 
-            // simpleLabelItem4
+            // labelStatus
             // 
-            this.simpleLabelItem4.AllowHotTrack = false;
-            this.simpleLabelItem4.AppearanceItemCaption.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.simpleLabelItem4.AppearanceItemCaption.ForeColor = System.Drawing.Color.Red;
-            this.simpleLabelItem4.AppearanceItemCaption.Options.UseFont = true;
-            this.simpleLabelItem4.AppearanceItemCaption.Options.UseForeColor = true;
-            this.simpleLabelItem4.CustomizationFormText = "Thông báo ngữ cảnh Code :";
-            this.simpleLabelItem4.Location = new System.Drawing.Point(0, 410);
-            this.simpleLabelItem4.Name = "simpleLabelItem4";
-            this.simpleLabelItem4.Size = new System.Drawing.Size(317, 26);
-            this.simpleLabelItem4.Text = "Thông báo ngữ cảnh Code :";
-            this.simpleLabelItem4.TextAlignMode = DevExpress.XtraLayout.TextAlignModeItem.CustomSize;
-            this.simpleLabelItem4.TextSize = new System.Drawing.Size(126, 13);
-            this.simpleLabelItem4.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            this.labelStatus.AllowHotTrack = false;
+            this.labelStatus.AppearanceItemCaption.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelStatus.AppearanceItemCaption.ForeColor = System.Drawing.Color.Red;
+            this.labelStatus.AppearanceItemCaption.Options.UseFont = true;
+            this.labelStatus.AppearanceItemCaption.Options.UseForeColor = true;
+            this.labelStatus.CustomizationFormText = "Thông báo ngữ cảnh Code :";
+            this.labelStatus.Location = new System.Drawing.Point(0, 410);
+            this.labelStatus.Name = "simpleLabelItem4";
+            this.labelStatus.Size = new System.Drawing.Size(317, 26);
+            this.labelStatus.Text = "Thông báo ngữ cảnh Code :";
+            this.labelStatus.TextAlignMode = DevExpress.XtraLayout.TextAlignModeItem.CustomSize;
+            this.labelStatus.TextSize = new System.Drawing.Size(126, 13);
+            this.labelStatus.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
             // 
             // layoutControlItem10
             // 
@@ -832,22 +832,22 @@ namespace Renralio.Core.Extra
             this.layoutControlItem9.TextToControlDistance = 0;
             this.layoutControlItem9.TextVisible = false;
             // 
-            // simpleLabelItem1
+            // labelSystemNotice
             // 
-            this.simpleLabelItem1.AllowHotTrack = false;
-            this.simpleLabelItem1.AppearanceItemCaption.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.simpleLabelItem1.AppearanceItemCaption.ForeColor = System.Drawing.Color.Blue;
-            this.simpleLabelItem1.AppearanceItemCaption.Options.UseFont = true;
-            this.simpleLabelItem1.AppearanceItemCaption.Options.UseForeColor = true;
-            this.simpleLabelItem1.CustomizationFormText = "Thông báo hệ thống :";
-            this.simpleLabelItem1.Location = new System.Drawing.Point(11, 36);
-            this.simpleLabelItem1.Name = "simpleLabelItem1";
-            this.simpleLabelItem1.Size = new System.Drawing.Size(779, 30);
-            this.simpleLabelItem1.Tag = "Đang mở ngân hàng đề : {0}\r\nPhân loại : Trắc nghiệm = {1} Câu;Trắc nghiệm đúng sa" +
+            this.labelSystemNotice.AllowHotTrack = false;
+            this.labelSystemNotice.AppearanceItemCaption.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelSystemNotice.AppearanceItemCaption.ForeColor = System.Drawing.Color.Blue;
+            this.labelSystemNotice.AppearanceItemCaption.Options.UseFont = true;
+            this.labelSystemNotice.AppearanceItemCaption.Options.UseForeColor = true;
+            this.labelSystemNotice.CustomizationFormText = "Thông báo hệ thống :";
+            this.labelSystemNotice.Location = new System.Drawing.Point(11, 36);
+            this.labelSystemNotice.Name = "simpleLabelItem1";
+            this.labelSystemNotice.Size = new System.Drawing.Size(779, 30);
+            this.labelSystemNotice.Tag = "Đang mở ngân hàng đề : {0}\r\nPhân loại : Trắc nghiệm = {1} Câu;Trắc nghiệm đúng sa" +
                 "i ({4} chọn) = {3} Câu | Tự luận = {2} Câu";
-            this.simpleLabelItem1.Text = "Thông báo hệ thống :";
-            this.simpleLabelItem1.TextAlignMode = DevExpress.XtraLayout.TextAlignModeItem.CustomSize;
-            this.simpleLabelItem1.TextSize = new System.Drawing.Size(469, 26);
+            this.labelSystemNotice.Text = "Thông báo hệ thống :";
+            this.labelSystemNotice.TextAlignMode = DevExpress.XtraLayout.TextAlignModeItem.CustomSize;
+            this.labelSystemNotice.TextSize = new System.Drawing.Size(469, 26);
             // 
             // layoutControlItem21
             // 
@@ -1057,8 +1057,8 @@ namespace Renralio.Core.Extra
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem12)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem17)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.emptySpaceItem6)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem8)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.simpleLabelItem4)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutItemProgressBar)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.labelStatus)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem10)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem15)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.emptySpaceItem1)).EndInit();
@@ -1067,7 +1067,7 @@ namespace Renralio.Core.Extra
             ((System.ComponentModel.ISupportInitialize)(this.emptySpaceItem5)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem19)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem9)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.simpleLabelItem1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.labelSystemNotice)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem21)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem22)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem23)).EndInit();
@@ -1165,13 +1165,13 @@ namespace Renralio.Core.Extra
             if (tempReportEngine == null)
                 tempReportEngine = new Renralio.Core.Common.TestFile.ReportEngine();
 
-            // With chkDetailedStatistics checked, the label uses the template in simpleLabelItem1.Tag. The
+            // With chkDetailedStatistics checked, the label uses the template in labelSystemNotice.Tag. The
             // progress value and the four counts fill {0} to {4} in that order. A placeholder
             // above {4} in the template makes string.Format throw FormatException.
             if (chkDetailedStatistics.Checked)
             {
-                simpleLabelItem1.Text = string.Format(
-                                         simpleLabelItem1.Tag.ToString()
+                labelSystemNotice.Text = string.Format(
+                                         labelSystemNotice.Tag.ToString()
                                         , e.PercenProgress
                                         , tempReportEngine.ItemReport.NumberOfMCQuestion
                                         , tempReportEngine.ItemReport.NumberOfUnMCQuestion
@@ -1180,7 +1180,7 @@ namespace Renralio.Core.Extra
             }
             else
             {
-                simpleLabelItem1.Text = string.Format("Đang tạo tập tin : {0}%", e.PercenProgress);
+                labelSystemNotice.Text = string.Format("Đang tạo tập tin : {0}%", e.PercenProgress);
             }
         }
 
@@ -1203,7 +1203,7 @@ namespace Renralio.Core.Extra
                         XtraMessageBox.Show(e.Error.Message);
                     else
                         XtraMessageBox.Show("Quá trình đọc ngân hàng đề thi bị gián đoạn.");
-                    simpleLabelItem1.Text = string.Empty;
+                    labelSystemNotice.Text = string.Empty;
                     btnExpress.Enabled = false;
                     return;
                 }
@@ -1475,7 +1475,7 @@ namespace Renralio.Core.Extra
                 // it.
                 if (!string.IsNullOrEmpty(e.Title))
                 {
-                    simpleLabelItem4.Text = e.Title;
+                    labelStatus.Text = e.Title;
                 }
             }
         }
@@ -1570,13 +1570,13 @@ namespace Renralio.Core.Extra
                 this.Invoke(rs, new object[] { enableProressBar, caption, showProressbar });
                 return;
             }
-            simpleLabelItem4.Text = caption;
+            labelStatus.Text = caption;
 
-            simpleLabelItem4.Visibility = enableProressBar || showProressbar ?
+            labelStatus.Visibility = enableProressBar || showProressbar ?
                 DevExpress.XtraLayout.Utils.LayoutVisibility.Always :
                 DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
 
-            layoutControlItem8.Visibility = enableProressBar && showProressbar ?
+            layoutItemProgressBar.Visibility = enableProressBar && showProressbar ?
                 DevExpress.XtraLayout.Utils.LayoutVisibility.Always :
                 DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
 
