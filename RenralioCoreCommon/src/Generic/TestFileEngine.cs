@@ -141,14 +141,14 @@ namespace Renralio.Core.Common.Generic
                 }
                 else
                 {
-                    string text = "";
+                    string rtf = "";
                     QuestionDetail item = null;
                     // Stops one short of Positions.Count, because the last entry is the end
                     // sentinel and not a question start.
                     for (int i = 0; i < (positionEngine.Positions.Count - 1); i++)
                     {
-                        int[] numArray = new int[2];
-                        int num3 = 0;
+                        int[] findResults = new int[2];
+                        int firstLineEnd = 0;
                         item = new QuestionDetail();
                         item.StartPosition = positionEngine.Positions[i];
                         // Segment length is the distance to the next start. Example: starts 120
@@ -159,12 +159,12 @@ namespace Renralio.Core.Common.Generic
                         // Copies the selected segment in format 5 and reloads it into the scratch
                         // control, so that all later Find offsets are relative to the single
                         // question.
-                        text = txMainQuestionContent.SaveToMemoryBuffer(text, 5, true).ToString();
+                        rtf = txMainQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
                         txOneQuestionContent.ResetContents();
-                        txOneQuestionContent.LoadFromMemory(text, 5, false);
+                        txOneQuestionContent.LoadFromMemory(rtf, 5, false);
                         // The buffer is cleared because SaveToMemoryBuffer takes it as an input
                         // argument on the next call.
-                        text = "";
+                        rtf = "";
                         // Without AutoFindQuesContent, no marker is searched. The item keeps the
                         // Type and ContentType defaults of a new QuestionDetail, and no counter is
                         // increased.
@@ -172,34 +172,34 @@ namespace Renralio.Core.Common.Generic
                         {
                             txOneQuestionContent.SelStart = 0;
                             // Looks for the first line end. Both character 10 and character 11 are
-                            // tried, and the smaller positive position becomes num3. A marker
+                            // tried, and the smaller positive position becomes firstLineEnd. A marker
                             // counts only if it lies after offset 0 and before this first line
                             // end.
-                            numArray[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), numArray[0], 0x10);
+                            findResults[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), findResults[0], 0x10);
                             txOneQuestionContent.SelStart = 0;
-                            numArray[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), numArray[1], 0x10);
-                            // If neither line-end character is found, num3 stays 0. No marker can
-                            // then satisfy num3 > position, so the question falls back to the
+                            findResults[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), findResults[1], 0x10);
+                            // If neither line-end character is found, firstLineEnd stays 0. No marker can
+                            // then satisfy firstLineEnd > position, so the question falls back to the
                             // defaults below.
-                            if (numArray[0] > 0)
+                            if (findResults[0] > 0)
                             {
-                                num3 = numArray[0];
+                                firstLineEnd = findResults[0];
                             }
-                            if ((numArray[1] > 0) && ((num3 == 0) || (num3 > numArray[1])))
+                            if ((findResults[1] > 0) && ((firstLineEnd == 0) || (firstLineEnd > findResults[1])))
                             {
-                                num3 = numArray[1];
+                                firstLineEnd = findResults[1];
                             }
                             txOneQuestionContent.SelStart = 0;
                             // The array is renewed so that each Find starts from offset 0 and not
                             // from the previous result.
-                            numArray = new int[2];
-                            numArray[0] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.LongQuesContentChar, numArray[0], 0x10);
-                            int num4 = 0;
-                            if ((numArray[0] > 0) && (num3 > numArray[0]))
+                            findResults = new int[2];
+                            findResults[0] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.LongQuesContentChar, findResults[0], 0x10);
+                            int markerCount = 0;
+                            if ((findResults[0] > 0) && (firstLineEnd > findResults[0]))
                             {
-                                // num4 counts how many structure markers appear on the first line.
+                                // markerCount counts how many structure markers appear on the first line.
                                 // Exactly zero or one is accepted.
-                                num4 += 1;
+                                markerCount += 1;
                                 G_Session.OptionProperties.QuesType = QuestionType.LONG_QUESTION;
                                 positionEngine.ItemReport.NumberOfLongQuestion += 1L;
                                 // Type codes stored here are 2 for a long question, 0 for a
@@ -207,75 +207,75 @@ namespace Renralio.Core.Common.Generic
                                 item.TestFileContent.Type = 2;
                             }
                             txOneQuestionContent.SelStart = 0;
-                            numArray[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, numArray[1], 0x10);
-                            if ((numArray[1] > 0) && (num3 > numArray[1]))
+                            findResults[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, findResults[1], 0x10);
+                            if ((findResults[1] > 0) && (firstLineEnd > findResults[1]))
                             {
-                                num4 += 1;
+                                markerCount += 1;
                                 G_Session.OptionProperties.QuesType = QuestionType.SUB_QUESTION;
                                 item.TestFileContent.Type = 0;
                                 positionEngine.ItemReport.NumberOfSubQuestion += 1L;
                             }
                             // No structure marker means a short question.
-                            if (num4 == 0)
+                            if (markerCount == 0)
                             {
                                 G_Session.OptionProperties.QuesType = QuestionType.SHORT_QUESTION;
                                 item.TestFileContent.Type = 1;
                                 positionEngine.ItemReport.NumberOfShortQuestion += 1L;
                             }
-                            else if (num4 != 1)
+                            else if (markerCount != 1)
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(true, new Exception(string.Format(EncodedStrings.Get(2367), Convert.ToString(i + 1)))));
                                 return;
                             }
                             // Content-type markers are checked the same way. The stored codes are
                             // 1 for TN, 3 for DK, 4 for CD and 2 for TL.
-                            numArray = new int[4];
-                            num4 = 0;
+                            findResults = new int[4];
+                            markerCount = 0;
                             txOneQuestionContent.SelStart = 0;
-                            numArray[0] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, numArray[0], 0x10);
-                            if ((numArray[0] > 0) && (num3 > numArray[0]))
+                            findResults[0] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, findResults[0], 0x10);
+                            if ((findResults[0] > 0) && (firstLineEnd > findResults[0]))
                             {
-                                num4 += 1;
+                                markerCount += 1;
                                 G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TracNghiem;
                                 positionEngine.ItemReport.NumberOfMCQuestion += 1L;
                                 item.TestFileContent.ContentType = 1;
                             }
                             txOneQuestionContent.SelStart = 0;
-                            numArray[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.DKQuesContentChar, numArray[1], 0x10);
-                            if ((numArray[1] > 0) && (num3 > numArray[1]))
+                            findResults[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.DKQuesContentChar, findResults[1], 0x10);
+                            if ((findResults[1] > 0) && (firstLineEnd > findResults[1]))
                             {
-                                num4 += 1;
+                                markerCount += 1;
                                 G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.DienKhuyet;
                                 positionEngine.ItemReport.NumberOfDKQuestion += 1L;
                                 item.TestFileContent.ContentType = 3;
                             }
                             txOneQuestionContent.SelStart = 0;
-                            numArray[2] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.CDQuesContentChar, numArray[2], 0x10);
-                            if ((numArray[2] > 0) && (num3 > numArray[2]))
+                            findResults[2] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.CDQuesContentChar, findResults[2], 0x10);
+                            if ((findResults[2] > 0) && (firstLineEnd > findResults[2]))
                             {
-                                num4 += 1;
+                                markerCount += 1;
                                 G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.CapDoi;
                                 positionEngine.ItemReport.NumberOfCDQuestion += 1L;
                                 item.TestFileContent.ContentType = 4;
                             }
                             txOneQuestionContent.SelStart = 0;
-                            numArray[3] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TLQuesContentChar, numArray[3], 0x10);
-                            if ((numArray[3] > 0) && (num3 > numArray[3]))
+                            findResults[3] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TLQuesContentChar, findResults[3], 0x10);
+                            if ((findResults[3] > 0) && (firstLineEnd > findResults[3]))
                             {
-                                num4 += 1;
+                                markerCount += 1;
                                 G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TuLuan;
                                 positionEngine.ItemReport.NumberOfUnMCQuestion += 1L;
                                 item.TestFileContent.ContentType = 2;
                             }
                             // No content marker means the question defaults to multiple choice
                             // (TracNghiem).
-                            if (num4 == 0)
+                            if (markerCount == 0)
                             {
                                 G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TracNghiem;
                                 positionEngine.ItemReport.NumberOfMCQuestion += 1L;
                                 item.TestFileContent.ContentType = 1;
                             }
-                            else if (num4 != 1)
+                            else if (markerCount != 1)
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(true, new Exception(string.Format(EncodedStrings.Get(2367), Convert.ToString(i + 1)))));
                                 return;
