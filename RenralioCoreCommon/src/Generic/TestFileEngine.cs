@@ -311,7 +311,7 @@ namespace Renralio.Core.Common.Generic
         /// <summary>
         /// Builds one TempQuestionTable per question, and one per sub-question of a long question.
         /// The rule kept throughout is that list index equals question index. Each branch calls
-        /// list.Add and then assigns list[i], which works only while list.Count equals i at that
+        /// rows.Add and then assigns rows[i], which works only while rows.Count equals i at that
         /// moment. Sub-question rows fill the following indexes, and i is advanced past them at the
         /// end of the loop.
         /// </summary>
@@ -319,71 +319,71 @@ namespace Renralio.Core.Common.Generic
         {
             try
             {
-                List<TempQuestionTable> list = new List<TempQuestionTable>();
-                List<int> list3;
-                List<int> list4;
-                // strArray holds the nine expected choice labels for the current StartAnswerChar
-                // style. strArray2 records the labels actually found, so that a missing label can
+                List<TempQuestionTable> rows = new List<TempQuestionTable>();
+                List<int> correctMarkPositions;
+                List<int> fixedMarkPositions;
+                // answerLabels holds the nine expected choice labels for the current StartAnswerChar
+                // style. foundLabels records the labels actually found, so that a missing label can
                 // be detected.
-                string[] strArray = new string[9];
-                string[] strArray2 = new string[9];
-                List<int> list2 = new List<int>();
-                List<int> list6;
-                List<int> list7;
-                // flagArray marks correct choices. flagArray2 is true while a choice is not
+                string[] answerLabels = new string[9];
+                string[] foundLabels = new string[9];
+                List<int> markerPositions = new List<int>();
+                List<int> labelPositions;
+                List<int> splitPositions;
+                // correctFlags marks correct choices. fixAposFlags is true while a choice is not
                 // position-fixed. Both are sized 9 because at most nine choices are handled.
-                bool[] flagArray = new bool[9];
-                bool[] flagArray2 = new bool[9];
-                int num = 0;
-                int num2 = 0;
-                // num6 is the number of sub-questions consumed by the current long question. It is
+                bool[] correctFlags = new bool[9];
+                bool[] fixAposFlags = new bool[9];
+                int correctMarkCount = 0;
+                int fixedMarkCount = 0;
+                // subQuestionCount is the number of sub-questions consumed by the current long question. It is
                 // reset for every question, because the outer index is advanced by it.
-                int num6 = 0;
-                string str2 = "";
-                bool flag = true;
-                string text2 = "";
+                int subQuestionCount = 0;
+                string correctLabels = "";
+                bool noCorrectChoice = true;
+                string rtf = "";
                 int num7 = 0;
                 for (int i = 0; i < reportEngine.Questions.Count; i++)
                 {
-                    int[] numArray2 = new int[2];
-                    int num9 = 0;
-                    num6 = 0;
+                    int[] lineEnds = new int[2];
+                    int firstLineEnd = 0;
+                    subQuestionCount = 0;
                     txMainQuestionContent.SelStart = reportEngine.Questions[i].StartPosition;
                     txMainQuestionContent.SelLength = reportEngine.Questions[i].LengthPosition;
-                    text2 = txMainQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                    rtf = txMainQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
                     txOneQuestionContent.ResetContents();
-                    txOneQuestionContent.LoadFromMemory(text2, 5, false);
-                    text2 = "";
+                    txOneQuestionContent.LoadFromMemory(rtf, 5, false);
+                    rtf = "";
                     // Repeats the first-line classification of QuestionCountProcess. Here it only
                     // sets the session QuesType and QuesContentType that choose the branch below.
                     // When AutoFindQuesContent is off, those session values are used as they
                     // already stand.
                     if (G_Session.OptionProperties.AutoFindQuesContent)
                     {
-                        int[] numArray = new int[2];
+                        int[] findResults = new int[2];
                         txOneQuestionContent.SelStart = 0;
-                        numArray2[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), numArray2[0], 0x10);
+                        lineEnds[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), lineEnds[0], 0x10);
                         txOneQuestionContent.SelStart = 0;
-                        numArray2[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), numArray2[1], 0x10);
-                        if (numArray2[0] > 0)
+                        lineEnds[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), lineEnds[1], 0x10);
+                        if (lineEnds[0] > 0)
                         {
-                            num9 = numArray2[0];
+                            firstLineEnd = lineEnds[0];
                         }
-                        if ((numArray2[1] > 0) && ((num9 == 0) || (num9 > numArray2[1])))
+                        if ((lineEnds[1] > 0) && ((firstLineEnd == 0) || (firstLineEnd > lineEnds[1])))
                         {
-                            num9 = numArray2[1];
+                            firstLineEnd = lineEnds[1];
                         }
                         txOneQuestionContent.SelStart = 0;
-                        numArray[0] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.LongQuesContentChar, numArray[0], 0x10);
+                        findResults[0] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.LongQuesContentChar, findResults[0], 0x10);
                         num7 = 0;
-                        if ((numArray[0] > 0) && (num9 > numArray[0]))
+                        if ((findResults[0] > 0) && (firstLineEnd > findResults[0]))
                         {
                             num7++;
                             G_Session.OptionProperties.QuesType = QuestionType.LONG_QUESTION;
                         }
                         txOneQuestionContent.SelStart = 0;
-                        numArray[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, numArray[1], 0x10);
-                        if ((numArray[1] > 0) && (num9 > numArray[1]))
+                        findResults[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, findResults[1], 0x10);
+                        if ((findResults[1] > 0) && (firstLineEnd > findResults[1]))
                         {
                             num7++;
                             G_Session.OptionProperties.QuesType = QuestionType.SUB_QUESTION;
@@ -399,32 +399,32 @@ namespace Renralio.Core.Common.Generic
                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(2488), Convert.ToString(i + 1))), true));
                             return;
                         }
-                        numArray = new int[4];
+                        findResults = new int[4];
                         num7 = 0;
                         txOneQuestionContent.SelStart = 0;
-                        numArray[0] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, numArray[0], 0x10);
-                        if ((numArray[0] > 0) && (num9 > numArray[0]))
+                        findResults[0] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, findResults[0], 0x10);
+                        if ((findResults[0] > 0) && (firstLineEnd > findResults[0]))
                         {
                             num7++;
                             G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TracNghiem;
                         }
                         txOneQuestionContent.SelStart = 0;
-                        numArray[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.DKQuesContentChar, numArray[1], 0x10);
-                        if ((numArray[1] > 0) && (num9 > numArray[1]))
+                        findResults[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.DKQuesContentChar, findResults[1], 0x10);
+                        if ((findResults[1] > 0) && (firstLineEnd > findResults[1]))
                         {
                             num7++;
                             G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.DienKhuyet;
                         }
                         txOneQuestionContent.SelStart = 0;
-                        numArray[2] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.CDQuesContentChar, numArray[2], 0x10);
-                        if ((numArray[2] > 0) && (num9 > numArray[2]))
+                        findResults[2] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.CDQuesContentChar, findResults[2], 0x10);
+                        if ((findResults[2] > 0) && (firstLineEnd > findResults[2]))
                         {
                             num7++;
                             G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.CapDoi;
                         }
                         txOneQuestionContent.SelStart = 0;
-                        numArray[3] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TLQuesContentChar, numArray[3], 0x10);
-                        if ((numArray[3] > 0) && (num9 > numArray[3]))
+                        findResults[3] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TLQuesContentChar, findResults[3], 0x10);
+                        if ((findResults[3] > 0) && (firstLineEnd > findResults[3]))
                         {
                             num7++;
                             G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TuLuan;
@@ -471,46 +471,46 @@ namespace Renralio.Core.Common.Generic
                                 }
                             }
                             // Picks the nine labels that belong to the active style. If the style
-                            // matches none of the three, strArray keeps the labels from the
+                            // matches none of the three, answerLabels keeps the labels from the
                             // previous question.
                             string startAnswerChar = G_Session.OptionProperties.TextEditorChar.StartAnswerChar;
                             if (startAnswerChar == EncodedStrings.Get(2615))
                             {
-                                strArray[0] = EncodedStrings.Get(2615);
-                                strArray[1] = EncodedStrings.Get(2620);
-                                strArray[2] = EncodedStrings.Get(2625);
-                                strArray[3] = EncodedStrings.Get(2630);
-                                strArray[4] = EncodedStrings.Get(2635);
-                                strArray[5] = EncodedStrings.Get(2640);
-                                strArray[6] = EncodedStrings.Get(2645);
-                                strArray[7] = EncodedStrings.Get(2650);
-                                strArray[8] = EncodedStrings.Get(2655);
+                                answerLabels[0] = EncodedStrings.Get(2615);
+                                answerLabels[1] = EncodedStrings.Get(2620);
+                                answerLabels[2] = EncodedStrings.Get(2625);
+                                answerLabels[3] = EncodedStrings.Get(2630);
+                                answerLabels[4] = EncodedStrings.Get(2635);
+                                answerLabels[5] = EncodedStrings.Get(2640);
+                                answerLabels[6] = EncodedStrings.Get(2645);
+                                answerLabels[7] = EncodedStrings.Get(2650);
+                                answerLabels[8] = EncodedStrings.Get(2655);
                             }
                             else if (startAnswerChar == EncodedStrings.Get(2605))
                             {
-                                strArray[0] = EncodedStrings.Get(2605);
-                                strArray[1] = EncodedStrings.Get(2660);
-                                strArray[2] = EncodedStrings.Get(2665);
-                                strArray[3] = EncodedStrings.Get(2670);
-                                strArray[4] = EncodedStrings.Get(2675);
-                                strArray[5] = EncodedStrings.Get(2680);
-                                strArray[6] = EncodedStrings.Get(2685);
-                                strArray[7] = EncodedStrings.Get(2690);
-                                strArray[8] = EncodedStrings.Get(2695);
+                                answerLabels[0] = EncodedStrings.Get(2605);
+                                answerLabels[1] = EncodedStrings.Get(2660);
+                                answerLabels[2] = EncodedStrings.Get(2665);
+                                answerLabels[3] = EncodedStrings.Get(2670);
+                                answerLabels[4] = EncodedStrings.Get(2675);
+                                answerLabels[5] = EncodedStrings.Get(2680);
+                                answerLabels[6] = EncodedStrings.Get(2685);
+                                answerLabels[7] = EncodedStrings.Get(2690);
+                                answerLabels[8] = EncodedStrings.Get(2695);
                             }
                             else if (startAnswerChar == EncodedStrings.Get(2610))
                             {
-                                strArray[0] = EncodedStrings.Get(2610);
-                                strArray[1] = EncodedStrings.Get(2700);
-                                strArray[2] = EncodedStrings.Get(2705);
-                                strArray[3] = EncodedStrings.Get(2710);
-                                strArray[4] = EncodedStrings.Get(2715);
-                                strArray[5] = EncodedStrings.Get(2720);
-                                strArray[6] = EncodedStrings.Get(2725);
-                                strArray[7] = EncodedStrings.Get(2730);
-                                strArray[8] = EncodedStrings.Get(2735);
+                                answerLabels[0] = EncodedStrings.Get(2610);
+                                answerLabels[1] = EncodedStrings.Get(2700);
+                                answerLabels[2] = EncodedStrings.Get(2705);
+                                answerLabels[3] = EncodedStrings.Get(2710);
+                                answerLabels[4] = EncodedStrings.Get(2715);
+                                answerLabels[5] = EncodedStrings.Get(2720);
+                                answerLabels[6] = EncodedStrings.Get(2725);
+                                answerLabels[7] = EncodedStrings.Get(2730);
+                                answerLabels[8] = EncodedStrings.Get(2735);
                             }
-                            list2 = new List<int>();
+                            markerPositions = new List<int>();
                             // A blank question segment is an error. The first question gets its
                             // own message, and later questions get one that names their number.
                             if (txOneQuestionContent.CtlText.Trim() == "")
@@ -525,19 +525,19 @@ namespace Renralio.Core.Common.Generic
                                 }
                                 return;
                             }
-                            num = 0;
-                            // num is the number of TrueAnswerChar markers that begin a line. The
+                            correctMarkCount = 0;
+                            // correctMarkCount is the number of TrueAnswerChar markers that begin a line. The
                             // sentinel is excluded, so 0 means no choice is marked as correct.
-                            list3 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
-                            if (list3 != null)
+                            correctMarkPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
+                            if (correctMarkPositions != null)
                             {
-                                if (list3.Count == 0)
+                                if (correctMarkPositions.Count == 0)
                                 {
-                                    num = 0;
+                                    correctMarkCount = 0;
                                 }
                                 else
                                 {
-                                    num = list3.Count - 1;
+                                    correctMarkCount = correctMarkPositions.Count - 1;
                                 }
                             }
                             else
@@ -545,19 +545,19 @@ namespace Renralio.Core.Common.Generic
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(2884), Convert.ToString(i + 1))), true));
                                 return;
                             }
-                            num2 = 0;
-                            // num2 is the count of line-start AnswerFixedPosChar markers, with the
+                            fixedMarkCount = 0;
+                            // fixedMarkCount is the count of line-start AnswerFixedPosChar markers, with the
                             // sentinel excluded in the same way.
-                            list4 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
-                            if (list4 != null)
+                            fixedMarkPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
+                            if (fixedMarkPositions != null)
                             {
-                                if (list4.Count == 0)
+                                if (fixedMarkPositions.Count == 0)
                                 {
-                                    num2 = 0;
+                                    fixedMarkCount = 0;
                                 }
                                 else
                                 {
-                                    num2 = list4.Count - 1;
+                                    fixedMarkCount = fixedMarkPositions.Count - 1;
                                 }
                             }
                             else
@@ -565,8 +565,8 @@ namespace Renralio.Core.Common.Generic
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3036), Convert.ToString(i + 1))), true));
                                 return;
                             }
-                            list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
-                            if (list2 == null)
+                            markerPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                            if (markerPositions == null)
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(2884), Convert.ToString(i + 1))), true));
                                 return;
@@ -574,36 +574,36 @@ namespace Renralio.Core.Common.Generic
                             // If no choice label begins a line, a label preceded by a
                             // correct-answer marker is accepted. This is allowed only when at
                             // least one such marker exists.
-                            if (list2.Count == 0)
+                            if (markerPositions.Count == 0)
                             {
-                                if (num == 0)
+                                if (correctMarkCount == 0)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3149), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar + G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
-                                if (list2 == null)
+                                markerPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar + G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                                if (markerPositions == null)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3258), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                if (list2.Count == 0)
+                                if (markerPositions.Count == 0)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3388), Convert.ToString(i + 1))), true));
                                     return;
                                 }
                             }
-                            IncludeFirstAnswerMarks(txOneQuestionContent, list2);
+                            IncludeFirstAnswerMarks(txOneQuestionContent, markerPositions);
                             // The answer block starts at the first label. Its length is taken as
-                            // list2[1] - (list2[0] + 1), where list2[1] is the next match or the
+                            // markerPositions[1] - (markerPositions[0] + 1), where markerPositions[1] is the next match or the
                             // end sentinel. Example: labels at 200 and 260 give a 59-character
                             // block.
-                            txOneQuestionContent.SelStart = list2[0];
-                            txOneQuestionContent.SelLength = list2[1] - (list2[0] + 1);
-                            text2 = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                            txOneQuestionContent.SelStart = markerPositions[0];
+                            txOneQuestionContent.SelLength = markerPositions[1] - (markerPositions[0] + 1);
+                            rtf = txOneQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
                             txAnswerQuestionContent.ResetContents();
-                            txAnswerQuestionContent.LoadFromMemory(text2, 5, false);
-                            text2 = "";
+                            txAnswerQuestionContent.LoadFromMemory(rtf, 5, false);
+                            rtf = "";
                             if (txAnswerQuestionContent.CtlText.Trim() == "")
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3511), Convert.ToString(i + 1))), true));
@@ -615,12 +615,12 @@ namespace Renralio.Core.Common.Generic
                             if (G_Session.OptionProperties.AutoFindQuesContent && (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, 0, 0x10) != -1))
                             {
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
-                                txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
+                                txOneQuestionContent.SelLength = (markerPositions[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
                             }
                             else
                             {
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
-                                txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
+                                txOneQuestionContent.SelLength = markerPositions[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
                             }
                             // When AutoClearFisrtLine is set, the stem instead starts just after
                             // the first line end, and still ends at the first label.
@@ -640,7 +640,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num18 = num18 + 1;
                                     txOneQuestionContent.SelStart = num18;
-                                    txOneQuestionContent.SelLength = list2[0] - num18;
+                                    txOneQuestionContent.SelLength = markerPositions[0] - num18;
                                     // An empty or negative stem means the question has only a
                                     // first line, which is reported as an error.
                                     if (txOneQuestionContent.SelLength <= 0)
@@ -650,49 +650,49 @@ namespace Renralio.Core.Common.Generic
                                     }
                                 }
                             }
-                            list6 = new List<int>();
-                            flagArray = new bool[9];
-                            flagArray2 = new bool[9];
-                            str2 = "";
+                            labelPositions = new List<int>();
+                            correctFlags = new bool[9];
+                            fixAposFlags = new bool[9];
+                            correctLabels = "";
                             // Scans labels in order and stops at the first label that is absent.
                             // The number of choices is therefore the length of the unbroken run
                             // starting from label one.
-                            for (int num21 = 0; num21 < strArray.Length; num21++)
+                            for (int num21 = 0; num21 < answerLabels.Length; num21++)
                             {
-                                list2 = this.GetCharPositions(txAnswerQuestionContent, strArray[num21].ToString());
-                                if (list2 == null)
+                                markerPositions = this.GetCharPositions(txAnswerQuestionContent, answerLabels[num21].ToString());
+                                if (markerPositions == null)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3854), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                if (list2.Count == 0)
+                                if (markerPositions.Count == 0)
                                 {
                                     break;
                                 }
-                                strArray2[num21] = strArray[num21];
-                                list6.Add(0);
-                                // list6 holds the start of each choice label in the answer block,
+                                foundLabels[num21] = answerLabels[num21];
+                                labelPositions.Add(0);
+                                // labelPositions holds the start of each choice label in the answer block,
                                 // and has the same index as the label.
-                                list6[num21] = list2[0];
-                                flagArray[num21] = false;
-                                flagArray2[num21] = true;
-                                if (num != 0)
+                                labelPositions[num21] = markerPositions[0];
+                                correctFlags[num21] = false;
+                                fixAposFlags[num21] = true;
+                                if (correctMarkCount != 0)
                                 {
-                                    list2 = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
-                                    if (list2 != null)
+                                    markerPositions = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
+                                    if (markerPositions != null)
                                     {
-                                        for (int num22 = 0; num22 < list2.Count; num22++)
+                                        for (int num22 = 0; num22 < markerPositions.Count; num22++)
                                         {
                                             // A choice counts as correct when a TrueAnswerChar
                                             // lies at most 2 characters before its label. Example:
                                             // a marker at 10 with a label at 12 is correct, and
                                             // with a label at 13 it is not.
-                                            if ((list2[num22] < list6[num21]) && ((list2[num22] + 2) >= list6[num21]))
+                                            if ((markerPositions[num22] < labelPositions[num21]) && ((markerPositions[num22] + 2) >= labelPositions[num21]))
                                             {
-                                                flagArray[num21] = true;
-                                                // str2 collects the labels of the correct choices in
+                                                correctFlags[num21] = true;
+                                                // correctLabels collects the labels of the correct choices in
                                                 // order, and later becomes CorrectPos.
-                                                str2 = str2 + strArray[num21];
+                                                correctLabels = correctLabels + answerLabels[num21];
                                                 break;
                                             }
                                         }
@@ -703,18 +703,18 @@ namespace Renralio.Core.Common.Generic
                                         return;
                                     }
                                 }
-                                if (num2 != 0)
+                                if (fixedMarkCount != 0)
                                 {
-                                    list2 = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
-                                    if (list2 != null)
+                                    markerPositions = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
+                                    if (markerPositions != null)
                                     {
-                                        for (int num23 = 0; num23 < list2.Count; num23++)
+                                        for (int num23 = 0; num23 < markerPositions.Count; num23++)
                                         {
                                             // The same 2-character window marks a choice as fixed
-                                            // in position. Fixed is stored as false in flagArray2.
-                                            if ((list2[num23] < list6[num21]) && ((list2[num23] + 2) >= list6[num21]))
+                                            // in position. Fixed is stored as false in fixAposFlags.
+                                            if ((markerPositions[num23] < labelPositions[num21]) && ((markerPositions[num23] + 2) >= labelPositions[num21]))
                                             {
-                                                flagArray2[num21] = false;
+                                                fixAposFlags[num21] = false;
                                                 break;
                                             }
                                         }
@@ -726,68 +726,68 @@ namespace Renralio.Core.Common.Generic
                                     }
                                 }
                             }
-                            flag = true;
-                            for (int j = 0; j < list6.Count; j++)
+                            noCorrectChoice = true;
+                            for (int j = 0; j < labelPositions.Count; j++)
                             {
-                                if (flagArray[j])
+                                if (correctFlags[j])
                                 {
-                                    flag = false;
+                                    noCorrectChoice = false;
                                     break;
                                 }
                             }
                             // If no choice is marked as correct, the first choice is taken to be
                             // correct.
-                            if (flag)
+                            if (noCorrectChoice)
                             {
-                                flagArray[0] = true;
+                                correctFlags[0] = true;
                             }
-                            for (int k = 0; k < list6.Count; k++)
+                            for (int k = 0; k < labelPositions.Count; k++)
                             {
                                 // Every label up to the count found must equal the expected label
                                 // at its position. A mismatch names the label that was expected.
-                                if (strArray[k] != strArray2[k])
+                                if (answerLabels[k] != foundLabels[k])
                                 {
-                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4171), Convert.ToString(i + 1), strArray[k])), true));
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4171), Convert.ToString(i + 1), answerLabels[k])), true));
                                     return;
                                 }
                             }
-                            if (list6.Count > 0)
+                            if (labelPositions.Count > 0)
                             {
                                 // Adds the answer-block length as an end sentinel, so the last
                                 // choice has an end position. NAnswer is later taken as
-                                // list6.Count - 1.
-                                list6.Add(0);
-                                list6[list6.Count - 1] = txAnswerQuestionContent.CtlText.Length;
+                                // labelPositions.Count - 1.
+                                labelPositions.Add(0);
+                                labelPositions[labelPositions.Count - 1] = txAnswerQuestionContent.CtlText.Length;
                             }
                             // Labels must appear in ascending order. Any later label sitting
                             // before an earlier one aborts the import.
-                            for (int m = 0; m < (list6.Count - 1); m++)
+                            for (int m = 0; m < (labelPositions.Count - 1); m++)
                             {
-                                for (int num29 = m + 1; num29 < list6.Count; num29++)
+                                for (int num29 = m + 1; num29 < labelPositions.Count; num29++)
                                 {
-                                    if (list6[m] > list6[num29])
+                                    if (labelPositions[m] > labelPositions[num29])
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4254), Convert.ToString(i + 1))), true));
                                         return;
                                     }
                                 }
                             }
-                            for (int num30 = 0; num30 < (list6.Count - 1); num30++)
+                            for (int num30 = 0; num30 < (labelPositions.Count - 1); num30++)
                             {
                                 // Each choice runs from just after its label to the start of the
                                 // next label, or to the end sentinel.
-                                txAnswerQuestionContent.SelStart = list6[num30] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                txAnswerQuestionContent.SelLength = list6[num30 + 1] - txAnswerQuestionContent.SelStart;
-                                if (num30 < (list6.Count - 2))
+                                txAnswerQuestionContent.SelStart = labelPositions[num30] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                txAnswerQuestionContent.SelLength = labelPositions[num30 + 1] - txAnswerQuestionContent.SelStart;
+                                if (num30 < (labelPositions.Count - 2))
                                 {
                                     // If the next choice carries a correct or fixed marker before
                                     // its label, that marker's length is trimmed off, so it does
                                     // not end up in this choice's text.
-                                    if (flagArray[num30 + 1])
+                                    if (correctFlags[num30 + 1])
                                     {
                                         txAnswerQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.TrueAnswerChar.Length;
                                     }
-                                    if (!flagArray2[num30 + 1])
+                                    if (!fixAposFlags[num30 + 1])
                                     {
                                         txAnswerQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar.Length;
                                     }
@@ -807,86 +807,86 @@ namespace Renralio.Core.Common.Generic
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4377), Convert.ToString(i + 1))), true));
                                             return;
                                         }
-                                        list.Add(new TempQuestionTable());
+                                        rows.Add(new TempQuestionTable());
                                         Random random = new Random();
-                                        list[i] = new TempQuestionTable();
+                                        rows[i] = new TempQuestionTable();
                                         // A new Random is created for each question. The QID falls
                                         // between 1 and (i + 1) * 199 + 1. Example: i = 2 gives 1
                                         // to 598.
-                                        list[i].QID = ((i + 1) * random.Next(200)) + 1;
-                                        list[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
-                                        list[i].Complexity = 1;
-                                        if (num == 0)
+                                        rows[i].QID = ((i + 1) * random.Next(200)) + 1;
+                                        rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
+                                        rows[i].Complexity = 1;
+                                        if (correctMarkCount == 0)
                                         {
                                             // With no marked answer, CorrectPos is the first
                                             // character of the first label.
-                                            list[i].CorrectPos = strArray[0].ToString().Substring(0, 1);
+                                            rows[i].CorrectPos = answerLabels[0].ToString().Substring(0, 1);
                                         }
                                         else
                                         {
                                             // CorrectPos is the joined correct labels, with the
                                             // strings 4469 and 4472 removed.
-                                            list[i].CorrectPos = str2.Replace(EncodedStrings.Get(4469), "").Replace(EncodedStrings.Get(4472), "");
+                                            rows[i].CorrectPos = correctLabels.Replace(EncodedStrings.Get(4469), "").Replace(EncodedStrings.Get(4472), "");
                                         }
                                         if (G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.TracNghiem)
                                         {
-                                            list[i].ContentType = 1;
+                                            rows[i].ContentType = 1;
                                         }
                                         else
                                         {
-                                            list[i].ContentType = 2;
+                                            rows[i].ContentType = 2;
                                         }
-                                        list[i].CategoryAnswer = Convert.ToByte(G_Session.OptionProperties.QuesCategoryContentType);
-                                        list[i].MCType = 2;
-                                        list[i].AType = 1;
-                                        list[i].NSubtask = 1;
-                                        list[i].StoreType = 2;
-                                        list[i].Content = str3;
+                                        rows[i].CategoryAnswer = Convert.ToByte(G_Session.OptionProperties.QuesCategoryContentType);
+                                        rows[i].MCType = 2;
+                                        rows[i].AType = 1;
+                                        rows[i].NSubtask = 1;
+                                        rows[i].StoreType = 2;
+                                        rows[i].Content = str3;
                                         str3 = "";
-                                        list[i].MCAnswer = 1;
+                                        rows[i].MCAnswer = 1;
                                         if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                         {
-                                            list[i].QuestionType = 1;
+                                            rows[i].QuestionType = 1;
                                         }
                                         else
                                         {
-                                            list[i].QuestionType = 2;
+                                            rows[i].QuestionType = 2;
                                         }
-                                        list[i].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
+                                        rows[i].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
                                         if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
-                                            list[i].DLevel = 1;
+                                            rows[i].DLevel = 1;
                                         }
                                         else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                         {
-                                            list[i].DLevel = 2;
+                                            rows[i].DLevel = 2;
                                         }
                                         else
                                         {
-                                            list[i].DLevel = 3;
+                                            rows[i].DLevel = 3;
                                         }
-                                        list[i].Answer = "";
-                                        list[i].Solution = "";
-                                        list[i].Dmax = 0f;
-                                        list[i].MediaFileName = "";
-                                        list[i].FixSubQuestion = false;
-                                        list[i].IsMedia = 0;
+                                        rows[i].Answer = "";
+                                        rows[i].Solution = "";
+                                        rows[i].Dmax = 0f;
+                                        rows[i].MediaFileName = "";
+                                        rows[i].FixSubQuestion = false;
+                                        rows[i].IsMedia = 0;
                                         if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
                                         {
-                                            list[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                            rows[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
                                         }
                                         if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
                                         {
-                                            list[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                            rows[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
                                         }
                                         // The choice text is stored in format 5. It is then
                                         // reloaded into the scratch control to check that it is
                                         // not blank.
-                                        list[i].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                        list[i].Acorrect1 = flagArray[num30];
-                                        list[i].FixApos1 = flagArray2[num30];
+                                        rows[i].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                        rows[i].Acorrect1 = correctFlags[num30];
+                                        rows[i].FixApos1 = fixAposFlags[num30];
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue1, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue1, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
@@ -895,11 +895,11 @@ namespace Renralio.Core.Common.Generic
                                         break;
 
                                     case 1:
-                                        list[i].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                        list[i].Acorrect2 = flagArray[num30];
-                                        list[i].FixApos2 = flagArray2[num30];
+                                        rows[i].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                        rows[i].Acorrect2 = correctFlags[num30];
+                                        rows[i].FixApos2 = fixAposFlags[num30];
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue2, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue2, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
@@ -908,11 +908,11 @@ namespace Renralio.Core.Common.Generic
                                         break;
 
                                     case 2:
-                                        list[i].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                        list[i].Acorrect3 = flagArray[num30];
-                                        list[i].FixApos3 = flagArray2[num30];
+                                        rows[i].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                        rows[i].Acorrect3 = correctFlags[num30];
+                                        rows[i].FixApos3 = fixAposFlags[num30];
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue3, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue3, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
@@ -921,11 +921,11 @@ namespace Renralio.Core.Common.Generic
                                         break;
 
                                     case 3:
-                                        list[i].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                        list[i].Acorrect4 = flagArray[num30];
-                                        list[i].FixApos4 = flagArray2[num30];
+                                        rows[i].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                        rows[i].Acorrect4 = correctFlags[num30];
+                                        rows[i].FixApos4 = fixAposFlags[num30];
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue4, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue4, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
@@ -934,11 +934,11 @@ namespace Renralio.Core.Common.Generic
                                         break;
 
                                     case 4:
-                                        list[i].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                        list[i].Acorrect5 = flagArray[num30];
-                                        list[i].FixApos5 = flagArray2[num30];
+                                        rows[i].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                        rows[i].Acorrect5 = correctFlags[num30];
+                                        rows[i].FixApos5 = fixAposFlags[num30];
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue5, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue5, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
@@ -947,11 +947,11 @@ namespace Renralio.Core.Common.Generic
                                         break;
 
                                     case 5:
-                                        list[i].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                        list[i].Acorrect6 = flagArray[num30];
-                                        list[i].FixApos6 = flagArray2[num30];
+                                        rows[i].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                        rows[i].Acorrect6 = correctFlags[num30];
+                                        rows[i].FixApos6 = fixAposFlags[num30];
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue6, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue6, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
@@ -960,11 +960,11 @@ namespace Renralio.Core.Common.Generic
                                         break;
 
                                     case 6:
-                                        list[i].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                        list[i].Acorrect7 = flagArray[num30];
-                                        list[i].FixApos7 = flagArray2[num30];
+                                        rows[i].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                        rows[i].Acorrect7 = correctFlags[num30];
+                                        rows[i].FixApos7 = fixAposFlags[num30];
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue7, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue7, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
@@ -973,11 +973,11 @@ namespace Renralio.Core.Common.Generic
                                         break;
 
                                     case 7:
-                                        list[i].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                        list[i].Acorrect8 = flagArray[num30];
-                                        list[i].FixApos8 = flagArray2[num30];
+                                        rows[i].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                        rows[i].Acorrect8 = correctFlags[num30];
+                                        rows[i].FixApos8 = fixAposFlags[num30];
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue8, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue8, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
@@ -986,11 +986,11 @@ namespace Renralio.Core.Common.Generic
                                         break;
 
                                     case 8:
-                                        list[i].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                        list[i].Acorrect9 = flagArray[num30];
-                                        list[i].FixApos9 = flagArray2[num30];
+                                        rows[i].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                        rows[i].Acorrect9 = correctFlags[num30];
+                                        rows[i].FixApos9 = fixAposFlags[num30];
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue9, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue9, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
@@ -999,10 +999,10 @@ namespace Renralio.Core.Common.Generic
                                         break;
                                 }
                             }
-                            list[i].ChoiceNumber = 0;
+                            rows[i].ChoiceNumber = 0;
                             // The number of choices excludes the end sentinel. Example: labels at
                             // 0, 40 and 90 plus a sentinel at 150 give 3 answers.
-                            list[i].NAnswer = (short)(list6.Count - 1);
+                            rows[i].NAnswer = (short)(labelPositions.Count - 1);
                         }
                         else
                         {
@@ -1042,83 +1042,83 @@ namespace Renralio.Core.Common.Generic
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4377), Convert.ToString(i + 1))), true));
                                 return;
                             }
-                            list.Add(new TempQuestionTable());
+                            rows.Add(new TempQuestionTable());
                             Random random2 = new Random();
-                            list[i] = new TempQuestionTable();
-                            list[i].QID = ((i + 1) * random2.Next(200)) + 1;
-                            list[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
-                            list[i].Complexity = 2;
-                            list[i].ContentType = 1;
-                            list[i].Content = str4;
+                            rows[i] = new TempQuestionTable();
+                            rows[i].QID = ((i + 1) * random2.Next(200)) + 1;
+                            rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
+                            rows[i].Complexity = 2;
+                            rows[i].ContentType = 1;
+                            rows[i].Content = str4;
                             str4 = "";
-                            list[i].StoreType = 2;
+                            rows[i].StoreType = 2;
                             if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                             {
-                                list[i].QuestionType = 1;
+                                rows[i].QuestionType = 1;
                             }
                             else
                             {
-                                list[i].QuestionType = 2;
+                                rows[i].QuestionType = 2;
                             }
                             // Long parent rows get Timer = 1 instead of the session TimeExcute.
-                            list[i].Timer = 1;
+                            rows[i].Timer = 1;
                             if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                             {
-                                list[i].DLevel = 1;
+                                rows[i].DLevel = 1;
                             }
                             else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                             {
-                                list[i].DLevel = 2;
+                                rows[i].DLevel = 2;
                             }
                             else
                             {
-                                list[i].DLevel = 3;
+                                rows[i].DLevel = 3;
                             }
-                            list[i].Solution = "";
-                            list[i].Dmax = 0f;
-                            list[i].MediaFileName = "";
-                            list[i].FixSubQuestion = false;
-                            list[i].IsMedia = 0;
+                            rows[i].Solution = "";
+                            rows[i].Dmax = 0f;
+                            rows[i].MediaFileName = "";
+                            rows[i].FixSubQuestion = false;
+                            rows[i].IsMedia = 0;
                             // The parent row has no choices, so every choice slot is empty, not
                             // correct and not shuffled.
-                            list[i].FixApos1 = true;
-                            list[i].FixApos2 = true;
-                            list[i].FixApos3 = true;
-                            list[i].FixApos4 = true;
-                            list[i].FixApos5 = true;
-                            list[i].FixApos6 = true;
-                            list[i].FixApos7 = true;
-                            list[i].FixApos8 = true;
-                            list[i].FixApos9 = true;
+                            rows[i].FixApos1 = true;
+                            rows[i].FixApos2 = true;
+                            rows[i].FixApos3 = true;
+                            rows[i].FixApos4 = true;
+                            rows[i].FixApos5 = true;
+                            rows[i].FixApos6 = true;
+                            rows[i].FixApos7 = true;
+                            rows[i].FixApos8 = true;
+                            rows[i].FixApos9 = true;
                             if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
                             {
-                                list[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                rows[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
                             }
                             if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
                             {
-                                list[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                rows[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
                             }
-                            list[i].Avalue1 = "";
-                            list[i].Avalue2 = "";
-                            list[i].Avalue3 = "";
-                            list[i].Avalue4 = "";
-                            list[i].Avalue5 = "";
-                            list[i].Avalue6 = "";
-                            list[i].Avalue7 = "";
-                            list[i].Avalue8 = "";
-                            list[i].Avalue9 = "";
-                            list[i].Acorrect1 = false;
-                            list[i].Acorrect2 = false;
-                            list[i].Acorrect3 = false;
-                            list[i].Acorrect4 = false;
-                            list[i].Acorrect5 = false;
-                            list[i].Acorrect6 = false;
-                            list[i].Acorrect7 = false;
-                            list[i].Acorrect8 = false;
-                            list[i].Acorrect9 = false;
+                            rows[i].Avalue1 = "";
+                            rows[i].Avalue2 = "";
+                            rows[i].Avalue3 = "";
+                            rows[i].Avalue4 = "";
+                            rows[i].Avalue5 = "";
+                            rows[i].Avalue6 = "";
+                            rows[i].Avalue7 = "";
+                            rows[i].Avalue8 = "";
+                            rows[i].Avalue9 = "";
+                            rows[i].Acorrect1 = false;
+                            rows[i].Acorrect2 = false;
+                            rows[i].Acorrect3 = false;
+                            rows[i].Acorrect4 = false;
+                            rows[i].Acorrect5 = false;
+                            rows[i].Acorrect6 = false;
+                            rows[i].Acorrect7 = false;
+                            rows[i].Acorrect8 = false;
+                            rows[i].Acorrect9 = false;
                             int subIndex = i;
                             bool flag7 = false;
-                            num6 = 0;
+                            subQuestionCount = 0;
                             // Consumes the following segments as sub-questions for as long as each
                             // one has SubQuesContentChar on its first line. The first segment
                             // without it ends the run and is processed normally on the next outer
@@ -1134,31 +1134,31 @@ namespace Renralio.Core.Common.Generic
                                 }
                                 txMainQuestionContent.SelStart = reportEngine.Questions[subIndex].StartPosition;
                                 txMainQuestionContent.SelLength = reportEngine.Questions[subIndex].LengthPosition;
-                                text2 = txMainQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                rtf = txMainQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
                                 txOneQuestionContent.ResetContents();
-                                txOneQuestionContent.LoadFromMemory(text2, 5, false);
-                                text2 = "";
-                                // numArray2 and num9 are renewed for each segment, so each Find
+                                txOneQuestionContent.LoadFromMemory(rtf, 5, false);
+                                rtf = "";
+                                // lineEnds and firstLineEnd are renewed for each segment, so each Find
                                 // starts from offset 0 and no line end is kept from the previous
                                 // segment.
-                                numArray2 = new int[2];
-                                num9 = 0;
+                                lineEnds = new int[2];
+                                firstLineEnd = 0;
                                 txOneQuestionContent.SelStart = 0;
-                                numArray2[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), numArray2[0], 0x10);
+                                lineEnds[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), lineEnds[0], 0x10);
                                 txOneQuestionContent.SelStart = 0;
-                                numArray2[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), numArray2[1], 0x10);
-                                if (numArray2[0] > 0)
+                                lineEnds[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), lineEnds[1], 0x10);
+                                if (lineEnds[0] > 0)
                                 {
-                                    num9 = numArray2[0];
+                                    firstLineEnd = lineEnds[0];
                                 }
-                                if ((numArray2[1] > 0) && ((num9 == 0) || (num9 > numArray2[1])))
+                                if ((lineEnds[1] > 0) && ((firstLineEnd == 0) || (firstLineEnd > lineEnds[1])))
                                 {
-                                    num9 = numArray2[1];
+                                    firstLineEnd = lineEnds[1];
                                 }
                                 num7 = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, 0, 0x10);
-                                if ((num7 > 0) && (num7 < num9))
+                                if ((num7 > 0) && (num7 < firstLineEnd))
                                 {
-                                    num6++;
+                                    subQuestionCount++;
                                 }
                                 else
                                 {
@@ -1189,43 +1189,43 @@ namespace Renralio.Core.Common.Generic
                                 string subAnswerChar = G_Session.OptionProperties.TextEditorChar.StartAnswerChar;
                                 if (subAnswerChar == EncodedStrings.Get(2615))
                                 {
-                                    strArray[0] = EncodedStrings.Get(2615);
-                                    strArray[1] = EncodedStrings.Get(2620);
-                                    strArray[2] = EncodedStrings.Get(2625);
-                                    strArray[3] = EncodedStrings.Get(2630);
-                                    strArray[4] = EncodedStrings.Get(2635);
-                                    strArray[5] = EncodedStrings.Get(2640);
-                                    strArray[6] = EncodedStrings.Get(2645);
-                                    strArray[7] = EncodedStrings.Get(2650);
-                                    strArray[8] = EncodedStrings.Get(2655);
+                                    answerLabels[0] = EncodedStrings.Get(2615);
+                                    answerLabels[1] = EncodedStrings.Get(2620);
+                                    answerLabels[2] = EncodedStrings.Get(2625);
+                                    answerLabels[3] = EncodedStrings.Get(2630);
+                                    answerLabels[4] = EncodedStrings.Get(2635);
+                                    answerLabels[5] = EncodedStrings.Get(2640);
+                                    answerLabels[6] = EncodedStrings.Get(2645);
+                                    answerLabels[7] = EncodedStrings.Get(2650);
+                                    answerLabels[8] = EncodedStrings.Get(2655);
                                 }
                                 else if (subAnswerChar == EncodedStrings.Get(2605))
                                 {
-                                    strArray[0] = EncodedStrings.Get(2605);
-                                    strArray[1] = EncodedStrings.Get(2660);
-                                    strArray[2] = EncodedStrings.Get(2665);
-                                    strArray[3] = EncodedStrings.Get(2670);
-                                    strArray[4] = EncodedStrings.Get(2675);
-                                    strArray[5] = EncodedStrings.Get(2680);
-                                    strArray[6] = EncodedStrings.Get(2685);
-                                    strArray[7] = EncodedStrings.Get(2690);
+                                    answerLabels[0] = EncodedStrings.Get(2605);
+                                    answerLabels[1] = EncodedStrings.Get(2660);
+                                    answerLabels[2] = EncodedStrings.Get(2665);
+                                    answerLabels[3] = EncodedStrings.Get(2670);
+                                    answerLabels[4] = EncodedStrings.Get(2675);
+                                    answerLabels[5] = EncodedStrings.Get(2680);
+                                    answerLabels[6] = EncodedStrings.Get(2685);
+                                    answerLabels[7] = EncodedStrings.Get(2690);
                                     // This entry reads string 4598, where the matching
                                     // short-question table reads 2695.
-                                    strArray[8] = EncodedStrings.Get(4598);
+                                    answerLabels[8] = EncodedStrings.Get(4598);
                                 }
                                 else if (subAnswerChar == EncodedStrings.Get(2610))
                                 {
-                                    strArray[0] = EncodedStrings.Get(2610);
-                                    strArray[1] = EncodedStrings.Get(2700);
-                                    strArray[2] = EncodedStrings.Get(2705);
-                                    strArray[3] = EncodedStrings.Get(2710);
-                                    strArray[4] = EncodedStrings.Get(2715);
-                                    strArray[5] = EncodedStrings.Get(2720);
-                                    strArray[6] = EncodedStrings.Get(2725);
-                                    strArray[7] = EncodedStrings.Get(2730);
-                                    strArray[8] = EncodedStrings.Get(2735);
+                                    answerLabels[0] = EncodedStrings.Get(2610);
+                                    answerLabels[1] = EncodedStrings.Get(2700);
+                                    answerLabels[2] = EncodedStrings.Get(2705);
+                                    answerLabels[3] = EncodedStrings.Get(2710);
+                                    answerLabels[4] = EncodedStrings.Get(2715);
+                                    answerLabels[5] = EncodedStrings.Get(2720);
+                                    answerLabels[6] = EncodedStrings.Get(2725);
+                                    answerLabels[7] = EncodedStrings.Get(2730);
+                                    answerLabels[8] = EncodedStrings.Get(2735);
                                 }
-                                list2 = new List<int>();
+                                markerPositions = new List<int>();
                                 if (txOneQuestionContent.CtlText.Trim() == "")
                                 {
                                     // subIndex is always at least i + 1 here, so this branch is
@@ -1240,17 +1240,17 @@ namespace Renralio.Core.Common.Generic
                                     }
                                     return;
                                 }
-                                num = 0;
-                                list3 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
-                                if (list3 != null)
+                                correctMarkCount = 0;
+                                correctMarkPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
+                                if (correctMarkPositions != null)
                                 {
-                                    if (list3.Count == 0)
+                                    if (correctMarkPositions.Count == 0)
                                     {
-                                        num = 0;
+                                        correctMarkCount = 0;
                                     }
                                     else
                                     {
-                                        num = list3.Count - 1;
+                                        correctMarkCount = correctMarkPositions.Count - 1;
                                     }
                                 }
                                 else
@@ -1258,17 +1258,17 @@ namespace Renralio.Core.Common.Generic
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4849), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                num2 = 0;
-                                list4 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
-                                if (list4 != null)
+                                fixedMarkCount = 0;
+                                fixedMarkPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
+                                if (fixedMarkPositions != null)
                                 {
-                                    if (list4.Count == 0)
+                                    if (fixedMarkPositions.Count == 0)
                                     {
-                                        num2 = 0;
+                                        fixedMarkCount = 0;
                                     }
                                     else
                                     {
-                                        num2 = list4.Count - 1;
+                                        fixedMarkCount = fixedMarkPositions.Count - 1;
                                     }
                                 }
                                 else
@@ -1276,15 +1276,15 @@ namespace Renralio.Core.Common.Generic
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(5043), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
-                                if (list2 == null)
+                                markerPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                                if (markerPositions == null)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(5209), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                if (list2.Count == 0)
+                                if (markerPositions.Count == 0)
                                 {
-                                    if (num == 0)
+                                    if (correctMarkCount == 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(5413), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
                                         return;
@@ -1292,25 +1292,25 @@ namespace Renralio.Core.Common.Generic
                                     // The same fallback as for short questions: a label joined to
                                     // a correct-answer marker is accepted when no plain label
                                     // begins a line.
-                                    list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar + G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
-                                    if (list2 == null)
+                                    markerPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar + G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                                    if (markerPositions == null)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(5575), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
                                         return;
                                     }
-                                    if (list2.Count == 0)
+                                    if (markerPositions.Count == 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(5747), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
                                         return;
                                     }
                                 }
-                                IncludeFirstAnswerMarks(txOneQuestionContent, list2);
-                                txOneQuestionContent.SelStart = list2[0];
-                                txOneQuestionContent.SelLength = list2[1] - (list2[0] + 1);
-                                text2 = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                IncludeFirstAnswerMarks(txOneQuestionContent, markerPositions);
+                                txOneQuestionContent.SelStart = markerPositions[0];
+                                txOneQuestionContent.SelLength = markerPositions[1] - (markerPositions[0] + 1);
+                                rtf = txOneQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
                                 txAnswerQuestionContent.ResetContents();
-                                txAnswerQuestionContent.LoadFromMemory(text2, 5, false);
-                                text2 = "";
+                                txAnswerQuestionContent.LoadFromMemory(rtf, 5, false);
+                                rtf = "";
                                 if (txAnswerQuestionContent.CtlText.Trim() == "")
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(5913), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
@@ -1319,12 +1319,12 @@ namespace Renralio.Core.Common.Generic
                                 if (G_Session.OptionProperties.AutoFindQuesContent && (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TNQuesContentChar, 0, 0x10) != -1))
                                 {
                                     txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
-                                    txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
+                                    txOneQuestionContent.SelLength = (markerPositions[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
                                 }
                                 else
                                 {
                                     txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
-                                    txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
+                                    txOneQuestionContent.SelLength = markerPositions[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
                                 }
                                 if (G_Session.OptionProperties.AutoClearFisrtLine)
                                 {
@@ -1340,7 +1340,7 @@ namespace Renralio.Core.Common.Generic
                                     {
                                         num26 = num26 + 1;
                                         txOneQuestionContent.SelStart = num26;
-                                        txOneQuestionContent.SelLength = list2[0] - num26;
+                                        txOneQuestionContent.SelLength = markerPositions[0] - num26;
                                         str4 = txOneQuestionContent.SaveToMemoryBuffer(str4, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(str4, 5, false);
@@ -1366,38 +1366,38 @@ namespace Renralio.Core.Common.Generic
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6067), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                list6 = new List<int>();
-                                flagArray = new bool[9];
-                                flagArray2 = new bool[9];
-                                str2 = "";
-                                for (int num29 = 0; num29 < strArray.Length; num29++)
+                                labelPositions = new List<int>();
+                                correctFlags = new bool[9];
+                                fixAposFlags = new bool[9];
+                                correctLabels = "";
+                                for (int num29 = 0; num29 < answerLabels.Length; num29++)
                                 {
-                                    list2 = this.GetCharPositions(txAnswerQuestionContent, strArray[num29].ToString());
-                                    if (list2 == null)
+                                    markerPositions = this.GetCharPositions(txAnswerQuestionContent, answerLabels[num29].ToString());
+                                    if (markerPositions == null)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6355), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
                                         return;
                                     }
-                                    if (list2.Count == 0)
+                                    if (markerPositions.Count == 0)
                                     {
                                         break;
                                     }
-                                    strArray2[num29] = strArray[num29];
-                                    list6.Add(0);
-                                    list6[num29] = list2[0];
-                                    flagArray[num29] = false;
-                                    flagArray2[num29] = true;
-                                    if (num != 0)
+                                    foundLabels[num29] = answerLabels[num29];
+                                    labelPositions.Add(0);
+                                    labelPositions[num29] = markerPositions[0];
+                                    correctFlags[num29] = false;
+                                    fixAposFlags[num29] = true;
+                                    if (correctMarkCount != 0)
                                     {
-                                        list2 = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
-                                        if (list2 != null)
+                                        markerPositions = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
+                                        if (markerPositions != null)
                                         {
-                                            for (int num22 = 0; num22 < list2.Count; num22++)
+                                            for (int num22 = 0; num22 < markerPositions.Count; num22++)
                                             {
-                                                if ((list2[num22] < list6[num29]) && ((list2[num22] + 2) >= list6[num29]))
+                                                if ((markerPositions[num22] < labelPositions[num29]) && ((markerPositions[num22] + 2) >= labelPositions[num29]))
                                                 {
-                                                    flagArray[num29] = true;
-                                                    str2 = str2 + strArray[num29];
+                                                    correctFlags[num29] = true;
+                                                    correctLabels = correctLabels + answerLabels[num29];
                                                     break;
                                                 }
                                             }
@@ -1408,16 +1408,16 @@ namespace Renralio.Core.Common.Generic
                                             return;
                                         }
                                     }
-                                    if (num2 != 0)
+                                    if (fixedMarkCount != 0)
                                     {
-                                        list2 = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
-                                        if (list2 != null)
+                                        markerPositions = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
+                                        if (markerPositions != null)
                                         {
-                                            for (int num23 = 0; num23 < list2.Count; num23++)
+                                            for (int num23 = 0; num23 < markerPositions.Count; num23++)
                                             {
-                                                if ((list2[num23] < list6[num29]) && ((list2[num23] + 2) >= list6[num29]))
+                                                if ((markerPositions[num23] < labelPositions[num29]) && ((markerPositions[num23] + 2) >= labelPositions[num29]))
                                                 {
-                                                    flagArray2[num29] = false;
+                                                    fixAposFlags[num29] = false;
                                                     break;
                                                 }
                                             }
@@ -1429,54 +1429,54 @@ namespace Renralio.Core.Common.Generic
                                         }
                                     }
                                 }
-                                flag = true;
-                                for (int j = 0; j < list6.Count; j++)
+                                noCorrectChoice = true;
+                                for (int j = 0; j < labelPositions.Count; j++)
                                 {
-                                    if (flagArray[j])
+                                    if (correctFlags[j])
                                     {
-                                        flag = false;
+                                        noCorrectChoice = false;
                                         break;
                                     }
                                 }
-                                if (flag)
+                                if (noCorrectChoice)
                                 {
-                                    flagArray[0] = true;
+                                    correctFlags[0] = true;
                                 }
-                                for (int k = 0; k < list6.Count; k++)
+                                for (int k = 0; k < labelPositions.Count; k++)
                                 {
-                                    if (strArray[k] != strArray2[k])
+                                    if (answerLabels[k] != foundLabels[k])
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6755), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
                                         return;
                                     }
                                 }
-                                if (list6.Count > 0)
+                                if (labelPositions.Count > 0)
                                 {
-                                    list6.Add(0);
-                                    list6[list6.Count - 1] = txAnswerQuestionContent.CtlText.Length;
+                                    labelPositions.Add(0);
+                                    labelPositions[labelPositions.Count - 1] = txAnswerQuestionContent.CtlText.Length;
                                 }
-                                for (int m = 0; m < (list6.Count - 1); m++)
+                                for (int m = 0; m < (labelPositions.Count - 1); m++)
                                 {
-                                    for (int n = m + 1; n < list6.Count; n++)
+                                    for (int n = m + 1; n < labelPositions.Count; n++)
                                     {
-                                        if (list6[m] > list6[n])
+                                        if (labelPositions[m] > labelPositions[n])
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6897), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
                                             return;
                                         }
                                     }
                                 }
-                                for (int num30 = 0; num30 < (list6.Count - 1); num30++)
+                                for (int num30 = 0; num30 < (labelPositions.Count - 1); num30++)
                                 {
-                                    txAnswerQuestionContent.SelStart = list6[num30] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                    txAnswerQuestionContent.SelLength = list6[num30 + 1] - txAnswerQuestionContent.SelStart;
-                                    if (num30 < (list6.Count - 2))
+                                    txAnswerQuestionContent.SelStart = labelPositions[num30] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                    txAnswerQuestionContent.SelLength = labelPositions[num30 + 1] - txAnswerQuestionContent.SelStart;
+                                    if (num30 < (labelPositions.Count - 2))
                                     {
-                                        if (flagArray[num30 + 1])
+                                        if (correctFlags[num30 + 1])
                                         {
                                             txAnswerQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.TrueAnswerChar.Length;
                                         }
-                                        if (!flagArray2[num30 + 1])
+                                        if (!fixAposFlags[num30 + 1])
                                         {
                                             txAnswerQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar.Length;
                                         }
@@ -1484,81 +1484,81 @@ namespace Renralio.Core.Common.Generic
                                     switch (num30)
                                     {
                                         case 0:
-                                            list.Add(new TempQuestionTable());
+                                            rows.Add(new TempQuestionTable());
                                             Random random3 = new Random();
                                             // Sub-question rows take the next indexes after the
                                             // parent, which keeps list index equal to question
                                             // index.
-                                            list[subIndex] = new TempQuestionTable();
-                                            list[subIndex].QID = ((subIndex + 1) * random3.Next(200)) + 1;
+                                            rows[subIndex] = new TempQuestionTable();
+                                            rows[subIndex].QID = ((subIndex + 1) * random3.Next(200)) + 1;
                                             // Unlike the other rows, the sub-question name is
                                             // converted from Unicode to the user font charset.
-                                            list[subIndex].QName = Engine.convertString(EncodedStrings.Get(4460), TABLECODE.UniCode, G_Session.UserFont.CharSet) + Convert.ToString(subIndex + 1);
-                                            if (num == 0)
+                                            rows[subIndex].QName = Engine.convertString(EncodedStrings.Get(4460), TABLECODE.UniCode, G_Session.UserFont.CharSet) + Convert.ToString(subIndex + 1);
+                                            if (correctMarkCount == 0)
                                             {
-                                                list[subIndex].CorrectPos = strArray[0].ToString().Substring(0, 1);
+                                                rows[subIndex].CorrectPos = answerLabels[0].ToString().Substring(0, 1);
                                             }
                                             else
                                             {
-                                                list[subIndex].CorrectPos = str2.Replace(EncodedStrings.Get(4469), "").Replace(EncodedStrings.Get(4472), "");
+                                                rows[subIndex].CorrectPos = correctLabels.Replace(EncodedStrings.Get(4469), "").Replace(EncodedStrings.Get(4472), "");
                                             }
                                             if (G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.TracNghiem)
                                             {
-                                                list[subIndex].ContentType = 1;
+                                                rows[subIndex].ContentType = 1;
                                             }
                                             else
                                             {
-                                                list[subIndex].ContentType = 2;
+                                                rows[subIndex].ContentType = 2;
                                             }
-                                            list[subIndex].MCType = 2;
-                                            list[subIndex].AType = 1;
-                                            list[subIndex].StoreType = 2;
-                                            list[subIndex].Content = str4;
+                                            rows[subIndex].MCType = 2;
+                                            rows[subIndex].AType = 1;
+                                            rows[subIndex].StoreType = 2;
+                                            rows[subIndex].Content = str4;
                                             str4 = "";
-                                            list[subIndex].MCAnswer = 1;
+                                            rows[subIndex].MCAnswer = 1;
                                             if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                             {
-                                                list[subIndex].QuestionType = 1;
+                                                rows[subIndex].QuestionType = 1;
                                             }
                                             else
                                             {
-                                                list[subIndex].QuestionType = 2;
+                                                rows[subIndex].QuestionType = 2;
                                             }
-                                            list[subIndex].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
+                                            rows[subIndex].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
                                             if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                             {
-                                                list[subIndex].DLevel = 1;
+                                                rows[subIndex].DLevel = 1;
                                             }
                                             else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                             {
-                                                list[subIndex].DLevel = 2;
+                                                rows[subIndex].DLevel = 2;
                                             }
                                             else
                                             {
-                                                list[subIndex].DLevel = 3;
+                                                rows[subIndex].DLevel = 3;
                                             }
-                                            list[subIndex].Answer = "";
-                                            list[subIndex].Solution = "";
-                                            list[subIndex].Dmax = 0f;
-                                            list[subIndex].MediaFileName = "";
-                                            list[subIndex].FixSubQuestion = false;
-                                            list[subIndex].IsMedia = 0;
+                                            rows[subIndex].Answer = "";
+                                            rows[subIndex].Solution = "";
+                                            rows[subIndex].Dmax = 0f;
+                                            rows[subIndex].MediaFileName = "";
+                                            rows[subIndex].FixSubQuestion = false;
+                                            rows[subIndex].IsMedia = 0;
                                             if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
                                             {
-                                                list[subIndex].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                                rows[subIndex].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
                                             }
                                             if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
                                             {
-                                                list[subIndex].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                                rows[subIndex].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
                                             }
-                                            list[subIndex].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                            list[subIndex].Acorrect1 = flagArray[num30];
-                                            list[subIndex].FixApos1 = flagArray2[num30];
+                                            rows[subIndex].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                            rows[subIndex].Acorrect1 = correctFlags[num30];
+                                            rows[subIndex].FixApos1 = fixAposFlags[num30];
                                             // NAnswer is set on the first choice and then set
                                             // again after the loop, with the same value.
-                                            list[subIndex].NAnswer = (short)(list6.Count - 1);
+                                            rows[subIndex].NAnswer = (short)(labelPositions.Count - 1);
                                             txOneQuestionContent.ResetContents();
-                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue1, 5, false);
+                                            txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue1, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
                                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7081), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
@@ -1567,11 +1567,11 @@ namespace Renralio.Core.Common.Generic
                                             break;
 
                                         case 1:
-                                            list[subIndex].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                            list[subIndex].Acorrect2 = flagArray[num30];
-                                            list[subIndex].FixApos2 = flagArray2[num30];
+                                            rows[subIndex].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                            rows[subIndex].Acorrect2 = correctFlags[num30];
+                                            rows[subIndex].FixApos2 = fixAposFlags[num30];
                                             txOneQuestionContent.ResetContents();
-                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue2, 5, false);
+                                            txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue2, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
                                                 // This message passes i rather than i + 1 as the
@@ -1582,11 +1582,11 @@ namespace Renralio.Core.Common.Generic
                                             break;
 
                                         case 2:
-                                            list[subIndex].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                            list[subIndex].Acorrect3 = flagArray[num30];
-                                            list[subIndex].FixApos3 = flagArray2[num30];
+                                            rows[subIndex].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                            rows[subIndex].Acorrect3 = correctFlags[num30];
+                                            rows[subIndex].FixApos3 = fixAposFlags[num30];
                                             txOneQuestionContent.ResetContents();
-                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue3, 5, false);
+                                            txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue3, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
                                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
@@ -1595,11 +1595,11 @@ namespace Renralio.Core.Common.Generic
                                             break;
 
                                         case 3:
-                                            list[subIndex].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                            list[subIndex].Acorrect4 = flagArray[num30];
-                                            list[subIndex].FixApos4 = flagArray2[num30];
+                                            rows[subIndex].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                            rows[subIndex].Acorrect4 = correctFlags[num30];
+                                            rows[subIndex].FixApos4 = fixAposFlags[num30];
                                             txOneQuestionContent.ResetContents();
-                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue4, 5, false);
+                                            txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue4, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
                                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
@@ -1608,11 +1608,11 @@ namespace Renralio.Core.Common.Generic
                                             break;
 
                                         case 4:
-                                            list[subIndex].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                            list[subIndex].Acorrect5 = flagArray[num30];
-                                            list[subIndex].FixApos5 = flagArray2[num30];
+                                            rows[subIndex].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                            rows[subIndex].Acorrect5 = correctFlags[num30];
+                                            rows[subIndex].FixApos5 = fixAposFlags[num30];
                                             txOneQuestionContent.ResetContents();
-                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue5, 5, false);
+                                            txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue5, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
                                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
@@ -1621,11 +1621,11 @@ namespace Renralio.Core.Common.Generic
                                             break;
 
                                         case 5:
-                                            list[subIndex].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                            list[subIndex].Acorrect6 = flagArray[num30];
-                                            list[subIndex].FixApos6 = flagArray2[num30];
+                                            rows[subIndex].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                            rows[subIndex].Acorrect6 = correctFlags[num30];
+                                            rows[subIndex].FixApos6 = fixAposFlags[num30];
                                             txOneQuestionContent.ResetContents();
-                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue6, 5, false);
+                                            txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue6, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
                                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
@@ -1634,11 +1634,11 @@ namespace Renralio.Core.Common.Generic
                                             break;
 
                                         case 6:
-                                            list[subIndex].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                            list[subIndex].Acorrect7 = flagArray[num30];
-                                            list[subIndex].FixApos7 = flagArray2[num30];
+                                            rows[subIndex].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                            rows[subIndex].Acorrect7 = correctFlags[num30];
+                                            rows[subIndex].FixApos7 = fixAposFlags[num30];
                                             txOneQuestionContent.ResetContents();
-                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue7, 5, false);
+                                            txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue7, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
                                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
@@ -1647,11 +1647,11 @@ namespace Renralio.Core.Common.Generic
                                             break;
 
                                         case 7:
-                                            list[subIndex].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                            list[subIndex].Acorrect8 = flagArray[num30];
-                                            list[subIndex].FixApos8 = flagArray2[num30];
+                                            rows[subIndex].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                            rows[subIndex].Acorrect8 = correctFlags[num30];
+                                            rows[subIndex].FixApos8 = fixAposFlags[num30];
                                             txOneQuestionContent.ResetContents();
-                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue8, 5, false);
+                                            txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue8, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
                                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
@@ -1660,11 +1660,11 @@ namespace Renralio.Core.Common.Generic
                                             break;
 
                                         case 8:
-                                            list[subIndex].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                            list[subIndex].Acorrect9 = flagArray[num30];
-                                            list[subIndex].FixApos9 = flagArray2[num30];
+                                            rows[subIndex].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                            rows[subIndex].Acorrect9 = correctFlags[num30];
+                                            rows[subIndex].FixApos9 = fixAposFlags[num30];
                                             txOneQuestionContent.ResetContents();
-                                            txOneQuestionContent.LoadFromMemory(list[subIndex].Avalue9, 5, false);
+                                            txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue9, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
                                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
@@ -1673,12 +1673,12 @@ namespace Renralio.Core.Common.Generic
                                             break;
                                     }
                                 }
-                                list[subIndex].ChoiceNumber = 0;
-                                list[subIndex].NAnswer = (short)(list6.Count - 1);
+                                rows[subIndex].ChoiceNumber = 0;
+                                rows[subIndex].NAnswer = (short)(labelPositions.Count - 1);
                             }
                             // The parent records how many sub-questions follow it. The outer loop
                             // also skips that many.
-                            list[i].NSubtask = (short)num6;
+                            rows[i].NSubtask = (short)subQuestionCount;
                         }
                     }
                     else if (G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.DienKhuyet)
@@ -1720,41 +1720,41 @@ namespace Renralio.Core.Common.Generic
                             string str5 = G_Session.OptionProperties.TextEditorChar.StartAnswerChar;
                             if (str5 == EncodedStrings.Get(2615))
                             {
-                                strArray[0] = EncodedStrings.Get(2615);
-                                strArray[1] = EncodedStrings.Get(2620);
-                                strArray[2] = EncodedStrings.Get(2625);
-                                strArray[3] = EncodedStrings.Get(2630);
-                                strArray[4] = EncodedStrings.Get(2635);
-                                strArray[5] = EncodedStrings.Get(2640);
-                                strArray[6] = EncodedStrings.Get(2645);
-                                strArray[7] = EncodedStrings.Get(2650);
-                                strArray[8] = EncodedStrings.Get(2655);
+                                answerLabels[0] = EncodedStrings.Get(2615);
+                                answerLabels[1] = EncodedStrings.Get(2620);
+                                answerLabels[2] = EncodedStrings.Get(2625);
+                                answerLabels[3] = EncodedStrings.Get(2630);
+                                answerLabels[4] = EncodedStrings.Get(2635);
+                                answerLabels[5] = EncodedStrings.Get(2640);
+                                answerLabels[6] = EncodedStrings.Get(2645);
+                                answerLabels[7] = EncodedStrings.Get(2650);
+                                answerLabels[8] = EncodedStrings.Get(2655);
                             }
                             else if (str5 == EncodedStrings.Get(2605))
                             {
-                                strArray[0] = EncodedStrings.Get(2605);
-                                strArray[1] = EncodedStrings.Get(2660);
-                                strArray[2] = EncodedStrings.Get(2665);
-                                strArray[3] = EncodedStrings.Get(2670);
-                                strArray[4] = EncodedStrings.Get(2675);
-                                strArray[5] = EncodedStrings.Get(2680);
-                                strArray[6] = EncodedStrings.Get(2685);
-                                strArray[7] = EncodedStrings.Get(2690);
-                                strArray[8] = EncodedStrings.Get(2695);
+                                answerLabels[0] = EncodedStrings.Get(2605);
+                                answerLabels[1] = EncodedStrings.Get(2660);
+                                answerLabels[2] = EncodedStrings.Get(2665);
+                                answerLabels[3] = EncodedStrings.Get(2670);
+                                answerLabels[4] = EncodedStrings.Get(2675);
+                                answerLabels[5] = EncodedStrings.Get(2680);
+                                answerLabels[6] = EncodedStrings.Get(2685);
+                                answerLabels[7] = EncodedStrings.Get(2690);
+                                answerLabels[8] = EncodedStrings.Get(2695);
                             }
                             else if (str5 == EncodedStrings.Get(2610))
                             {
-                                strArray[0] = EncodedStrings.Get(2610);
-                                strArray[1] = EncodedStrings.Get(2700);
-                                strArray[2] = EncodedStrings.Get(2705);
-                                strArray[3] = EncodedStrings.Get(2710);
-                                strArray[4] = EncodedStrings.Get(2715);
-                                strArray[5] = EncodedStrings.Get(2720);
-                                strArray[6] = EncodedStrings.Get(2725);
-                                strArray[7] = EncodedStrings.Get(2730);
-                                strArray[8] = EncodedStrings.Get(2735);
+                                answerLabels[0] = EncodedStrings.Get(2610);
+                                answerLabels[1] = EncodedStrings.Get(2700);
+                                answerLabels[2] = EncodedStrings.Get(2705);
+                                answerLabels[3] = EncodedStrings.Get(2710);
+                                answerLabels[4] = EncodedStrings.Get(2715);
+                                answerLabels[5] = EncodedStrings.Get(2720);
+                                answerLabels[6] = EncodedStrings.Get(2725);
+                                answerLabels[7] = EncodedStrings.Get(2730);
+                                answerLabels[8] = EncodedStrings.Get(2735);
                             }
-                            list2 = new List<int>();
+                            markerPositions = new List<int>();
                             if (txOneQuestionContent.CtlText.Trim() == "")
                             {
                                 if (i == 0)
@@ -1769,32 +1769,32 @@ namespace Renralio.Core.Common.Generic
                             }
                             // Fill-in questions also need label markers. These locate the answer
                             // block exactly as they do for multiple choice.
-                            list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
-                            if (list2 == null)
+                            markerPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                            if (markerPositions == null)
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3388), Convert.ToString(i + 1))), true));
                                 return;
                             }
-                            if (list2.Count == 0)
+                            if (markerPositions.Count == 0)
                             {
-                                list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar + G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
-                                if (list2 == null)
+                                markerPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar + G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                                if (markerPositions == null)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3388), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                if (list2.Count == 0)
+                                if (markerPositions.Count == 0)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3388), Convert.ToString(i + 1))), true));
                                     return;
                                 }
                             }
-                            txOneQuestionContent.SelStart = list2[0];
-                            txOneQuestionContent.SelLength = list2[1] - (list2[0] + 1);
-                            text2 = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                            txOneQuestionContent.SelStart = markerPositions[0];
+                            txOneQuestionContent.SelLength = markerPositions[1] - (markerPositions[0] + 1);
+                            rtf = txOneQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
                             txAnswerQuestionContent.ResetContents();
-                            txAnswerQuestionContent.LoadFromMemory(text2, 5, false);
-                            text2 = "";
+                            txAnswerQuestionContent.LoadFromMemory(rtf, 5, false);
+                            rtf = "";
                             if (txAnswerQuestionContent.CtlText.Trim() == "")
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7709), Convert.ToString(i + 1))), true));
@@ -1805,12 +1805,12 @@ namespace Renralio.Core.Common.Generic
                             if (G_Session.OptionProperties.AutoFindQuesContent && (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.DKQuesContentChar, 0, 0x10) != -1))
                             {
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.DKQuesContentChar.Length;
-                                txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - G_Session.OptionProperties.TextEditorChar.DKQuesContentChar.Length;
+                                txOneQuestionContent.SelLength = (markerPositions[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - G_Session.OptionProperties.TextEditorChar.DKQuesContentChar.Length;
                             }
                             else
                             {
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
-                                txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
+                                txOneQuestionContent.SelLength = markerPositions[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
                             }
                             if (G_Session.OptionProperties.AutoClearFisrtLine)
                             {
@@ -1826,7 +1826,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num24 = num24 + 1;
                                     txOneQuestionContent.SelStart = num24;
-                                    txOneQuestionContent.SelLength = list2[0] - num24;
+                                    txOneQuestionContent.SelLength = markerPositions[0] - num24;
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
@@ -1834,46 +1834,46 @@ namespace Renralio.Core.Common.Generic
                                     }
                                 }
                             }
-                            list6 = new List<int>();
-                            str2 = "";
+                            labelPositions = new List<int>();
+                            correctLabels = "";
                             // Collects the positions of consecutive labels. There are no correct
                             // or fixed markers for fill-in items.
-                            for (int num28 = 0; num28 < strArray.Length; num28++)
+                            for (int num28 = 0; num28 < answerLabels.Length; num28++)
                             {
-                                list2 = this.GetCharPositions(txAnswerQuestionContent, strArray[num28].ToString());
-                                if (list2 == null)
+                                markerPositions = this.GetCharPositions(txAnswerQuestionContent, answerLabels[num28].ToString());
+                                if (markerPositions == null)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7802), Convert.ToString(num28 + 1), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                if (list2.Count == 0)
+                                if (markerPositions.Count == 0)
                                 {
                                     break;
                                 }
-                                strArray2[num28] = strArray[num28];
-                                list6.Add(0);
-                                list6[num28] = list2[0];
+                                foundLabels[num28] = answerLabels[num28];
+                                labelPositions.Add(0);
+                                labelPositions[num28] = markerPositions[0];
                             }
-                            for (int n = 0; n < list6.Count; n++)
+                            for (int n = 0; n < labelPositions.Count; n++)
                             {
-                                if (strArray[n] != strArray2[n])
+                                if (answerLabels[n] != foundLabels[n])
                                 {
-                                    // The message names strArray[n + 1], the label after the one
+                                    // The message names answerLabels[n + 1], the label after the one
                                     // that did not match.
-                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7946), Convert.ToString(i + 1), strArray[n + 1])), true));
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7946), Convert.ToString(i + 1), answerLabels[n + 1])), true));
                                     return;
                                 }
                             }
-                            if (list6.Count > 0)
+                            if (labelPositions.Count > 0)
                             {
-                                list6.Add(0);
-                                list6[list6.Count - 1] = txAnswerQuestionContent.CtlText.Length;
+                                labelPositions.Add(0);
+                                labelPositions[labelPositions.Count - 1] = txAnswerQuestionContent.CtlText.Length;
                             }
-                            for (int num29 = 0; num29 < (list6.Count - 1); num29++)
+                            for (int num29 = 0; num29 < (labelPositions.Count - 1); num29++)
                             {
-                                for (int num31 = num29 + 1; num31 < list6.Count; num31++)
+                                for (int num31 = num29 + 1; num31 < labelPositions.Count; num31++)
                                 {
-                                    if (list6[num29] > list6[num31])
+                                    if (labelPositions[num29] > labelPositions[num31])
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8025), Convert.ToString(i + 1))), true));
                                         return;
@@ -1882,10 +1882,10 @@ namespace Renralio.Core.Common.Generic
                             }
                             // Each blank's answer is the plain trimmed text between two labels.
                             // Formatting is not kept, unlike multiple-choice choices.
-                            for (int num32 = 0; num32 < (list6.Count - 1); num32++)
+                            for (int num32 = 0; num32 < (labelPositions.Count - 1); num32++)
                             {
-                                txAnswerQuestionContent.SelStart = list6[num32] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                txAnswerQuestionContent.SelLength = list6[num32 + 1] - txAnswerQuestionContent.SelStart;
+                                txAnswerQuestionContent.SelStart = labelPositions[num32] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                txAnswerQuestionContent.SelLength = labelPositions[num32 + 1] - txAnswerQuestionContent.SelStart;
                                 string str = "";
                                 switch (num32)
                                 {
@@ -1902,61 +1902,61 @@ namespace Renralio.Core.Common.Generic
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8136), Convert.ToString(i + 1))), true));
                                             return;
                                         }
-                                        list.Add(new TempQuestionTable());
+                                        rows.Add(new TempQuestionTable());
                                         Random random4 = new Random();
-                                        list[i] = new TempQuestionTable();
-                                        list[i].QID = ((i + 1) * random4.Next(200)) + 1;
-                                        list[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
-                                        list[i].Complexity = 1;
-                                        list[i].ContentType = 3;
-                                        list[i].MCType = 2;
-                                        list[i].AType = 1;
-                                        list[i].NSubtask = 1;
-                                        list[i].StoreType = 2;
-                                        list[i].Content = str;
+                                        rows[i] = new TempQuestionTable();
+                                        rows[i].QID = ((i + 1) * random4.Next(200)) + 1;
+                                        rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
+                                        rows[i].Complexity = 1;
+                                        rows[i].ContentType = 3;
+                                        rows[i].MCType = 2;
+                                        rows[i].AType = 1;
+                                        rows[i].NSubtask = 1;
+                                        rows[i].StoreType = 2;
+                                        rows[i].Content = str;
                                         str = "";
-                                        list[i].MCAnswer = 1;
+                                        rows[i].MCAnswer = 1;
                                         if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                         {
-                                            list[i].QuestionType = 1;
+                                            rows[i].QuestionType = 1;
                                         }
                                         else
                                         {
-                                            list[i].QuestionType = 2;
+                                            rows[i].QuestionType = 2;
                                         }
-                                        list[i].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
+                                        rows[i].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
                                         if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
-                                            list[i].DLevel = 1;
+                                            rows[i].DLevel = 1;
                                         }
                                         else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                         {
-                                            list[i].DLevel = 2;
+                                            rows[i].DLevel = 2;
                                         }
                                         else
                                         {
-                                            list[i].DLevel = 3;
+                                            rows[i].DLevel = 3;
                                         }
-                                        list[i].Answer = "";
-                                        list[i].Solution = "";
-                                        list[i].Dmax = 0f;
-                                        list[i].MediaFileName = "";
-                                        list[i].FixSubQuestion = false;
-                                        list[i].IsMedia = 0;
+                                        rows[i].Answer = "";
+                                        rows[i].Solution = "";
+                                        rows[i].Dmax = 0f;
+                                        rows[i].MediaFileName = "";
+                                        rows[i].FixSubQuestion = false;
+                                        rows[i].IsMedia = 0;
                                         if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
                                         {
-                                            list[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                            rows[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
                                         }
                                         if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
                                         {
-                                            list[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                            rows[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
                                         }
                                         str = "";
                                         str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(str, 5, false);
-                                        list[i].Avalue1 = txOneQuestionContent.CtlText.Trim();
-                                        if (list[i].Avalue1 == "")
+                                        rows[i].Avalue1 = txOneQuestionContent.CtlText.Trim();
+                                        if (rows[i].Avalue1 == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
                                             return;
@@ -1968,8 +1968,8 @@ namespace Renralio.Core.Common.Generic
                                         str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(str, 5, false);
-                                        list[i].Avalue2 = txOneQuestionContent.CtlText.Trim();
-                                        if (list[i].Avalue2 == "")
+                                        rows[i].Avalue2 = txOneQuestionContent.CtlText.Trim();
+                                        if (rows[i].Avalue2 == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
                                             return;
@@ -1981,8 +1981,8 @@ namespace Renralio.Core.Common.Generic
                                         str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(str, 5, false);
-                                        list[i].Avalue3 = txOneQuestionContent.CtlText.Trim();
-                                        if (list[i].Avalue3 == "")
+                                        rows[i].Avalue3 = txOneQuestionContent.CtlText.Trim();
+                                        if (rows[i].Avalue3 == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
                                             return;
@@ -1994,8 +1994,8 @@ namespace Renralio.Core.Common.Generic
                                         str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(str, 5, false);
-                                        list[i].Avalue4 = txOneQuestionContent.CtlText.Trim();
-                                        if (list[i].Avalue4 == "")
+                                        rows[i].Avalue4 = txOneQuestionContent.CtlText.Trim();
+                                        if (rows[i].Avalue4 == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
                                             return;
@@ -2007,8 +2007,8 @@ namespace Renralio.Core.Common.Generic
                                         str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(str, 5, false);
-                                        list[i].Avalue5 = txOneQuestionContent.CtlText.Trim();
-                                        if (list[i].Avalue5 == "")
+                                        rows[i].Avalue5 = txOneQuestionContent.CtlText.Trim();
+                                        if (rows[i].Avalue5 == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
                                             return;
@@ -2020,8 +2020,8 @@ namespace Renralio.Core.Common.Generic
                                         str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(str, 5, false);
-                                        list[i].Avalue6 = txOneQuestionContent.CtlText.Trim();
-                                        if (list[i].Avalue6 == "")
+                                        rows[i].Avalue6 = txOneQuestionContent.CtlText.Trim();
+                                        if (rows[i].Avalue6 == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
                                             return;
@@ -2033,8 +2033,8 @@ namespace Renralio.Core.Common.Generic
                                         str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(str, 5, false);
-                                        list[i].Avalue7 = txOneQuestionContent.CtlText.Trim();
-                                        if (list[i].Avalue7 == "")
+                                        rows[i].Avalue7 = txOneQuestionContent.CtlText.Trim();
+                                        if (rows[i].Avalue7 == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
                                             return;
@@ -2046,8 +2046,8 @@ namespace Renralio.Core.Common.Generic
                                         str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(str, 5, false);
-                                        list[i].Avalue8 = txOneQuestionContent.CtlText.Trim();
-                                        if (list[i].Avalue8 == "")
+                                        rows[i].Avalue8 = txOneQuestionContent.CtlText.Trim();
+                                        if (rows[i].Avalue8 == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
                                             return;
@@ -2059,8 +2059,8 @@ namespace Renralio.Core.Common.Generic
                                         str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(str, 5, false);
-                                        list[i].Avalue9 = txOneQuestionContent.CtlText.Trim();
-                                        if (list[i].Avalue9 == "")
+                                        rows[i].Avalue9 = txOneQuestionContent.CtlText.Trim();
+                                        if (rows[i].Avalue9 == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
                                             return;
@@ -2068,8 +2068,8 @@ namespace Renralio.Core.Common.Generic
                                         break;
                                 }
                             }
-                            list[i].ChoiceNumber = 0;
-                            list[i].NAnswer = (short)(list6.Count - 1);
+                            rows[i].ChoiceNumber = 0;
+                            rows[i].NAnswer = (short)(labelPositions.Count - 1);
                         }
                         else
                         {
@@ -2115,41 +2115,41 @@ namespace Renralio.Core.Common.Generic
                             string str7 = G_Session.OptionProperties.TextEditorChar.StartAnswerChar;
                             if (str7 == EncodedStrings.Get(2615))
                             {
-                                strArray[0] = EncodedStrings.Get(2615);
-                                strArray[1] = EncodedStrings.Get(2620);
-                                strArray[2] = EncodedStrings.Get(2625);
-                                strArray[3] = EncodedStrings.Get(2630);
-                                strArray[4] = EncodedStrings.Get(2635);
-                                strArray[5] = EncodedStrings.Get(2640);
-                                strArray[6] = EncodedStrings.Get(2645);
-                                strArray[7] = EncodedStrings.Get(2650);
-                                strArray[8] = EncodedStrings.Get(2655);
+                                answerLabels[0] = EncodedStrings.Get(2615);
+                                answerLabels[1] = EncodedStrings.Get(2620);
+                                answerLabels[2] = EncodedStrings.Get(2625);
+                                answerLabels[3] = EncodedStrings.Get(2630);
+                                answerLabels[4] = EncodedStrings.Get(2635);
+                                answerLabels[5] = EncodedStrings.Get(2640);
+                                answerLabels[6] = EncodedStrings.Get(2645);
+                                answerLabels[7] = EncodedStrings.Get(2650);
+                                answerLabels[8] = EncodedStrings.Get(2655);
                             }
                             else if (str7 == EncodedStrings.Get(2605))
                             {
-                                strArray[0] = EncodedStrings.Get(2605);
-                                strArray[1] = EncodedStrings.Get(2660);
-                                strArray[2] = EncodedStrings.Get(2665);
-                                strArray[3] = EncodedStrings.Get(2670);
-                                strArray[4] = EncodedStrings.Get(2675);
-                                strArray[5] = EncodedStrings.Get(2680);
-                                strArray[6] = EncodedStrings.Get(2685);
-                                strArray[7] = EncodedStrings.Get(2690);
-                                strArray[8] = EncodedStrings.Get(2695);
+                                answerLabels[0] = EncodedStrings.Get(2605);
+                                answerLabels[1] = EncodedStrings.Get(2660);
+                                answerLabels[2] = EncodedStrings.Get(2665);
+                                answerLabels[3] = EncodedStrings.Get(2670);
+                                answerLabels[4] = EncodedStrings.Get(2675);
+                                answerLabels[5] = EncodedStrings.Get(2680);
+                                answerLabels[6] = EncodedStrings.Get(2685);
+                                answerLabels[7] = EncodedStrings.Get(2690);
+                                answerLabels[8] = EncodedStrings.Get(2695);
                             }
                             else if (str7 == EncodedStrings.Get(2610))
                             {
-                                strArray[0] = EncodedStrings.Get(2610);
-                                strArray[1] = EncodedStrings.Get(2700);
-                                strArray[2] = EncodedStrings.Get(2705);
-                                strArray[3] = EncodedStrings.Get(2710);
-                                strArray[4] = EncodedStrings.Get(2715);
-                                strArray[5] = EncodedStrings.Get(2720);
-                                strArray[6] = EncodedStrings.Get(2725);
-                                strArray[7] = EncodedStrings.Get(2730);
-                                strArray[8] = EncodedStrings.Get(2735);
+                                answerLabels[0] = EncodedStrings.Get(2610);
+                                answerLabels[1] = EncodedStrings.Get(2700);
+                                answerLabels[2] = EncodedStrings.Get(2705);
+                                answerLabels[3] = EncodedStrings.Get(2710);
+                                answerLabels[4] = EncodedStrings.Get(2715);
+                                answerLabels[5] = EncodedStrings.Get(2720);
+                                answerLabels[6] = EncodedStrings.Get(2725);
+                                answerLabels[7] = EncodedStrings.Get(2730);
+                                answerLabels[8] = EncodedStrings.Get(2735);
                             }
-                            list2 = new List<int>();
+                            markerPositions = new List<int>();
                             if (txOneQuestionContent.CtlText.Trim() == "")
                             {
                                 if (i == 0)
@@ -2160,37 +2160,37 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8136), Convert.ToString(i + 1))), true));
                                 }
-                                list = new List<TempQuestionTable>();
+                                rows = new List<TempQuestionTable>();
                                 return;
                             }
-                            list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
-                            if (list2 == null)
+                            markerPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                            if (markerPositions == null)
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8571), Convert.ToString(i + 1))), true));
                                 return;
                             }
-                            if (list2.Count == 0)
+                            if (markerPositions.Count == 0)
                             {
-                                list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar + G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
-                                if (list2 == null)
+                                markerPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar + G_Session.OptionProperties.TextEditorChar.StartAnswerChar);
+                                if (markerPositions == null)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8731), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                if (list2.Count == 0)
+                                if (markerPositions.Count == 0)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8858), Convert.ToString(i + 1))), true));
                                     return;
                                 }
                             }
-                            txOneQuestionContent.SelStart = list2[0];
-                            // The matching block is cut to list2[2], the third label match or the
-                            // sentinel, not to list2[1].
-                            txOneQuestionContent.SelLength = list2[2] - (list2[0] + 1);
-                            text2 = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                            txOneQuestionContent.SelStart = markerPositions[0];
+                            // The matching block is cut to markerPositions[2], the third label match or the
+                            // sentinel, not to markerPositions[1].
+                            txOneQuestionContent.SelLength = markerPositions[2] - (markerPositions[0] + 1);
+                            rtf = txOneQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
                             txAnswerQuestionContent.ResetContents();
-                            txAnswerQuestionContent.LoadFromMemory(text2, 5, false);
-                            text2 = "";
+                            txAnswerQuestionContent.LoadFromMemory(rtf, 5, false);
+                            rtf = "";
                             if (txAnswerQuestionContent.CtlText.Trim() == "")
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8977), Convert.ToString(i + 1))), true));
@@ -2199,12 +2199,12 @@ namespace Renralio.Core.Common.Generic
                             if (G_Session.OptionProperties.AutoFindQuesContent && (txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.CDQuesContentChar, 0, 0x10) != -1))
                             {
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.CDQuesContentChar.Length;
-                                txOneQuestionContent.SelLength = (list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - G_Session.OptionProperties.TextEditorChar.CDQuesContentChar.Length;
+                                txOneQuestionContent.SelLength = (markerPositions[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length) - G_Session.OptionProperties.TextEditorChar.CDQuesContentChar.Length;
                             }
                             else
                             {
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
-                                txOneQuestionContent.SelLength = list2[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
+                                txOneQuestionContent.SelLength = markerPositions[0] - G_Session.OptionProperties.TextEditorChar.StartContentChar.Length;
                             }
                             if (G_Session.OptionProperties.AutoClearFisrtLine)
                             {
@@ -2220,7 +2220,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num25 = num25 + 1;
                                     txOneQuestionContent.SelStart = num25;
-                                    txOneQuestionContent.SelLength = list2[0] - num25;
+                                    txOneQuestionContent.SelLength = markerPositions[0] - num25;
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9076), Convert.ToString(i + 1))), true));
@@ -2228,59 +2228,59 @@ namespace Renralio.Core.Common.Generic
                                     }
                                 }
                             }
-                            list6 = new List<int>();
-                            list7 = new List<int>();
-                            str2 = "";
-                            for (int num30 = 0; num30 < strArray.Length; num30++)
+                            labelPositions = new List<int>();
+                            splitPositions = new List<int>();
+                            correctLabels = "";
+                            for (int num30 = 0; num30 < answerLabels.Length; num30++)
                             {
-                                list2 = this.GetCharPositions(txAnswerQuestionContent, strArray[num30].ToString());
-                                if (list2 == null)
+                                markerPositions = this.GetCharPositions(txAnswerQuestionContent, answerLabels[num30].ToString());
+                                if (markerPositions == null)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7802), Convert.ToString(num30 + 1), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                if (list2.Count == 0)
+                                if (markerPositions.Count == 0)
                                 {
                                     break;
                                 }
-                                strArray2[num30] = strArray[num30];
-                                list6.Add(0);
-                                list6[num30] = list2[0];
+                                foundLabels[num30] = answerLabels[num30];
+                                labelPositions.Add(0);
+                                labelPositions[num30] = markerPositions[0];
                                 // Each label must occur more than twice in the block. Its second
-                                // occurrence, stored in list7, splits the item into a left part
+                                // occurrence, stored in splitPositions, splits the item into a left part
                                 // (Avalue) and a matched part (Pvalue).
-                                if (list2.Count > 2)
+                                if (markerPositions.Count > 2)
                                 {
-                                    list7.Add(list2[1]);
+                                    splitPositions.Add(markerPositions[1]);
                                 }
                             }
                             // Every label needs a split position. If any is missing the counts
                             // differ and the import stops.
-                            if (list6.Count != list7.Count)
+                            if (labelPositions.Count != splitPositions.Count)
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9310), Convert.ToString(i + 1))), true));
                                 return;
                             }
-                            for (int num31 = 0; num31 < list6.Count; num31++)
+                            for (int num31 = 0; num31 < labelPositions.Count; num31++)
                             {
-                                if (strArray[num31] != strArray2[num31])
+                                if (answerLabels[num31] != foundLabels[num31])
                                 {
-                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9405), Convert.ToString(i + 1), strArray[num31])), true));
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9405), Convert.ToString(i + 1), answerLabels[num31])), true));
                                     return;
                                 }
                             }
-                            if (list6.Count > 0)
+                            if (labelPositions.Count > 0)
                             {
                                 // Both lists receive the block length, so the last pair has an
                                 // end.
-                                list6.Add(txAnswerQuestionContent.CtlText.Length);
-                                list7.Add(txAnswerQuestionContent.CtlText.Length);
+                                labelPositions.Add(txAnswerQuestionContent.CtlText.Length);
+                                splitPositions.Add(txAnswerQuestionContent.CtlText.Length);
                             }
-                            for (int num32 = 0; num32 < (list6.Count - 1); num32++)
+                            for (int num32 = 0; num32 < (labelPositions.Count - 1); num32++)
                             {
-                                for (int num33 = num32 + 1; num33 < list6.Count; num33++)
+                                for (int num33 = num32 + 1; num33 < labelPositions.Count; num33++)
                                 {
-                                    if (list6[num32] > list6[num33])
+                                    if (labelPositions[num32] > labelPositions[num33])
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9496), Convert.ToString(i + 1))), true));
                                         return;
@@ -2288,12 +2288,12 @@ namespace Renralio.Core.Common.Generic
                                 }
                             }
                             string str6 = "";
-                            for (int num34 = 0; num34 < (list6.Count - 1); num34++)
+                            for (int num34 = 0; num34 < (labelPositions.Count - 1); num34++)
                             {
-                                txAnswerQuestionContent.SelStart = list6[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                txAnswerQuestionContent.SelStart = labelPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
                                 // The left side runs from after the label to its second
                                 // occurrence.
-                                txAnswerQuestionContent.SelLength = list7[num34] - txAnswerQuestionContent.SelStart;
+                                txAnswerQuestionContent.SelLength = splitPositions[num34] - txAnswerQuestionContent.SelStart;
                                 switch (num34)
                                 {
                                     case 0:
@@ -2306,58 +2306,58 @@ namespace Renralio.Core.Common.Generic
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9623), Convert.ToString(i + 1))), true));
                                             return;
                                         }
-                                        list.Add(new TempQuestionTable());
+                                        rows.Add(new TempQuestionTable());
                                         Random random5 = new Random();
-                                        list[i] = new TempQuestionTable();
-                                        list[i].QID = ((i + 1) * random5.Next(200)) + 1;
-                                        list[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
-                                        list[i].Complexity = 1;
-                                        list[i].ContentType = 4;
-                                        list[i].MCType = 2;
-                                        list[i].AType = 1;
-                                        list[i].NSubtask = 1;
-                                        list[i].StoreType = 2;
-                                        list[i].Content = str6;
-                                        list[i].MCAnswer = 1;
+                                        rows[i] = new TempQuestionTable();
+                                        rows[i].QID = ((i + 1) * random5.Next(200)) + 1;
+                                        rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
+                                        rows[i].Complexity = 1;
+                                        rows[i].ContentType = 4;
+                                        rows[i].MCType = 2;
+                                        rows[i].AType = 1;
+                                        rows[i].NSubtask = 1;
+                                        rows[i].StoreType = 2;
+                                        rows[i].Content = str6;
+                                        rows[i].MCAnswer = 1;
                                         if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                         {
-                                            list[i].QuestionType = 1;
+                                            rows[i].QuestionType = 1;
                                         }
                                         else
                                         {
-                                            list[i].QuestionType = 2;
+                                            rows[i].QuestionType = 2;
                                         }
-                                        list[i].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
+                                        rows[i].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
                                         if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
-                                            list[i].DLevel = 1;
+                                            rows[i].DLevel = 1;
                                         }
                                         else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                         {
-                                            list[i].DLevel = 2;
+                                            rows[i].DLevel = 2;
                                         }
                                         else
                                         {
-                                            list[i].DLevel = 3;
+                                            rows[i].DLevel = 3;
                                         }
-                                        list[i].Answer = "";
-                                        list[i].Solution = "";
-                                        list[i].Dmax = 0f;
-                                        list[i].MediaFileName = "";
-                                        list[i].FixSubQuestion = false;
-                                        list[i].IsMedia = 0;
+                                        rows[i].Answer = "";
+                                        rows[i].Solution = "";
+                                        rows[i].Dmax = 0f;
+                                        rows[i].MediaFileName = "";
+                                        rows[i].FixSubQuestion = false;
+                                        rows[i].IsMedia = 0;
                                         if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
                                         {
-                                            list[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                            rows[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
                                         }
                                         if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
                                         {
-                                            list[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                            rows[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
                                         }
                                         str6 = "";
-                                        list[i].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        rows[i].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue1, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue1, 5, false);
                                         // This check uses the untrimmed text, so whitespace-only
                                         // parts are accepted here.
                                         if (txOneQuestionContent.CtlText == "")
@@ -2368,11 +2368,11 @@ namespace Renralio.Core.Common.Generic
                                         str6 = "";
                                         // The right side runs from after the second occurrence of
                                         // the label to the next label.
-                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        list[i].Pvalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue1, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Pvalue1, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
@@ -2382,20 +2382,20 @@ namespace Renralio.Core.Common.Generic
 
                                     case 1:
                                         str6 = "";
-                                        list[i].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        rows[i].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue2, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue2, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
                                             return;
                                         }
                                         str6 = "";
-                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        list[i].Pvalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue2, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Pvalue2, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
@@ -2405,20 +2405,20 @@ namespace Renralio.Core.Common.Generic
 
                                     case 2:
                                         str6 = "";
-                                        list[i].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        rows[i].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue3, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue3, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
                                             return;
                                         }
                                         str6 = "";
-                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        list[i].Pvalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue3, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Pvalue3, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
@@ -2428,20 +2428,20 @@ namespace Renralio.Core.Common.Generic
 
                                     case 3:
                                         str6 = "";
-                                        list[i].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        rows[i].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue4, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue4, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
                                             return;
                                         }
                                         str6 = "";
-                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        list[i].Pvalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue4, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Pvalue4, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
@@ -2451,20 +2451,20 @@ namespace Renralio.Core.Common.Generic
 
                                     case 4:
                                         str6 = "";
-                                        list[i].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        rows[i].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue5, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue5, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
                                             return;
                                         }
                                         str6 = "";
-                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        list[i].Pvalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue5, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Pvalue5, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
@@ -2474,20 +2474,20 @@ namespace Renralio.Core.Common.Generic
 
                                     case 5:
                                         str6 = "";
-                                        list[i].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        rows[i].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue6, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue6, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
                                             return;
                                         }
                                         str6 = "";
-                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        list[i].Pvalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue6, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Pvalue6, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
@@ -2497,20 +2497,20 @@ namespace Renralio.Core.Common.Generic
 
                                     case 6:
                                         str6 = "";
-                                        list[i].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        rows[i].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue7, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue7, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
                                             return;
                                         }
                                         str6 = "";
-                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        list[i].Pvalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue7, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Pvalue7, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
@@ -2520,20 +2520,20 @@ namespace Renralio.Core.Common.Generic
 
                                     case 7:
                                         str6 = "";
-                                        list[i].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        rows[i].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue8, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue8, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
                                             return;
                                         }
                                         str6 = "";
-                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        list[i].Pvalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue8, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Pvalue8, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
@@ -2543,20 +2543,20 @@ namespace Renralio.Core.Common.Generic
 
                                     case 8:
                                         str6 = "";
-                                        list[i].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        rows[i].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Avalue9, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Avalue9, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
                                             return;
                                         }
                                         str6 = "";
-                                        txAnswerQuestionContent.SelStart = list7[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = list6[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        list[i].Pvalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(list[i].Pvalue9, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(rows[i].Pvalue9, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
@@ -2565,8 +2565,8 @@ namespace Renralio.Core.Common.Generic
                                         break;
                                 }
                             }
-                            list[i].ChoiceNumber = 0;
-                            list[i].NAnswer = (short)(list6.Count - 1);
+                            rows[i].ChoiceNumber = 0;
+                            rows[i].NAnswer = (short)(labelPositions.Count - 1);
                         }
                         else
                         {
@@ -2587,13 +2587,13 @@ namespace Renralio.Core.Common.Generic
                         if (G_Session.OptionProperties.QuesType == QuestionType.SHORT_QUESTION)
                         {
                             string str8 = string.Empty;
-                            list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar);
-                            if (list2 == null)
+                            markerPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar);
+                            if (markerPositions == null)
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10003), Convert.ToString(i + 1))), true));
                                 return;
                             }
-                            if (list2.Count == 0)
+                            if (markerPositions.Count == 0)
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10112), Convert.ToString(i + 1))), true));
                                 return;
@@ -2612,7 +2612,7 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     num37 = num37 + 1;
                                     txOneQuestionContent.SelStart = num37;
-                                    txOneQuestionContent.SelLength = list2[0] - (G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length + num37);
+                                    txOneQuestionContent.SelLength = markerPositions[0] - (G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length + num37);
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
@@ -2625,7 +2625,7 @@ namespace Renralio.Core.Common.Generic
                                 // Without AutoClearFisrtLine, the stem skips the content and TL
                                 // markers and ends before the answer marker.
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.TLQuesContentChar.Length;
-                                txOneQuestionContent.SelLength = list2[0] - (txOneQuestionContent.SelStart + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
+                                txOneQuestionContent.SelLength = markerPositions[0] - (txOneQuestionContent.SelStart + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
                             }
                             str8 = txOneQuestionContent.SaveToMemoryBuffer(str8, 5, true).ToString();
                             txAnswerQuestionContent.ResetContents();
@@ -2635,93 +2635,93 @@ namespace Renralio.Core.Common.Generic
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9623), Convert.ToString(i + 1))), true));
                                 return;
                             }
-                            list.Add(new TempQuestionTable());
-                            list[i] = new TempQuestionTable();
+                            rows.Add(new TempQuestionTable());
+                            rows[i] = new TempQuestionTable();
                             // QID uses the shared rn field, unlike the other branches, which
                             // create a fresh Random each time.
-                            list[i].QID = ((i + 1) * this.rn.Next(200)) + 1;
-                            list[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
-                            list[i].Complexity = 1;
-                            list[i].CorrectPos = "";
-                            list[i].ContentType = 2;
-                            list[i].MCType = 2;
-                            list[i].AType = 2;
-                            list[i].NSubtask = 1;
-                            list[i].StoreType = 2;
-                            list[i].Content = str8;
-                            list[i].MCAnswer = 1;
+                            rows[i].QID = ((i + 1) * this.rn.Next(200)) + 1;
+                            rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
+                            rows[i].Complexity = 1;
+                            rows[i].CorrectPos = "";
+                            rows[i].ContentType = 2;
+                            rows[i].MCType = 2;
+                            rows[i].AType = 2;
+                            rows[i].NSubtask = 1;
+                            rows[i].StoreType = 2;
+                            rows[i].Content = str8;
+                            rows[i].MCAnswer = 1;
                             if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                             {
-                                list[i].QuestionType = 1;
+                                rows[i].QuestionType = 1;
                             }
                             else
                             {
-                                list[i].QuestionType = 2;
+                                rows[i].QuestionType = 2;
                             }
-                            list[i].Timer = 1;
+                            rows[i].Timer = 1;
                             if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                             {
-                                list[i].DLevel = 1;
+                                rows[i].DLevel = 1;
                             }
                             else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                             {
-                                list[i].DLevel = 2;
+                                rows[i].DLevel = 2;
                             }
                             else
                             {
-                                list[i].DLevel = 3;
+                                rows[i].DLevel = 3;
                             }
                             // The model answer runs from after the first answer marker up to
-                            // list2[1], which is the next marker or the end sentinel.
-                            int num38 = list2[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length;
-                            int num40 = list2[1] - (list2[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
+                            // markerPositions[1], which is the next marker or the end sentinel.
+                            int num38 = markerPositions[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length;
+                            int num40 = markerPositions[1] - (markerPositions[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
                             txOneQuestionContent.SelStart = num38;
                             txOneQuestionContent.SelLength = num40;
-                            text2 = string.Empty;
-                            list[i].Answer = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                            list[i].Solution = "";
-                            list[i].Dmax = 0f;
-                            list[i].MediaFileName = "";
-                            list[i].FixSubQuestion = false;
-                            list[i].IsMedia = 0;
-                            list[i].FixApos1 = true;
-                            list[i].FixApos2 = true;
-                            list[i].FixApos3 = true;
-                            list[i].FixApos4 = true;
-                            list[i].FixApos5 = true;
-                            list[i].FixApos6 = true;
-                            list[i].FixApos7 = true;
-                            list[i].FixApos8 = true;
-                            list[i].FixApos9 = true;
+                            rtf = string.Empty;
+                            rows[i].Answer = txOneQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                            rows[i].Solution = "";
+                            rows[i].Dmax = 0f;
+                            rows[i].MediaFileName = "";
+                            rows[i].FixSubQuestion = false;
+                            rows[i].IsMedia = 0;
+                            rows[i].FixApos1 = true;
+                            rows[i].FixApos2 = true;
+                            rows[i].FixApos3 = true;
+                            rows[i].FixApos4 = true;
+                            rows[i].FixApos5 = true;
+                            rows[i].FixApos6 = true;
+                            rows[i].FixApos7 = true;
+                            rows[i].FixApos8 = true;
+                            rows[i].FixApos9 = true;
                             if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
                             {
-                                list[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                rows[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
                             }
                             if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
                             {
-                                list[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                rows[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
                             }
-                            list[i].Avalue1 = "";
-                            list[i].Avalue2 = "";
-                            list[i].Avalue3 = "";
-                            list[i].Avalue4 = "";
-                            list[i].Avalue5 = "";
-                            list[i].Avalue6 = "";
-                            list[i].Avalue7 = "";
-                            list[i].Avalue8 = "";
-                            list[i].Avalue9 = "";
-                            list[i].Acorrect1 = false;
-                            list[i].Acorrect2 = false;
-                            list[i].Acorrect3 = false;
-                            list[i].Acorrect4 = false;
-                            list[i].Acorrect5 = false;
-                            list[i].Acorrect6 = false;
-                            list[i].Acorrect7 = false;
-                            list[i].Acorrect8 = false;
-                            list[i].Acorrect9 = false;
+                            rows[i].Avalue1 = "";
+                            rows[i].Avalue2 = "";
+                            rows[i].Avalue3 = "";
+                            rows[i].Avalue4 = "";
+                            rows[i].Avalue5 = "";
+                            rows[i].Avalue6 = "";
+                            rows[i].Avalue7 = "";
+                            rows[i].Avalue8 = "";
+                            rows[i].Avalue9 = "";
+                            rows[i].Acorrect1 = false;
+                            rows[i].Acorrect2 = false;
+                            rows[i].Acorrect3 = false;
+                            rows[i].Acorrect4 = false;
+                            rows[i].Acorrect5 = false;
+                            rows[i].Acorrect6 = false;
+                            rows[i].Acorrect7 = false;
+                            rows[i].Acorrect8 = false;
+                            rows[i].Acorrect9 = false;
                             txOneQuestionContent.ResetContents();
                             // The stored answer is reloaded to confirm that it is not blank.
-                            txOneQuestionContent.LoadFromMemory(list[i].Answer, 5, false);
+                            txOneQuestionContent.LoadFromMemory(rows[i].Answer, 5, false);
                             if (txOneQuestionContent.CtlText.Trim() == "")
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3511), Convert.ToString(i + 1))), true));
@@ -2770,86 +2770,86 @@ namespace Renralio.Core.Common.Generic
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9623), Convert.ToString(i + 1))), true));
                                 return;
                             }
-                            list.Add(new TempQuestionTable());
+                            rows.Add(new TempQuestionTable());
                             Random random6 = new Random();
-                            list[i] = new TempQuestionTable();
-                            list[i].QID = ((i + 1) * random6.Next(200)) + 1;
-                            list[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
-                            list[i].Complexity = 2;
-                            list[i].CorrectPos = "";
-                            list[i].ContentType = 2;
-                            list[i].MCType = 2;
-                            list[i].AType = 2;
-                            list[i].NSubtask = 1;
-                            list[i].StoreType = 2;
-                            list[i].Content = str9;
+                            rows[i] = new TempQuestionTable();
+                            rows[i].QID = ((i + 1) * random6.Next(200)) + 1;
+                            rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
+                            rows[i].Complexity = 2;
+                            rows[i].CorrectPos = "";
+                            rows[i].ContentType = 2;
+                            rows[i].MCType = 2;
+                            rows[i].AType = 2;
+                            rows[i].NSubtask = 1;
+                            rows[i].StoreType = 2;
+                            rows[i].Content = str9;
                             str9 = "";
-                            list[i].MCAnswer = 1;
+                            rows[i].MCAnswer = 1;
                             if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                             {
-                                list[i].QuestionType = 1;
+                                rows[i].QuestionType = 1;
                             }
                             else
                             {
-                                list[i].QuestionType = 2;
+                                rows[i].QuestionType = 2;
                             }
-                            list[i].Timer = 1;
+                            rows[i].Timer = 1;
                             if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                             {
-                                list[i].DLevel = 1;
+                                rows[i].DLevel = 1;
                             }
                             else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                             {
-                                list[i].DLevel = 2;
+                                rows[i].DLevel = 2;
                             }
                             else
                             {
-                                list[i].DLevel = 3;
+                                rows[i].DLevel = 3;
                             }
-                            list[i].Answer = "";
-                            list[i].Solution = "";
-                            list[i].Dmax = 0f;
-                            list[i].MediaFileName = "";
-                            list[i].FixSubQuestion = false;
-                            list[i].IsMedia = 0;
-                            list[i].FixApos1 = true;
-                            list[i].FixApos2 = true;
-                            list[i].FixApos3 = true;
-                            list[i].FixApos4 = true;
-                            list[i].FixApos5 = true;
-                            list[i].FixApos6 = true;
-                            list[i].FixApos7 = true;
-                            list[i].FixApos8 = true;
-                            list[i].FixApos9 = true;
+                            rows[i].Answer = "";
+                            rows[i].Solution = "";
+                            rows[i].Dmax = 0f;
+                            rows[i].MediaFileName = "";
+                            rows[i].FixSubQuestion = false;
+                            rows[i].IsMedia = 0;
+                            rows[i].FixApos1 = true;
+                            rows[i].FixApos2 = true;
+                            rows[i].FixApos3 = true;
+                            rows[i].FixApos4 = true;
+                            rows[i].FixApos5 = true;
+                            rows[i].FixApos6 = true;
+                            rows[i].FixApos7 = true;
+                            rows[i].FixApos8 = true;
+                            rows[i].FixApos9 = true;
                             if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
                             {
-                                list[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                rows[i].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
                             }
                             if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
                             {
-                                list[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                rows[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
                             }
-                            list[i].Avalue1 = "";
-                            list[i].Avalue2 = "";
-                            list[i].Avalue3 = "";
-                            list[i].Avalue4 = "";
-                            list[i].Avalue5 = "";
-                            list[i].Avalue6 = "";
-                            list[i].Avalue7 = "";
-                            list[i].Avalue8 = "";
-                            list[i].Avalue9 = "";
-                            list[i].Acorrect1 = false;
-                            list[i].Acorrect2 = false;
-                            list[i].Acorrect3 = false;
-                            list[i].Acorrect4 = false;
-                            list[i].Acorrect5 = false;
-                            list[i].Acorrect6 = false;
-                            list[i].Acorrect7 = false;
-                            list[i].Acorrect8 = false;
-                            list[i].Acorrect9 = false;
+                            rows[i].Avalue1 = "";
+                            rows[i].Avalue2 = "";
+                            rows[i].Avalue3 = "";
+                            rows[i].Avalue4 = "";
+                            rows[i].Avalue5 = "";
+                            rows[i].Avalue6 = "";
+                            rows[i].Avalue7 = "";
+                            rows[i].Avalue8 = "";
+                            rows[i].Avalue9 = "";
+                            rows[i].Acorrect1 = false;
+                            rows[i].Acorrect2 = false;
+                            rows[i].Acorrect3 = false;
+                            rows[i].Acorrect4 = false;
+                            rows[i].Acorrect5 = false;
+                            rows[i].Acorrect6 = false;
+                            rows[i].Acorrect7 = false;
+                            rows[i].Acorrect8 = false;
+                            rows[i].Acorrect9 = false;
                             int num21 = i;
                             bool flag8 = false;
-                            num6 = 0;
+                            subQuestionCount = 0;
                             // Consumes the following sub-question segments, exactly as in the long
                             // multiple-choice branch.
                             while (!flag8)
@@ -2862,43 +2862,43 @@ namespace Renralio.Core.Common.Generic
                                 }
                                 txMainQuestionContent.SelStart = reportEngine.Questions[num21].StartPosition;
                                 txMainQuestionContent.SelLength = reportEngine.Questions[num21].LengthPosition;
-                                text2 = txMainQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
+                                rtf = txMainQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
                                 txOneQuestionContent.ResetContents();
-                                txOneQuestionContent.LoadFromMemory(text2, 5, false);
-                                text2 = "";
-                                numArray2 = new int[2];
-                                num9 = 0;
+                                txOneQuestionContent.LoadFromMemory(rtf, 5, false);
+                                rtf = "";
+                                lineEnds = new int[2];
+                                firstLineEnd = 0;
                                 txOneQuestionContent.SelStart = 0;
-                                numArray2[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), numArray2[0], 0x10);
+                                lineEnds[0] = txOneQuestionContent.Find(Convert.ToChar(10).ToString(), lineEnds[0], 0x10);
                                 txOneQuestionContent.SelStart = 0;
-                                numArray2[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), numArray2[1], 0x10);
-                                if (numArray2[0] > 0)
+                                lineEnds[1] = txOneQuestionContent.Find(Convert.ToChar(11).ToString(), lineEnds[1], 0x10);
+                                if (lineEnds[0] > 0)
                                 {
-                                    num9 = numArray2[0];
+                                    firstLineEnd = lineEnds[0];
                                 }
-                                if ((numArray2[1] > 0) && ((num9 == 0) || (num9 > numArray2[1])))
+                                if ((lineEnds[1] > 0) && ((firstLineEnd == 0) || (firstLineEnd > lineEnds[1])))
                                 {
-                                    num9 = numArray2[1];
+                                    firstLineEnd = lineEnds[1];
                                 }
                                 num7 = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, 0, 0x10);
-                                if ((num7 > 0) && (num7 < num9))
+                                if ((num7 > 0) && (num7 < firstLineEnd))
                                 {
-                                    num6++;
+                                    subQuestionCount++;
                                 }
                                 else
                                 {
                                     flag8 = false;
                                     break;
                                 }
-                                list2 = new List<int>();
+                                markerPositions = new List<int>();
                                 str9 = "";
-                                list2 = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar);
-                                if (list2 == null)
+                                markerPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar);
+                                if (markerPositions == null)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10213), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                if (list2.Count == 0)
+                                if (markerPositions.Count == 0)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10320), Convert.ToString(i + 1))), true));
                                     return;
@@ -2906,7 +2906,7 @@ namespace Renralio.Core.Common.Generic
                                 // The offset assumes the segment starts with StartContentChar
                                 // followed by TLQuesContentChar.
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.TLQuesContentChar.Length;
-                                txOneQuestionContent.SelLength = list2[0] - (txOneQuestionContent.SelStart + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
+                                txOneQuestionContent.SelLength = markerPositions[0] - (txOneQuestionContent.SelStart + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
                                 str9 = txOneQuestionContent.SaveToMemoryBuffer(str9, 5, true).ToString();
                                 txAnswerQuestionContent.ResetContents();
                                 txAnswerQuestionContent.LoadFromMemory(str9, 5, false);
@@ -2915,110 +2915,110 @@ namespace Renralio.Core.Common.Generic
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10419), Convert.ToString(i + 1))), true));
                                     return;
                                 }
-                                list.Add(new TempQuestionTable());
-                                list[num21] = new TempQuestionTable();
+                                rows.Add(new TempQuestionTable());
+                                rows[num21] = new TempQuestionTable();
                                 // A sub-question copies the QID of the row just before it, so
                                 // every sub-question shares the parent's QID.
-                                list[num21].QID = list[num21 - 1].QID;
+                                rows[num21].QID = rows[num21 - 1].QID;
                                 // Sub-questions are numbered from 1 relative to their parent.
                                 // Example: parent i = 4 and num21 = 6 give 2.
-                                list[num21].QName = EncodedStrings.Get(4460) + Convert.ToString(num21 - i);
-                                list[num21].Complexity = 1;
-                                list[num21].CorrectPos = "";
-                                list[num21].ContentType = 2;
-                                list[num21].MCType = 2;
-                                list[num21].AType = 2;
-                                list[num21].StoreType = 2;
-                                list[num21].Content = str9;
+                                rows[num21].QName = EncodedStrings.Get(4460) + Convert.ToString(num21 - i);
+                                rows[num21].Complexity = 1;
+                                rows[num21].CorrectPos = "";
+                                rows[num21].ContentType = 2;
+                                rows[num21].MCType = 2;
+                                rows[num21].AType = 2;
+                                rows[num21].StoreType = 2;
+                                rows[num21].Content = str9;
                                 str9 = "";
-                                list[num21].MCAnswer = 1;
+                                rows[num21].MCAnswer = 1;
                                 if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                 {
-                                    list[num21].QuestionType = 1;
+                                    rows[num21].QuestionType = 1;
                                 }
                                 else
                                 {
-                                    list[num21].QuestionType = 2;
+                                    rows[num21].QuestionType = 2;
                                 }
-                                list[num21].Timer = 1;
+                                rows[num21].Timer = 1;
                                 if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                 {
-                                    list[num21].DLevel = 1;
+                                    rows[num21].DLevel = 1;
                                 }
                                 else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                 {
-                                    list[num21].DLevel = 2;
+                                    rows[num21].DLevel = 2;
                                 }
                                 else
                                 {
-                                    list[num21].DLevel = 3;
+                                    rows[num21].DLevel = 3;
                                 }
-                                txOneQuestionContent.SelStart = list2[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length;
-                                txOneQuestionContent.SelLength = list2[1] - (list2[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
-                                // text2 is the empty string here, because it was cleared after the
+                                txOneQuestionContent.SelStart = markerPositions[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length;
+                                txOneQuestionContent.SelLength = markerPositions[1] - (markerPositions[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
+                                // rtf is the empty string here, because it was cleared after the
                                 // last segment load.
-                                list[num21].Answer = txOneQuestionContent.SaveToMemoryBuffer(text2, 5, true).ToString();
-                                list[num21].Solution = "";
-                                list[num21].Dmax = 0f;
-                                list[num21].MediaFileName = "";
-                                list[num21].FixSubQuestion = false;
-                                list[num21].IsMedia = 0;
-                                list[num21].FixApos1 = true;
-                                list[num21].FixApos2 = true;
-                                list[num21].FixApos3 = true;
-                                list[num21].FixApos4 = true;
-                                list[num21].FixApos5 = true;
-                                list[num21].FixApos6 = true;
-                                list[num21].FixApos7 = true;
-                                list[num21].FixApos8 = true;
-                                list[num21].FixApos9 = true;
+                                rows[num21].Answer = txOneQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                rows[num21].Solution = "";
+                                rows[num21].Dmax = 0f;
+                                rows[num21].MediaFileName = "";
+                                rows[num21].FixSubQuestion = false;
+                                rows[num21].IsMedia = 0;
+                                rows[num21].FixApos1 = true;
+                                rows[num21].FixApos2 = true;
+                                rows[num21].FixApos3 = true;
+                                rows[num21].FixApos4 = true;
+                                rows[num21].FixApos5 = true;
+                                rows[num21].FixApos6 = true;
+                                rows[num21].FixApos7 = true;
+                                rows[num21].FixApos8 = true;
+                                rows[num21].FixApos9 = true;
                                 if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
                                 {
-                                    list[num21].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                    rows[num21].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
                                 }
                                 if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
                                 {
-                                    list[num21].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                    rows[num21].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
                                 }
-                                list[num21].Avalue1 = "";
-                                list[num21].Avalue2 = "";
-                                list[num21].Avalue3 = "";
-                                list[num21].Avalue4 = "";
-                                list[num21].Avalue5 = "";
-                                list[num21].Avalue6 = "";
-                                list[num21].Avalue7 = "";
-                                list[num21].Avalue8 = "";
-                                list[num21].Avalue9 = "";
-                                list[num21].Acorrect1 = false;
-                                list[num21].Acorrect2 = false;
-                                list[num21].Acorrect3 = false;
-                                list[num21].Acorrect4 = false;
-                                list[num21].Acorrect5 = false;
-                                list[num21].Acorrect6 = false;
-                                list[num21].Acorrect7 = false;
-                                list[num21].Acorrect8 = false;
-                                list[num21].Acorrect9 = false;
+                                rows[num21].Avalue1 = "";
+                                rows[num21].Avalue2 = "";
+                                rows[num21].Avalue3 = "";
+                                rows[num21].Avalue4 = "";
+                                rows[num21].Avalue5 = "";
+                                rows[num21].Avalue6 = "";
+                                rows[num21].Avalue7 = "";
+                                rows[num21].Avalue8 = "";
+                                rows[num21].Avalue9 = "";
+                                rows[num21].Acorrect1 = false;
+                                rows[num21].Acorrect2 = false;
+                                rows[num21].Acorrect3 = false;
+                                rows[num21].Acorrect4 = false;
+                                rows[num21].Acorrect5 = false;
+                                rows[num21].Acorrect6 = false;
+                                rows[num21].Acorrect7 = false;
+                                rows[num21].Acorrect8 = false;
+                                rows[num21].Acorrect9 = false;
                                 txOneQuestionContent.ResetContents();
-                                txOneQuestionContent.LoadFromMemory(list[num21].Answer, 5, false);
+                                txOneQuestionContent.LoadFromMemory(rows[num21].Answer, 5, false);
                                 if (txOneQuestionContent.CtlText.Trim() == "")
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10498), Convert.ToString(i + 1))), true));
                                     return;
                                 }
                             }
-                            list[i].NSubtask = (short)num6;
+                            rows[i].NSubtask = (short)subQuestionCount;
                         }
                     }
                     // Skips the segments already used as sub-questions, so they are not imported
                     // again as standalone questions.
-                    if (num6 > 0)
+                    if (subQuestionCount > 0)
                     {
-                        i += num6;
+                        i += subQuestionCount;
                     }
                 }
                 // Success returns the full list. Every failure path above returns an empty list
                 // instead.
-                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(list));
+                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(rows));
             }
             catch (Exception exception)
             {
