@@ -626,21 +626,21 @@ namespace Renralio.Core.Common.Generic
                             // the first line end, and still ends at the first label.
                             if (G_Session.OptionProperties.AutoClearFisrtLine)
                             {
-                                int num18 = 0;
-                                int num19 = 0;
-                                num18 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num18, 0x10);
-                                num19 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num19, 0x10);
+                                int lineEnd = 0;
+                                int otherLineEnd = 0;
+                                lineEnd = txOneQuestionContent.Find(EncodedStrings.Get(3612), lineEnd, 0x10);
+                                otherLineEnd = txOneQuestionContent.Find(EncodedStrings.Get(3615), otherLineEnd, 0x10);
                                 // The Find results -1 and -2 are both treated as not found. The
                                 // earlier of the two line-end strings wins.
-                                if (((num19 != -1) && (num19 != -2)) && (num18 > num19))
+                                if (((otherLineEnd != -1) && (otherLineEnd != -2)) && (lineEnd > otherLineEnd))
                                 {
-                                    num18 = num19;
+                                    lineEnd = otherLineEnd;
                                 }
-                                if ((num18 != -1) && (num18 != -2))
+                                if ((lineEnd != -1) && (lineEnd != -2))
                                 {
-                                    num18 = num18 + 1;
-                                    txOneQuestionContent.SelStart = num18;
-                                    txOneQuestionContent.SelLength = markerPositions[0] - num18;
+                                    lineEnd = lineEnd + 1;
+                                    txOneQuestionContent.SelStart = lineEnd;
+                                    txOneQuestionContent.SelLength = markerPositions[0] - lineEnd;
                                     // An empty or negative stem means the question has only a
                                     // first line, which is reported as an error.
                                     if (txOneQuestionContent.SelLength <= 0)
@@ -657,9 +657,9 @@ namespace Renralio.Core.Common.Generic
                             // Scans labels in order and stops at the first label that is absent.
                             // The number of choices is therefore the length of the unbroken run
                             // starting from label one.
-                            for (int num21 = 0; num21 < answerLabels.Length; num21++)
+                            for (int labelIndex = 0; labelIndex < answerLabels.Length; labelIndex++)
                             {
-                                markerPositions = this.GetCharPositions(txAnswerQuestionContent, answerLabels[num21].ToString());
+                                markerPositions = this.GetCharPositions(txAnswerQuestionContent, answerLabels[labelIndex].ToString());
                                 if (markerPositions == null)
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3854), Convert.ToString(i + 1))), true));
@@ -669,30 +669,30 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     break;
                                 }
-                                foundLabels[num21] = answerLabels[num21];
+                                foundLabels[labelIndex] = answerLabels[labelIndex];
                                 labelPositions.Add(0);
                                 // labelPositions holds the start of each choice label in the answer block,
                                 // and has the same index as the label.
-                                labelPositions[num21] = markerPositions[0];
-                                correctFlags[num21] = false;
-                                fixAposFlags[num21] = true;
+                                labelPositions[labelIndex] = markerPositions[0];
+                                correctFlags[labelIndex] = false;
+                                fixAposFlags[labelIndex] = true;
                                 if (correctMarkCount != 0)
                                 {
                                     markerPositions = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
                                     if (markerPositions != null)
                                     {
-                                        for (int num22 = 0; num22 < markerPositions.Count; num22++)
+                                        for (int markerIndex = 0; markerIndex < markerPositions.Count; markerIndex++)
                                         {
                                             // A choice counts as correct when a TrueAnswerChar
                                             // lies at most 2 characters before its label. Example:
                                             // a marker at 10 with a label at 12 is correct, and
                                             // with a label at 13 it is not.
-                                            if ((markerPositions[num22] < labelPositions[num21]) && ((markerPositions[num22] + 2) >= labelPositions[num21]))
+                                            if ((markerPositions[markerIndex] < labelPositions[labelIndex]) && ((markerPositions[markerIndex] + 2) >= labelPositions[labelIndex]))
                                             {
-                                                correctFlags[num21] = true;
+                                                correctFlags[labelIndex] = true;
                                                 // correctLabels collects the labels of the correct choices in
                                                 // order, and later becomes CorrectPos.
-                                                correctLabels = correctLabels + answerLabels[num21];
+                                                correctLabels = correctLabels + answerLabels[labelIndex];
                                                 break;
                                             }
                                         }
@@ -708,13 +708,13 @@ namespace Renralio.Core.Common.Generic
                                     markerPositions = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
                                     if (markerPositions != null)
                                     {
-                                        for (int num23 = 0; num23 < markerPositions.Count; num23++)
+                                        for (int markerIndex = 0; markerIndex < markerPositions.Count; markerIndex++)
                                         {
                                             // The same 2-character window marks a choice as fixed
                                             // in position. Fixed is stored as false in fixAposFlags.
-                                            if ((markerPositions[num23] < labelPositions[num21]) && ((markerPositions[num23] + 2) >= labelPositions[num21]))
+                                            if ((markerPositions[markerIndex] < labelPositions[labelIndex]) && ((markerPositions[markerIndex] + 2) >= labelPositions[labelIndex]))
                                             {
-                                                fixAposFlags[num21] = false;
+                                                fixAposFlags[labelIndex] = false;
                                                 break;
                                             }
                                         }
@@ -763,31 +763,31 @@ namespace Renralio.Core.Common.Generic
                             // before an earlier one aborts the import.
                             for (int m = 0; m < (labelPositions.Count - 1); m++)
                             {
-                                for (int num29 = m + 1; num29 < labelPositions.Count; num29++)
+                                for (int n = m + 1; n < labelPositions.Count; n++)
                                 {
-                                    if (labelPositions[m] > labelPositions[num29])
+                                    if (labelPositions[m] > labelPositions[n])
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4254), Convert.ToString(i + 1))), true));
                                         return;
                                     }
                                 }
                             }
-                            for (int num30 = 0; num30 < (labelPositions.Count - 1); num30++)
+                            for (int answerIndex = 0; answerIndex < (labelPositions.Count - 1); answerIndex++)
                             {
                                 // Each choice runs from just after its label to the start of the
                                 // next label, or to the end sentinel.
-                                txAnswerQuestionContent.SelStart = labelPositions[num30] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                txAnswerQuestionContent.SelLength = labelPositions[num30 + 1] - txAnswerQuestionContent.SelStart;
-                                if (num30 < (labelPositions.Count - 2))
+                                txAnswerQuestionContent.SelStart = labelPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                txAnswerQuestionContent.SelLength = labelPositions[answerIndex + 1] - txAnswerQuestionContent.SelStart;
+                                if (answerIndex < (labelPositions.Count - 2))
                                 {
                                     // If the next choice carries a correct or fixed marker before
                                     // its label, that marker's length is trimmed off, so it does
                                     // not end up in this choice's text.
-                                    if (correctFlags[num30 + 1])
+                                    if (correctFlags[answerIndex + 1])
                                     {
                                         txAnswerQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.TrueAnswerChar.Length;
                                     }
-                                    if (!fixAposFlags[num30 + 1])
+                                    if (!fixAposFlags[answerIndex + 1])
                                     {
                                         txAnswerQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar.Length;
                                     }
@@ -795,13 +795,13 @@ namespace Renralio.Core.Common.Generic
                                 // Case 0 also creates the row, because the stem is still selected
                                 // in txOneQuestionContent at this point. The stem is copied before
                                 // the control is reused to check the choice text.
-                                switch (num30)
+                                switch (answerIndex)
                                 {
                                     case 0:
-                                        string str3 = "";
-                                        str3 = txOneQuestionContent.SaveToMemoryBuffer(str3, 5, true).ToString();
+                                        string stemRtf = "";
+                                        stemRtf = txOneQuestionContent.SaveToMemoryBuffer(stemRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str3, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(stemRtf, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4377), Convert.ToString(i + 1))), true));
@@ -841,8 +841,8 @@ namespace Renralio.Core.Common.Generic
                                         rows[i].AType = 1;
                                         rows[i].NSubtask = 1;
                                         rows[i].StoreType = 2;
-                                        rows[i].Content = str3;
-                                        str3 = "";
+                                        rows[i].Content = stemRtf;
+                                        stemRtf = "";
                                         rows[i].MCAnswer = 1;
                                         if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                         {
@@ -883,117 +883,117 @@ namespace Renralio.Core.Common.Generic
                                         // reloaded into the scratch control to check that it is
                                         // not blank.
                                         rows[i].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                        rows[i].Acorrect1 = correctFlags[num30];
-                                        rows[i].FixApos1 = fixAposFlags[num30];
+                                        rows[i].Acorrect1 = correctFlags[answerIndex];
+                                        rows[i].FixApos1 = fixAposFlags[answerIndex];
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue1, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 1:
                                         rows[i].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                        rows[i].Acorrect2 = correctFlags[num30];
-                                        rows[i].FixApos2 = fixAposFlags[num30];
+                                        rows[i].Acorrect2 = correctFlags[answerIndex];
+                                        rows[i].FixApos2 = fixAposFlags[answerIndex];
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue2, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 2:
                                         rows[i].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                        rows[i].Acorrect3 = correctFlags[num30];
-                                        rows[i].FixApos3 = fixAposFlags[num30];
+                                        rows[i].Acorrect3 = correctFlags[answerIndex];
+                                        rows[i].FixApos3 = fixAposFlags[answerIndex];
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue3, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 3:
                                         rows[i].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                        rows[i].Acorrect4 = correctFlags[num30];
-                                        rows[i].FixApos4 = fixAposFlags[num30];
+                                        rows[i].Acorrect4 = correctFlags[answerIndex];
+                                        rows[i].FixApos4 = fixAposFlags[answerIndex];
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue4, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 4:
                                         rows[i].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                        rows[i].Acorrect5 = correctFlags[num30];
-                                        rows[i].FixApos5 = fixAposFlags[num30];
+                                        rows[i].Acorrect5 = correctFlags[answerIndex];
+                                        rows[i].FixApos5 = fixAposFlags[answerIndex];
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue5, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 5:
                                         rows[i].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                        rows[i].Acorrect6 = correctFlags[num30];
-                                        rows[i].FixApos6 = fixAposFlags[num30];
+                                        rows[i].Acorrect6 = correctFlags[answerIndex];
+                                        rows[i].FixApos6 = fixAposFlags[answerIndex];
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue6, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 6:
                                         rows[i].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                        rows[i].Acorrect7 = correctFlags[num30];
-                                        rows[i].FixApos7 = fixAposFlags[num30];
+                                        rows[i].Acorrect7 = correctFlags[answerIndex];
+                                        rows[i].FixApos7 = fixAposFlags[answerIndex];
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue7, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 7:
                                         rows[i].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                        rows[i].Acorrect8 = correctFlags[num30];
-                                        rows[i].FixApos8 = fixAposFlags[num30];
+                                        rows[i].Acorrect8 = correctFlags[answerIndex];
+                                        rows[i].FixApos8 = fixAposFlags[answerIndex];
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue8, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 8:
                                         rows[i].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                        rows[i].Acorrect9 = correctFlags[num30];
-                                        rows[i].FixApos9 = fixAposFlags[num30];
+                                        rows[i].Acorrect9 = correctFlags[answerIndex];
+                                        rows[i].FixApos9 = fixAposFlags[answerIndex];
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue9, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(num30 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(4475), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
@@ -1009,32 +1009,32 @@ namespace Renralio.Core.Common.Generic
                             // A long multiple-choice question: the parent row holds everything
                             // after the content, long and TN markers. It has no choices of its
                             // own.
-                            string str4 = "";
+                            string contentRtf = "";
                             txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.LongQuesContentChar.Length + G_Session.OptionProperties.TextEditorChar.TNQuesContentChar.Length;
                             txOneQuestionContent.SelLength = txOneQuestionContent.CtlText.Length - txOneQuestionContent.SelStart;
-                            str4 = txOneQuestionContent.SaveToMemoryBuffer(str4, 5, true).ToString();
+                            contentRtf = txOneQuestionContent.SaveToMemoryBuffer(contentRtf, 5, true).ToString();
                             txAnswerQuestionContent.ResetContents();
-                            txAnswerQuestionContent.LoadFromMemory(str4, 5, false);
+                            txAnswerQuestionContent.LoadFromMemory(contentRtf, 5, false);
                             if (G_Session.OptionProperties.AutoClearFisrtLine)
                             {
-                                int num24 = 0;
-                                int num25 = 0;
-                                num24 = txAnswerQuestionContent.Find(EncodedStrings.Get(3612), num24, 0x10);
-                                num25 = txAnswerQuestionContent.Find(EncodedStrings.Get(3615), num25, 0x10);
-                                if (((num25 != -1) && (num25 != -2)) && (num24 > num25))
+                                int lineEnd = 0;
+                                int otherLineEnd = 0;
+                                lineEnd = txAnswerQuestionContent.Find(EncodedStrings.Get(3612), lineEnd, 0x10);
+                                otherLineEnd = txAnswerQuestionContent.Find(EncodedStrings.Get(3615), otherLineEnd, 0x10);
+                                if (((otherLineEnd != -1) && (otherLineEnd != -2)) && (lineEnd > otherLineEnd))
                                 {
-                                    num24 = num25;
+                                    lineEnd = otherLineEnd;
                                 }
-                                if ((num24 != -1) && (num24 != -2))
+                                if ((lineEnd != -1) && (lineEnd != -2))
                                 {
-                                    num24 = num24 + 1;
-                                    txAnswerQuestionContent.SelStart = num24;
+                                    lineEnd = lineEnd + 1;
+                                    txAnswerQuestionContent.SelStart = lineEnd;
                                     // With AutoClearFisrtLine set, the parent content is cut down
                                     // to the text after the first line end.
                                     txAnswerQuestionContent.SelLength = txAnswerQuestionContent.CtlText.Length - txAnswerQuestionContent.SelStart;
-                                    str4 = txAnswerQuestionContent.SaveToMemoryBuffer(str4, 5, true).ToString();
+                                    contentRtf = txAnswerQuestionContent.SaveToMemoryBuffer(contentRtf, 5, true).ToString();
                                     txAnswerQuestionContent.ResetContents();
-                                    txAnswerQuestionContent.LoadFromMemory(str4, 5, false);
+                                    txAnswerQuestionContent.LoadFromMemory(contentRtf, 5, false);
                                 }
                             }
                             if (txAnswerQuestionContent.CtlText.Trim() == "")
@@ -1043,14 +1043,14 @@ namespace Renralio.Core.Common.Generic
                                 return;
                             }
                             rows.Add(new TempQuestionTable());
-                            Random random2 = new Random();
+                            Random random = new Random();
                             rows[i] = new TempQuestionTable();
-                            rows[i].QID = ((i + 1) * random2.Next(200)) + 1;
+                            rows[i].QID = ((i + 1) * random.Next(200)) + 1;
                             rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
                             rows[i].Complexity = 2;
                             rows[i].ContentType = 1;
-                            rows[i].Content = str4;
-                            str4 = "";
+                            rows[i].Content = contentRtf;
+                            contentRtf = "";
                             rows[i].StoreType = 2;
                             if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                             {
@@ -1117,19 +1117,19 @@ namespace Renralio.Core.Common.Generic
                             rows[i].Acorrect8 = false;
                             rows[i].Acorrect9 = false;
                             int subIndex = i;
-                            bool flag7 = false;
+                            bool endReached = false;
                             subQuestionCount = 0;
                             // Consumes the following segments as sub-questions for as long as each
                             // one has SubQuesContentChar on its first line. The first segment
                             // without it ends the run and is processed normally on the next outer
                             // pass.
-                            while (!flag7)
+                            while (!endReached)
                             {
                                 subIndex++;
                                 // Stops after the last question segment.
                                 if (subIndex >= reportEngine.Questions.Count)
                                 {
-                                    flag7 = true;
+                                    endReached = true;
                                     break;
                                 }
                                 txMainQuestionContent.SelStart = reportEngine.Questions[subIndex].StartPosition;
@@ -1162,7 +1162,7 @@ namespace Renralio.Core.Common.Generic
                                 }
                                 else
                                 {
-                                    flag7 = false;
+                                    endReached = false;
                                     break;
                                 }
                                 if (G_Session.OptionProperties.AutoFindQuesContent)
@@ -1328,22 +1328,22 @@ namespace Renralio.Core.Common.Generic
                                 }
                                 if (G_Session.OptionProperties.AutoClearFisrtLine)
                                 {
-                                    int num26 = 0;
-                                    int num27 = 0;
-                                    num26 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num26, 0x10);
-                                    num27 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num27, 0x10);
-                                    if (((num27 != -1) && (num27 != -2)) && (num26 > num27))
+                                    int lineEnd = 0;
+                                    int otherLineEnd = 0;
+                                    lineEnd = txOneQuestionContent.Find(EncodedStrings.Get(3612), lineEnd, 0x10);
+                                    otherLineEnd = txOneQuestionContent.Find(EncodedStrings.Get(3615), otherLineEnd, 0x10);
+                                    if (((otherLineEnd != -1) && (otherLineEnd != -2)) && (lineEnd > otherLineEnd))
                                     {
-                                        num26 = num27;
+                                        lineEnd = otherLineEnd;
                                     }
-                                    if ((num26 != -1) && (num26 != -2))
+                                    if ((lineEnd != -1) && (lineEnd != -2))
                                     {
-                                        num26 = num26 + 1;
-                                        txOneQuestionContent.SelStart = num26;
-                                        txOneQuestionContent.SelLength = markerPositions[0] - num26;
-                                        str4 = txOneQuestionContent.SaveToMemoryBuffer(str4, 5, true).ToString();
+                                        lineEnd = lineEnd + 1;
+                                        txOneQuestionContent.SelStart = lineEnd;
+                                        txOneQuestionContent.SelLength = markerPositions[0] - lineEnd;
+                                        contentRtf = txOneQuestionContent.SaveToMemoryBuffer(contentRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str4, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(contentRtf, 5, false);
                                         if (txOneQuestionContent.CtlText.Length <= 0)
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6067), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
@@ -1355,9 +1355,9 @@ namespace Renralio.Core.Common.Generic
                                 {
                                     txOneQuestionContent.SelStart += G_Session.OptionProperties.TextEditorChar.SubQuesContentChar.Length;
                                     txOneQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.SubQuesContentChar.Length;
-                                    str4 = txOneQuestionContent.SaveToMemoryBuffer(str4, 5, true).ToString();
+                                    contentRtf = txOneQuestionContent.SaveToMemoryBuffer(contentRtf, 5, true).ToString();
                                     txOneQuestionContent.ResetContents();
-                                    txOneQuestionContent.LoadFromMemory(str4, 5, false);
+                                    txOneQuestionContent.LoadFromMemory(contentRtf, 5, false);
                                 }
                                 // The stem was reloaded on its own above, so an empty result here
                                 // means the sub-question has no text.
@@ -1370,9 +1370,9 @@ namespace Renralio.Core.Common.Generic
                                 correctFlags = new bool[9];
                                 fixAposFlags = new bool[9];
                                 correctLabels = "";
-                                for (int num29 = 0; num29 < answerLabels.Length; num29++)
+                                for (int labelIndex = 0; labelIndex < answerLabels.Length; labelIndex++)
                                 {
-                                    markerPositions = this.GetCharPositions(txAnswerQuestionContent, answerLabels[num29].ToString());
+                                    markerPositions = this.GetCharPositions(txAnswerQuestionContent, answerLabels[labelIndex].ToString());
                                     if (markerPositions == null)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(6355), Convert.ToString(subIndex), Convert.ToString(i + 1))), true));
@@ -1382,22 +1382,22 @@ namespace Renralio.Core.Common.Generic
                                     {
                                         break;
                                     }
-                                    foundLabels[num29] = answerLabels[num29];
+                                    foundLabels[labelIndex] = answerLabels[labelIndex];
                                     labelPositions.Add(0);
-                                    labelPositions[num29] = markerPositions[0];
-                                    correctFlags[num29] = false;
-                                    fixAposFlags[num29] = true;
+                                    labelPositions[labelIndex] = markerPositions[0];
+                                    correctFlags[labelIndex] = false;
+                                    fixAposFlags[labelIndex] = true;
                                     if (correctMarkCount != 0)
                                     {
                                         markerPositions = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.TrueAnswerChar);
                                         if (markerPositions != null)
                                         {
-                                            for (int num22 = 0; num22 < markerPositions.Count; num22++)
+                                            for (int markerIndex = 0; markerIndex < markerPositions.Count; markerIndex++)
                                             {
-                                                if ((markerPositions[num22] < labelPositions[num29]) && ((markerPositions[num22] + 2) >= labelPositions[num29]))
+                                                if ((markerPositions[markerIndex] < labelPositions[labelIndex]) && ((markerPositions[markerIndex] + 2) >= labelPositions[labelIndex]))
                                                 {
-                                                    correctFlags[num29] = true;
-                                                    correctLabels = correctLabels + answerLabels[num29];
+                                                    correctFlags[labelIndex] = true;
+                                                    correctLabels = correctLabels + answerLabels[labelIndex];
                                                     break;
                                                 }
                                             }
@@ -1413,11 +1413,11 @@ namespace Renralio.Core.Common.Generic
                                         markerPositions = this.GetCharPositions(txAnswerQuestionContent, G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar);
                                         if (markerPositions != null)
                                         {
-                                            for (int num23 = 0; num23 < markerPositions.Count; num23++)
+                                            for (int markerIndex = 0; markerIndex < markerPositions.Count; markerIndex++)
                                             {
-                                                if ((markerPositions[num23] < labelPositions[num29]) && ((markerPositions[num23] + 2) >= labelPositions[num29]))
+                                                if ((markerPositions[markerIndex] < labelPositions[labelIndex]) && ((markerPositions[markerIndex] + 2) >= labelPositions[labelIndex]))
                                                 {
-                                                    fixAposFlags[num29] = false;
+                                                    fixAposFlags[labelIndex] = false;
                                                     break;
                                                 }
                                             }
@@ -1466,31 +1466,31 @@ namespace Renralio.Core.Common.Generic
                                         }
                                     }
                                 }
-                                for (int num30 = 0; num30 < (labelPositions.Count - 1); num30++)
+                                for (int answerIndex = 0; answerIndex < (labelPositions.Count - 1); answerIndex++)
                                 {
-                                    txAnswerQuestionContent.SelStart = labelPositions[num30] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                    txAnswerQuestionContent.SelLength = labelPositions[num30 + 1] - txAnswerQuestionContent.SelStart;
-                                    if (num30 < (labelPositions.Count - 2))
+                                    txAnswerQuestionContent.SelStart = labelPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                    txAnswerQuestionContent.SelLength = labelPositions[answerIndex + 1] - txAnswerQuestionContent.SelStart;
+                                    if (answerIndex < (labelPositions.Count - 2))
                                     {
-                                        if (correctFlags[num30 + 1])
+                                        if (correctFlags[answerIndex + 1])
                                         {
                                             txAnswerQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.TrueAnswerChar.Length;
                                         }
-                                        if (!fixAposFlags[num30 + 1])
+                                        if (!fixAposFlags[answerIndex + 1])
                                         {
                                             txAnswerQuestionContent.SelLength -= G_Session.OptionProperties.TextEditorChar.AnswerFixedPosChar.Length;
                                         }
                                     }
-                                    switch (num30)
+                                    switch (answerIndex)
                                     {
                                         case 0:
                                             rows.Add(new TempQuestionTable());
-                                            Random random3 = new Random();
+                                            Random subRandom = new Random();
                                             // Sub-question rows take the next indexes after the
                                             // parent, which keeps list index equal to question
                                             // index.
                                             rows[subIndex] = new TempQuestionTable();
-                                            rows[subIndex].QID = ((subIndex + 1) * random3.Next(200)) + 1;
+                                            rows[subIndex].QID = ((subIndex + 1) * subRandom.Next(200)) + 1;
                                             // Unlike the other rows, the sub-question name is
                                             // converted from Unicode to the user font charset.
                                             rows[subIndex].QName = Engine.convertString(EncodedStrings.Get(4460), TABLECODE.UniCode, G_Session.UserFont.CharSet) + Convert.ToString(subIndex + 1);
@@ -1513,8 +1513,8 @@ namespace Renralio.Core.Common.Generic
                                             rows[subIndex].MCType = 2;
                                             rows[subIndex].AType = 1;
                                             rows[subIndex].StoreType = 2;
-                                            rows[subIndex].Content = str4;
-                                            str4 = "";
+                                            rows[subIndex].Content = contentRtf;
+                                            contentRtf = "";
                                             rows[subIndex].MCAnswer = 1;
                                             if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                             {
@@ -1552,8 +1552,8 @@ namespace Renralio.Core.Common.Generic
                                                 rows[subIndex].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
                                             }
                                             rows[subIndex].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                            rows[subIndex].Acorrect1 = correctFlags[num30];
-                                            rows[subIndex].FixApos1 = fixAposFlags[num30];
+                                            rows[subIndex].Acorrect1 = correctFlags[answerIndex];
+                                            rows[subIndex].FixApos1 = fixAposFlags[answerIndex];
                                             // NAnswer is set on the first choice and then set
                                             // again after the loop, with the same value.
                                             rows[subIndex].NAnswer = (short)(labelPositions.Count - 1);
@@ -1568,106 +1568,106 @@ namespace Renralio.Core.Common.Generic
 
                                         case 1:
                                             rows[subIndex].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                            rows[subIndex].Acorrect2 = correctFlags[num30];
-                                            rows[subIndex].FixApos2 = fixAposFlags[num30];
+                                            rows[subIndex].Acorrect2 = correctFlags[answerIndex];
+                                            rows[subIndex].FixApos2 = fixAposFlags[answerIndex];
                                             txOneQuestionContent.ResetContents();
                                             txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue2, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
                                                 // This message passes i rather than i + 1 as the
                                                 // parent number.
-                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(answerIndex + 1))), true));
                                                 return;
                                             }
                                             break;
 
                                         case 2:
                                             rows[subIndex].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                            rows[subIndex].Acorrect3 = correctFlags[num30];
-                                            rows[subIndex].FixApos3 = fixAposFlags[num30];
+                                            rows[subIndex].Acorrect3 = correctFlags[answerIndex];
+                                            rows[subIndex].FixApos3 = fixAposFlags[answerIndex];
                                             txOneQuestionContent.ResetContents();
                                             txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue3, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
-                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(answerIndex + 1))), true));
                                                 return;
                                             }
                                             break;
 
                                         case 3:
                                             rows[subIndex].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                            rows[subIndex].Acorrect4 = correctFlags[num30];
-                                            rows[subIndex].FixApos4 = fixAposFlags[num30];
+                                            rows[subIndex].Acorrect4 = correctFlags[answerIndex];
+                                            rows[subIndex].FixApos4 = fixAposFlags[answerIndex];
                                             txOneQuestionContent.ResetContents();
                                             txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue4, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
-                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(answerIndex + 1))), true));
                                                 return;
                                             }
                                             break;
 
                                         case 4:
                                             rows[subIndex].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                            rows[subIndex].Acorrect5 = correctFlags[num30];
-                                            rows[subIndex].FixApos5 = fixAposFlags[num30];
+                                            rows[subIndex].Acorrect5 = correctFlags[answerIndex];
+                                            rows[subIndex].FixApos5 = fixAposFlags[answerIndex];
                                             txOneQuestionContent.ResetContents();
                                             txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue5, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
-                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(answerIndex + 1))), true));
                                                 return;
                                             }
                                             break;
 
                                         case 5:
                                             rows[subIndex].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                            rows[subIndex].Acorrect6 = correctFlags[num30];
-                                            rows[subIndex].FixApos6 = fixAposFlags[num30];
+                                            rows[subIndex].Acorrect6 = correctFlags[answerIndex];
+                                            rows[subIndex].FixApos6 = fixAposFlags[answerIndex];
                                             txOneQuestionContent.ResetContents();
                                             txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue6, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
-                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(answerIndex + 1))), true));
                                                 return;
                                             }
                                             break;
 
                                         case 6:
                                             rows[subIndex].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                            rows[subIndex].Acorrect7 = correctFlags[num30];
-                                            rows[subIndex].FixApos7 = fixAposFlags[num30];
+                                            rows[subIndex].Acorrect7 = correctFlags[answerIndex];
+                                            rows[subIndex].FixApos7 = fixAposFlags[answerIndex];
                                             txOneQuestionContent.ResetContents();
                                             txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue7, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
-                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(answerIndex + 1))), true));
                                                 return;
                                             }
                                             break;
 
                                         case 7:
                                             rows[subIndex].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                            rows[subIndex].Acorrect8 = correctFlags[num30];
-                                            rows[subIndex].FixApos8 = fixAposFlags[num30];
+                                            rows[subIndex].Acorrect8 = correctFlags[answerIndex];
+                                            rows[subIndex].FixApos8 = fixAposFlags[answerIndex];
                                             txOneQuestionContent.ResetContents();
                                             txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue8, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
-                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(answerIndex + 1))), true));
                                                 return;
                                             }
                                             break;
 
                                         case 8:
                                             rows[subIndex].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                            rows[subIndex].Acorrect9 = correctFlags[num30];
-                                            rows[subIndex].FixApos9 = fixAposFlags[num30];
+                                            rows[subIndex].Acorrect9 = correctFlags[answerIndex];
+                                            rows[subIndex].FixApos9 = fixAposFlags[answerIndex];
                                             txOneQuestionContent.ResetContents();
                                             txOneQuestionContent.LoadFromMemory(rows[subIndex].Avalue9, 5, false);
                                             if (txOneQuestionContent.CtlText.Trim() == "")
                                             {
-                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(num30 + 1))), true));
+                                                this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7247), Convert.ToString(subIndex), Convert.ToString(i), Convert.ToString(answerIndex + 1))), true));
                                                 return;
                                             }
                                             break;
@@ -1689,15 +1689,15 @@ namespace Renralio.Core.Common.Generic
                             {
                                 // A style counts as found when at least one of its first labels
                                 // begins a line.
-                                List<int> list8 = new List<int>();
-                                list8 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2615));
-                                if ((list8 == null) || (list8.Count == 0))
+                                List<int> firstLabelPositions = new List<int>();
+                                firstLabelPositions = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2615));
+                                if ((firstLabelPositions == null) || (firstLabelPositions.Count == 0))
                                 {
-                                    list8 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2605));
-                                    if ((list8 == null) || (list8.Count == 0))
+                                    firstLabelPositions = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2605));
+                                    if ((firstLabelPositions == null) || (firstLabelPositions.Count == 0))
                                     {
-                                        list8 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2610));
-                                        if ((list8 != null) && (list8.Count > 0))
+                                        firstLabelPositions = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2610));
+                                        if ((firstLabelPositions != null) && (firstLabelPositions.Count > 0))
                                         {
                                             G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2610);
                                         }
@@ -1717,8 +1717,8 @@ namespace Renralio.Core.Common.Generic
                                     G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2615);
                                 }
                             }
-                            string str5 = G_Session.OptionProperties.TextEditorChar.StartAnswerChar;
-                            if (str5 == EncodedStrings.Get(2615))
+                            string startAnswerChar = G_Session.OptionProperties.TextEditorChar.StartAnswerChar;
+                            if (startAnswerChar == EncodedStrings.Get(2615))
                             {
                                 answerLabels[0] = EncodedStrings.Get(2615);
                                 answerLabels[1] = EncodedStrings.Get(2620);
@@ -1730,7 +1730,7 @@ namespace Renralio.Core.Common.Generic
                                 answerLabels[7] = EncodedStrings.Get(2650);
                                 answerLabels[8] = EncodedStrings.Get(2655);
                             }
-                            else if (str5 == EncodedStrings.Get(2605))
+                            else if (startAnswerChar == EncodedStrings.Get(2605))
                             {
                                 answerLabels[0] = EncodedStrings.Get(2605);
                                 answerLabels[1] = EncodedStrings.Get(2660);
@@ -1742,7 +1742,7 @@ namespace Renralio.Core.Common.Generic
                                 answerLabels[7] = EncodedStrings.Get(2690);
                                 answerLabels[8] = EncodedStrings.Get(2695);
                             }
-                            else if (str5 == EncodedStrings.Get(2610))
+                            else if (startAnswerChar == EncodedStrings.Get(2610))
                             {
                                 answerLabels[0] = EncodedStrings.Get(2610);
                                 answerLabels[1] = EncodedStrings.Get(2700);
@@ -1814,19 +1814,19 @@ namespace Renralio.Core.Common.Generic
                             }
                             if (G_Session.OptionProperties.AutoClearFisrtLine)
                             {
-                                int num24 = 0;
-                                int num26 = 0;
-                                num24 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num24, 0x10);
-                                num26 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num26, 0x10);
-                                if (((num26 != -1) && (num26 != -2)) && (num24 > num26))
+                                int lineEnd = 0;
+                                int otherLineEnd = 0;
+                                lineEnd = txOneQuestionContent.Find(EncodedStrings.Get(3612), lineEnd, 0x10);
+                                otherLineEnd = txOneQuestionContent.Find(EncodedStrings.Get(3615), otherLineEnd, 0x10);
+                                if (((otherLineEnd != -1) && (otherLineEnd != -2)) && (lineEnd > otherLineEnd))
                                 {
-                                    num24 = num26;
+                                    lineEnd = otherLineEnd;
                                 }
-                                if ((num24 != -1) && (num24 != -2))
+                                if ((lineEnd != -1) && (lineEnd != -2))
                                 {
-                                    num24 = num24 + 1;
-                                    txOneQuestionContent.SelStart = num24;
-                                    txOneQuestionContent.SelLength = markerPositions[0] - num24;
+                                    lineEnd = lineEnd + 1;
+                                    txOneQuestionContent.SelStart = lineEnd;
+                                    txOneQuestionContent.SelLength = markerPositions[0] - lineEnd;
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
@@ -1838,21 +1838,21 @@ namespace Renralio.Core.Common.Generic
                             correctLabels = "";
                             // Collects the positions of consecutive labels. There are no correct
                             // or fixed markers for fill-in items.
-                            for (int num28 = 0; num28 < answerLabels.Length; num28++)
+                            for (int labelIndex = 0; labelIndex < answerLabels.Length; labelIndex++)
                             {
-                                markerPositions = this.GetCharPositions(txAnswerQuestionContent, answerLabels[num28].ToString());
+                                markerPositions = this.GetCharPositions(txAnswerQuestionContent, answerLabels[labelIndex].ToString());
                                 if (markerPositions == null)
                                 {
-                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7802), Convert.ToString(num28 + 1), Convert.ToString(i + 1))), true));
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7802), Convert.ToString(labelIndex + 1), Convert.ToString(i + 1))), true));
                                     return;
                                 }
                                 if (markerPositions.Count == 0)
                                 {
                                     break;
                                 }
-                                foundLabels[num28] = answerLabels[num28];
+                                foundLabels[labelIndex] = answerLabels[labelIndex];
                                 labelPositions.Add(0);
-                                labelPositions[num28] = markerPositions[0];
+                                labelPositions[labelIndex] = markerPositions[0];
                             }
                             for (int n = 0; n < labelPositions.Count; n++)
                             {
@@ -1869,11 +1869,11 @@ namespace Renralio.Core.Common.Generic
                                 labelPositions.Add(0);
                                 labelPositions[labelPositions.Count - 1] = txAnswerQuestionContent.CtlText.Length;
                             }
-                            for (int num29 = 0; num29 < (labelPositions.Count - 1); num29++)
+                            for (int m = 0; m < (labelPositions.Count - 1); m++)
                             {
-                                for (int num31 = num29 + 1; num31 < labelPositions.Count; num31++)
+                                for (int n = m + 1; n < labelPositions.Count; n++)
                                 {
-                                    if (labelPositions[num29] > labelPositions[num31])
+                                    if (labelPositions[m] > labelPositions[n])
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8025), Convert.ToString(i + 1))), true));
                                         return;
@@ -1882,30 +1882,30 @@ namespace Renralio.Core.Common.Generic
                             }
                             // Each blank's answer is the plain trimmed text between two labels.
                             // Formatting is not kept, unlike multiple-choice choices.
-                            for (int num32 = 0; num32 < (labelPositions.Count - 1); num32++)
+                            for (int answerIndex = 0; answerIndex < (labelPositions.Count - 1); answerIndex++)
                             {
-                                txAnswerQuestionContent.SelStart = labelPositions[num32] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                txAnswerQuestionContent.SelLength = labelPositions[num32 + 1] - txAnswerQuestionContent.SelStart;
-                                string str = "";
-                                switch (num32)
+                                txAnswerQuestionContent.SelStart = labelPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                txAnswerQuestionContent.SelLength = labelPositions[answerIndex + 1] - txAnswerQuestionContent.SelStart;
+                                string partRtf = "";
+                                switch (answerIndex)
                                 {
                                     case 0:
-                                        str = "";
+                                        partRtf = "";
                                         // Case 0 stores the stem that is still selected. It must
                                         // run before the control is reloaded with the first
                                         // answer.
-                                        str = txOneQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        partRtf = txOneQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(partRtf, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8136), Convert.ToString(i + 1))), true));
                                             return;
                                         }
                                         rows.Add(new TempQuestionTable());
-                                        Random random4 = new Random();
+                                        Random random = new Random();
                                         rows[i] = new TempQuestionTable();
-                                        rows[i].QID = ((i + 1) * random4.Next(200)) + 1;
+                                        rows[i].QID = ((i + 1) * random.Next(200)) + 1;
                                         rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
                                         rows[i].Complexity = 1;
                                         rows[i].ContentType = 3;
@@ -1913,8 +1913,8 @@ namespace Renralio.Core.Common.Generic
                                         rows[i].AType = 1;
                                         rows[i].NSubtask = 1;
                                         rows[i].StoreType = 2;
-                                        rows[i].Content = str;
-                                        str = "";
+                                        rows[i].Content = partRtf;
+                                        partRtf = "";
                                         rows[i].MCAnswer = 1;
                                         if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                         {
@@ -1951,118 +1951,118 @@ namespace Renralio.Core.Common.Generic
                                         {
                                             rows[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
                                         }
-                                        str = "";
-                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        partRtf = "";
+                                        partRtf = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(partRtf, 5, false);
                                         rows[i].Avalue1 = txOneQuestionContent.CtlText.Trim();
                                         if (rows[i].Avalue1 == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 1:
-                                        str = "";
-                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        partRtf = "";
+                                        partRtf = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(partRtf, 5, false);
                                         rows[i].Avalue2 = txOneQuestionContent.CtlText.Trim();
                                         if (rows[i].Avalue2 == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 2:
-                                        str = "";
-                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        partRtf = "";
+                                        partRtf = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(partRtf, 5, false);
                                         rows[i].Avalue3 = txOneQuestionContent.CtlText.Trim();
                                         if (rows[i].Avalue3 == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 3:
-                                        str = "";
-                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        partRtf = "";
+                                        partRtf = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(partRtf, 5, false);
                                         rows[i].Avalue4 = txOneQuestionContent.CtlText.Trim();
                                         if (rows[i].Avalue4 == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 4:
-                                        str = "";
-                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        partRtf = "";
+                                        partRtf = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(partRtf, 5, false);
                                         rows[i].Avalue5 = txOneQuestionContent.CtlText.Trim();
                                         if (rows[i].Avalue5 == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 5:
-                                        str = "";
-                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        partRtf = "";
+                                        partRtf = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(partRtf, 5, false);
                                         rows[i].Avalue6 = txOneQuestionContent.CtlText.Trim();
                                         if (rows[i].Avalue6 == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 6:
-                                        str = "";
-                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        partRtf = "";
+                                        partRtf = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(partRtf, 5, false);
                                         rows[i].Avalue7 = txOneQuestionContent.CtlText.Trim();
                                         if (rows[i].Avalue7 == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 7:
-                                        str = "";
-                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        partRtf = "";
+                                        partRtf = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(partRtf, 5, false);
                                         rows[i].Avalue8 = txOneQuestionContent.CtlText.Trim();
                                         if (rows[i].Avalue8 == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 8:
-                                        str = "";
-                                        str = txAnswerQuestionContent.SaveToMemoryBuffer(str, 5, true).ToString();
+                                        partRtf = "";
+                                        partRtf = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(partRtf, 5, false);
                                         rows[i].Avalue9 = txOneQuestionContent.CtlText.Trim();
                                         if (rows[i].Avalue9 == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(num32 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(8207), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
@@ -2085,14 +2085,14 @@ namespace Renralio.Core.Common.Generic
                         {
                             if (G_Session.OptionProperties.AutoFindQuesContent)
                             {
-                                List<int> list9 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2615));
-                                if ((list9 == null) || (list9.Count == 0))
+                                List<int> firstLabelPositions = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2615));
+                                if ((firstLabelPositions == null) || (firstLabelPositions.Count == 0))
                                 {
-                                    list9 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2605));
-                                    if ((list9 == null) || (list9.Count == 0))
+                                    firstLabelPositions = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2605));
+                                    if ((firstLabelPositions == null) || (firstLabelPositions.Count == 0))
                                     {
-                                        list9 = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2610));
-                                        if ((list9 != null) && (list9.Count > 0))
+                                        firstLabelPositions = this.GetCharPositions(txOneQuestionContent, EncodedStrings.Get(2610));
+                                        if ((firstLabelPositions != null) && (firstLabelPositions.Count > 0))
                                         {
                                             G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2610);
                                         }
@@ -2112,8 +2112,8 @@ namespace Renralio.Core.Common.Generic
                                     G_Session.OptionProperties.TextEditorChar.StartAnswerChar = EncodedStrings.Get(2615);
                                 }
                             }
-                            string str7 = G_Session.OptionProperties.TextEditorChar.StartAnswerChar;
-                            if (str7 == EncodedStrings.Get(2615))
+                            string startAnswerChar = G_Session.OptionProperties.TextEditorChar.StartAnswerChar;
+                            if (startAnswerChar == EncodedStrings.Get(2615))
                             {
                                 answerLabels[0] = EncodedStrings.Get(2615);
                                 answerLabels[1] = EncodedStrings.Get(2620);
@@ -2125,7 +2125,7 @@ namespace Renralio.Core.Common.Generic
                                 answerLabels[7] = EncodedStrings.Get(2650);
                                 answerLabels[8] = EncodedStrings.Get(2655);
                             }
-                            else if (str7 == EncodedStrings.Get(2605))
+                            else if (startAnswerChar == EncodedStrings.Get(2605))
                             {
                                 answerLabels[0] = EncodedStrings.Get(2605);
                                 answerLabels[1] = EncodedStrings.Get(2660);
@@ -2137,7 +2137,7 @@ namespace Renralio.Core.Common.Generic
                                 answerLabels[7] = EncodedStrings.Get(2690);
                                 answerLabels[8] = EncodedStrings.Get(2695);
                             }
-                            else if (str7 == EncodedStrings.Get(2610))
+                            else if (startAnswerChar == EncodedStrings.Get(2610))
                             {
                                 answerLabels[0] = EncodedStrings.Get(2610);
                                 answerLabels[1] = EncodedStrings.Get(2700);
@@ -2208,19 +2208,19 @@ namespace Renralio.Core.Common.Generic
                             }
                             if (G_Session.OptionProperties.AutoClearFisrtLine)
                             {
-                                int num25 = 0;
-                                int num28 = 0;
-                                num25 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num25, 0x10);
-                                num28 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num28, 0x10);
-                                if (((num28 != -1) && (num28 != -2)) && (num25 > num28))
+                                int lineEnd = 0;
+                                int otherLineEnd = 0;
+                                lineEnd = txOneQuestionContent.Find(EncodedStrings.Get(3612), lineEnd, 0x10);
+                                otherLineEnd = txOneQuestionContent.Find(EncodedStrings.Get(3615), otherLineEnd, 0x10);
+                                if (((otherLineEnd != -1) && (otherLineEnd != -2)) && (lineEnd > otherLineEnd))
                                 {
-                                    num25 = num28;
+                                    lineEnd = otherLineEnd;
                                 }
-                                if ((num25 != -1) && (num25 != -2))
+                                if ((lineEnd != -1) && (lineEnd != -2))
                                 {
-                                    num25 = num25 + 1;
-                                    txOneQuestionContent.SelStart = num25;
-                                    txOneQuestionContent.SelLength = markerPositions[0] - num25;
+                                    lineEnd = lineEnd + 1;
+                                    txOneQuestionContent.SelStart = lineEnd;
+                                    txOneQuestionContent.SelLength = markerPositions[0] - lineEnd;
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9076), Convert.ToString(i + 1))), true));
@@ -2231,21 +2231,21 @@ namespace Renralio.Core.Common.Generic
                             labelPositions = new List<int>();
                             splitPositions = new List<int>();
                             correctLabels = "";
-                            for (int num30 = 0; num30 < answerLabels.Length; num30++)
+                            for (int labelIndex = 0; labelIndex < answerLabels.Length; labelIndex++)
                             {
-                                markerPositions = this.GetCharPositions(txAnswerQuestionContent, answerLabels[num30].ToString());
+                                markerPositions = this.GetCharPositions(txAnswerQuestionContent, answerLabels[labelIndex].ToString());
                                 if (markerPositions == null)
                                 {
-                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7802), Convert.ToString(num30 + 1), Convert.ToString(i + 1))), true));
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(7802), Convert.ToString(labelIndex + 1), Convert.ToString(i + 1))), true));
                                     return;
                                 }
                                 if (markerPositions.Count == 0)
                                 {
                                     break;
                                 }
-                                foundLabels[num30] = answerLabels[num30];
+                                foundLabels[labelIndex] = answerLabels[labelIndex];
                                 labelPositions.Add(0);
-                                labelPositions[num30] = markerPositions[0];
+                                labelPositions[labelIndex] = markerPositions[0];
                                 // Each label must occur more than twice in the block. Its second
                                 // occurrence, stored in splitPositions, splits the item into a left part
                                 // (Avalue) and a matched part (Pvalue).
@@ -2261,11 +2261,11 @@ namespace Renralio.Core.Common.Generic
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9310), Convert.ToString(i + 1))), true));
                                 return;
                             }
-                            for (int num31 = 0; num31 < labelPositions.Count; num31++)
+                            for (int k = 0; k < labelPositions.Count; k++)
                             {
-                                if (answerLabels[num31] != foundLabels[num31])
+                                if (answerLabels[k] != foundLabels[k])
                                 {
-                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9405), Convert.ToString(i + 1), answerLabels[num31])), true));
+                                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9405), Convert.ToString(i + 1), answerLabels[k])), true));
                                     return;
                                 }
                             }
@@ -2276,40 +2276,40 @@ namespace Renralio.Core.Common.Generic
                                 labelPositions.Add(txAnswerQuestionContent.CtlText.Length);
                                 splitPositions.Add(txAnswerQuestionContent.CtlText.Length);
                             }
-                            for (int num32 = 0; num32 < (labelPositions.Count - 1); num32++)
+                            for (int m = 0; m < (labelPositions.Count - 1); m++)
                             {
-                                for (int num33 = num32 + 1; num33 < labelPositions.Count; num33++)
+                                for (int n = m + 1; n < labelPositions.Count; n++)
                                 {
-                                    if (labelPositions[num32] > labelPositions[num33])
+                                    if (labelPositions[m] > labelPositions[n])
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9496), Convert.ToString(i + 1))), true));
                                         return;
                                     }
                                 }
                             }
-                            string str6 = "";
-                            for (int num34 = 0; num34 < (labelPositions.Count - 1); num34++)
+                            string partRtf = "";
+                            for (int answerIndex = 0; answerIndex < (labelPositions.Count - 1); answerIndex++)
                             {
-                                txAnswerQuestionContent.SelStart = labelPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                txAnswerQuestionContent.SelStart = labelPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
                                 // The left side runs from after the label to its second
                                 // occurrence.
-                                txAnswerQuestionContent.SelLength = splitPositions[num34] - txAnswerQuestionContent.SelStart;
-                                switch (num34)
+                                txAnswerQuestionContent.SelLength = splitPositions[answerIndex] - txAnswerQuestionContent.SelStart;
+                                switch (answerIndex)
                                 {
                                     case 0:
-                                        str6 = "";
-                                        str6 = txOneQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        partRtf = txOneQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
-                                        txOneQuestionContent.LoadFromMemory(str6, 5, false);
+                                        txOneQuestionContent.LoadFromMemory(partRtf, 5, false);
                                         if (txOneQuestionContent.CtlText.Trim() == "")
                                         {
                                             this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9623), Convert.ToString(i + 1))), true));
                                             return;
                                         }
                                         rows.Add(new TempQuestionTable());
-                                        Random random5 = new Random();
+                                        Random random = new Random();
                                         rows[i] = new TempQuestionTable();
-                                        rows[i].QID = ((i + 1) * random5.Next(200)) + 1;
+                                        rows[i].QID = ((i + 1) * random.Next(200)) + 1;
                                         rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
                                         rows[i].Complexity = 1;
                                         rows[i].ContentType = 4;
@@ -2317,7 +2317,7 @@ namespace Renralio.Core.Common.Generic
                                         rows[i].AType = 1;
                                         rows[i].NSubtask = 1;
                                         rows[i].StoreType = 2;
-                                        rows[i].Content = str6;
+                                        rows[i].Content = partRtf;
                                         rows[i].MCAnswer = 1;
                                         if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                         {
@@ -2354,212 +2354,212 @@ namespace Renralio.Core.Common.Generic
                                         {
                                             rows[i].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
                                         }
-                                        str6 = "";
-                                        rows[i].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        rows[i].Avalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue1, 5, false);
                                         // This check uses the untrimmed text, so whitespace-only
                                         // parts are accepted here.
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
-                                        str6 = "";
+                                        partRtf = "";
                                         // The right side runs from after the second occurrence of
                                         // the label to the next label.
-                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        rows[i].Pvalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        txAnswerQuestionContent.SelStart = splitPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[answerIndex + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue1 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Pvalue1, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 1:
-                                        str6 = "";
-                                        rows[i].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        rows[i].Avalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue2, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
-                                        str6 = "";
-                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        rows[i].Pvalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        txAnswerQuestionContent.SelStart = splitPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[answerIndex + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue2 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Pvalue2, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 2:
-                                        str6 = "";
-                                        rows[i].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        rows[i].Avalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue3, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
-                                        str6 = "";
-                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        rows[i].Pvalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        txAnswerQuestionContent.SelStart = splitPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[answerIndex + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue3 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Pvalue3, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 3:
-                                        str6 = "";
-                                        rows[i].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        rows[i].Avalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue4, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
-                                        str6 = "";
-                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        rows[i].Pvalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        txAnswerQuestionContent.SelStart = splitPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[answerIndex + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue4 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Pvalue4, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 4:
-                                        str6 = "";
-                                        rows[i].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        rows[i].Avalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue5, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
-                                        str6 = "";
-                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        rows[i].Pvalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        txAnswerQuestionContent.SelStart = splitPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[answerIndex + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue5 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Pvalue5, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 5:
-                                        str6 = "";
-                                        rows[i].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        rows[i].Avalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue6, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
-                                        str6 = "";
-                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        rows[i].Pvalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        txAnswerQuestionContent.SelStart = splitPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[answerIndex + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue6 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Pvalue6, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 6:
-                                        str6 = "";
-                                        rows[i].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        rows[i].Avalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue7, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
-                                        str6 = "";
-                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        rows[i].Pvalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        txAnswerQuestionContent.SelStart = splitPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[answerIndex + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue7 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Pvalue7, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 7:
-                                        str6 = "";
-                                        rows[i].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        rows[i].Avalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue8, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
-                                        str6 = "";
-                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        rows[i].Pvalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        txAnswerQuestionContent.SelStart = splitPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[answerIndex + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue8 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Pvalue8, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
 
                                     case 8:
-                                        str6 = "";
-                                        rows[i].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        rows[i].Avalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Avalue9, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
-                                        str6 = "";
-                                        txAnswerQuestionContent.SelStart = splitPositions[num34] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
-                                        txAnswerQuestionContent.SelLength = labelPositions[num34 + 1] - txAnswerQuestionContent.SelStart;
-                                        rows[i].Pvalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(str6, 5, true).ToString();
+                                        partRtf = "";
+                                        txAnswerQuestionContent.SelStart = splitPositions[answerIndex] + G_Session.OptionProperties.TextEditorChar.StartAnswerChar.Length;
+                                        txAnswerQuestionContent.SelLength = labelPositions[answerIndex + 1] - txAnswerQuestionContent.SelStart;
+                                        rows[i].Pvalue9 = txAnswerQuestionContent.SaveToMemoryBuffer(partRtf, 5, true).ToString();
                                         txOneQuestionContent.ResetContents();
                                         txOneQuestionContent.LoadFromMemory(rows[i].Pvalue9, 5, false);
                                         if (txOneQuestionContent.CtlText == "")
                                         {
-                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(num34 + 1))), true));
+                                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9704), Convert.ToString(i + 1), Convert.ToString(answerIndex + 1))), true));
                                             return;
                                         }
                                         break;
@@ -2586,7 +2586,7 @@ namespace Renralio.Core.Common.Generic
                         }
                         if (G_Session.OptionProperties.QuesType == QuestionType.SHORT_QUESTION)
                         {
-                            string str8 = string.Empty;
+                            string stemRtf = string.Empty;
                             markerPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar);
                             if (markerPositions == null)
                             {
@@ -2600,19 +2600,19 @@ namespace Renralio.Core.Common.Generic
                             }
                             if (G_Session.OptionProperties.AutoClearFisrtLine)
                             {
-                                int num37 = 0;
-                                int num39 = 0;
-                                num37 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num37, 0x10);
-                                num39 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num39, 0x10);
-                                if (((num39 != -1) && (num39 != -2)) && (num37 > num39))
+                                int lineEnd = 0;
+                                int otherLineEnd = 0;
+                                lineEnd = txOneQuestionContent.Find(EncodedStrings.Get(3612), lineEnd, 0x10);
+                                otherLineEnd = txOneQuestionContent.Find(EncodedStrings.Get(3615), otherLineEnd, 0x10);
+                                if (((otherLineEnd != -1) && (otherLineEnd != -2)) && (lineEnd > otherLineEnd))
                                 {
-                                    num37 = num39;
+                                    lineEnd = otherLineEnd;
                                 }
-                                if ((num37 != -1) && (num37 != -2))
+                                if ((lineEnd != -1) && (lineEnd != -2))
                                 {
-                                    num37 = num37 + 1;
-                                    txOneQuestionContent.SelStart = num37;
-                                    txOneQuestionContent.SelLength = markerPositions[0] - (G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length + num37);
+                                    lineEnd = lineEnd + 1;
+                                    txOneQuestionContent.SelStart = lineEnd;
+                                    txOneQuestionContent.SelLength = markerPositions[0] - (G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length + lineEnd);
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
@@ -2627,9 +2627,9 @@ namespace Renralio.Core.Common.Generic
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.TLQuesContentChar.Length;
                                 txOneQuestionContent.SelLength = markerPositions[0] - (txOneQuestionContent.SelStart + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
                             }
-                            str8 = txOneQuestionContent.SaveToMemoryBuffer(str8, 5, true).ToString();
+                            stemRtf = txOneQuestionContent.SaveToMemoryBuffer(stemRtf, 5, true).ToString();
                             txAnswerQuestionContent.ResetContents();
-                            txAnswerQuestionContent.LoadFromMemory(str8, 5, false);
+                            txAnswerQuestionContent.LoadFromMemory(stemRtf, 5, false);
                             if (txAnswerQuestionContent.CtlText.Trim() == "")
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9623), Convert.ToString(i + 1))), true));
@@ -2648,7 +2648,7 @@ namespace Renralio.Core.Common.Generic
                             rows[i].AType = 2;
                             rows[i].NSubtask = 1;
                             rows[i].StoreType = 2;
-                            rows[i].Content = str8;
+                            rows[i].Content = stemRtf;
                             rows[i].MCAnswer = 1;
                             if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                             {
@@ -2673,10 +2673,10 @@ namespace Renralio.Core.Common.Generic
                             }
                             // The model answer runs from after the first answer marker up to
                             // markerPositions[1], which is the next marker or the end sentinel.
-                            int num38 = markerPositions[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length;
-                            int num40 = markerPositions[1] - (markerPositions[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
-                            txOneQuestionContent.SelStart = num38;
-                            txOneQuestionContent.SelLength = num40;
+                            int answerStart = markerPositions[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length;
+                            int answerLength = markerPositions[1] - (markerPositions[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
+                            txOneQuestionContent.SelStart = answerStart;
+                            txOneQuestionContent.SelLength = answerLength;
                             rtf = string.Empty;
                             rows[i].Answer = txOneQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
                             rows[i].Solution = "";
@@ -2730,24 +2730,24 @@ namespace Renralio.Core.Common.Generic
                         }
                         else if (G_Session.OptionProperties.QuesType == QuestionType.LONG_QUESTION)
                         {
-                            string str9 = "";
+                            string contentRtf = "";
                             // With AutoClearFisrtLine set, the parent content is everything after
                             // the first line end.
                             if (G_Session.OptionProperties.AutoClearFisrtLine)
                             {
-                                int num42 = 0;
-                                int num43 = 0;
-                                num42 = txOneQuestionContent.Find(EncodedStrings.Get(3612), num42, 0x10);
-                                num43 = txOneQuestionContent.Find(EncodedStrings.Get(3615), num43, 0x10);
-                                if (((num43 != -1) && (num43 != -2)) && (num42 > num43))
+                                int lineEnd = 0;
+                                int otherLineEnd = 0;
+                                lineEnd = txOneQuestionContent.Find(EncodedStrings.Get(3612), lineEnd, 0x10);
+                                otherLineEnd = txOneQuestionContent.Find(EncodedStrings.Get(3615), otherLineEnd, 0x10);
+                                if (((otherLineEnd != -1) && (otherLineEnd != -2)) && (lineEnd > otherLineEnd))
                                 {
-                                    num42 = num43;
+                                    lineEnd = otherLineEnd;
                                 }
-                                if ((num42 != -1) && (num42 != -2))
+                                if ((lineEnd != -1) && (lineEnd != -2))
                                 {
-                                    num42 = num42 + 1;
-                                    txOneQuestionContent.SelStart = num42;
-                                    txOneQuestionContent.SelLength = txOneQuestionContent.CtlText.Length - num42;
+                                    lineEnd = lineEnd + 1;
+                                    txOneQuestionContent.SelStart = lineEnd;
+                                    txOneQuestionContent.SelLength = txOneQuestionContent.CtlText.Length - lineEnd;
                                     if (txOneQuestionContent.SelLength <= 0)
                                     {
                                         this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(3618), Convert.ToString(i + 1))), true));
@@ -2762,18 +2762,18 @@ namespace Renralio.Core.Common.Generic
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.LongQuesContentChar.Length + G_Session.OptionProperties.TextEditorChar.TLQuesContentChar.Length;
                                 txOneQuestionContent.SelLength = txOneQuestionContent.CtlText.Length - txOneQuestionContent.SelStart;
                             }
-                            str9 = txOneQuestionContent.SaveToMemoryBuffer(str9, 5, true).ToString();
+                            contentRtf = txOneQuestionContent.SaveToMemoryBuffer(contentRtf, 5, true).ToString();
                             txAnswerQuestionContent.ResetContents();
-                            txAnswerQuestionContent.LoadFromMemory(str9, 5, false);
+                            txAnswerQuestionContent.LoadFromMemory(contentRtf, 5, false);
                             if (txAnswerQuestionContent.CtlText.Trim() == "")
                             {
                                 this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(9623), Convert.ToString(i + 1))), true));
                                 return;
                             }
                             rows.Add(new TempQuestionTable());
-                            Random random6 = new Random();
+                            Random random = new Random();
                             rows[i] = new TempQuestionTable();
-                            rows[i].QID = ((i + 1) * random6.Next(200)) + 1;
+                            rows[i].QID = ((i + 1) * random.Next(200)) + 1;
                             rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
                             rows[i].Complexity = 2;
                             rows[i].CorrectPos = "";
@@ -2782,8 +2782,8 @@ namespace Renralio.Core.Common.Generic
                             rows[i].AType = 2;
                             rows[i].NSubtask = 1;
                             rows[i].StoreType = 2;
-                            rows[i].Content = str9;
-                            str9 = "";
+                            rows[i].Content = contentRtf;
+                            contentRtf = "";
                             rows[i].MCAnswer = 1;
                             if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                             {
@@ -2847,21 +2847,21 @@ namespace Renralio.Core.Common.Generic
                             rows[i].Acorrect7 = false;
                             rows[i].Acorrect8 = false;
                             rows[i].Acorrect9 = false;
-                            int num21 = i;
-                            bool flag8 = false;
+                            int subIndex = i;
+                            bool endReached = false;
                             subQuestionCount = 0;
                             // Consumes the following sub-question segments, exactly as in the long
                             // multiple-choice branch.
-                            while (!flag8)
+                            while (!endReached)
                             {
-                                num21++;
-                                if (num21 >= reportEngine.Questions.Count)
+                                subIndex++;
+                                if (subIndex >= reportEngine.Questions.Count)
                                 {
-                                    flag8 = true;
+                                    endReached = true;
                                     break;
                                 }
-                                txMainQuestionContent.SelStart = reportEngine.Questions[num21].StartPosition;
-                                txMainQuestionContent.SelLength = reportEngine.Questions[num21].LengthPosition;
+                                txMainQuestionContent.SelStart = reportEngine.Questions[subIndex].StartPosition;
+                                txMainQuestionContent.SelLength = reportEngine.Questions[subIndex].LengthPosition;
                                 rtf = txMainQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
                                 txOneQuestionContent.ResetContents();
                                 txOneQuestionContent.LoadFromMemory(rtf, 5, false);
@@ -2887,11 +2887,11 @@ namespace Renralio.Core.Common.Generic
                                 }
                                 else
                                 {
-                                    flag8 = false;
+                                    endReached = false;
                                     break;
                                 }
                                 markerPositions = new List<int>();
-                                str9 = "";
+                                contentRtf = "";
                                 markerPositions = this.GetCharPositions(txOneQuestionContent, G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar);
                                 if (markerPositions == null)
                                 {
@@ -2907,99 +2907,99 @@ namespace Renralio.Core.Common.Generic
                                 // followed by TLQuesContentChar.
                                 txOneQuestionContent.SelStart = G_Session.OptionProperties.TextEditorChar.StartContentChar.Length + G_Session.OptionProperties.TextEditorChar.TLQuesContentChar.Length;
                                 txOneQuestionContent.SelLength = markerPositions[0] - (txOneQuestionContent.SelStart + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
-                                str9 = txOneQuestionContent.SaveToMemoryBuffer(str9, 5, true).ToString();
+                                contentRtf = txOneQuestionContent.SaveToMemoryBuffer(contentRtf, 5, true).ToString();
                                 txAnswerQuestionContent.ResetContents();
-                                txAnswerQuestionContent.LoadFromMemory(str9, 5, false);
+                                txAnswerQuestionContent.LoadFromMemory(contentRtf, 5, false);
                                 if (txAnswerQuestionContent.CtlText.Trim() == "")
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10419), Convert.ToString(i + 1))), true));
                                     return;
                                 }
                                 rows.Add(new TempQuestionTable());
-                                rows[num21] = new TempQuestionTable();
+                                rows[subIndex] = new TempQuestionTable();
                                 // A sub-question copies the QID of the row just before it, so
                                 // every sub-question shares the parent's QID.
-                                rows[num21].QID = rows[num21 - 1].QID;
+                                rows[subIndex].QID = rows[subIndex - 1].QID;
                                 // Sub-questions are numbered from 1 relative to their parent.
-                                // Example: parent i = 4 and num21 = 6 give 2.
-                                rows[num21].QName = EncodedStrings.Get(4460) + Convert.ToString(num21 - i);
-                                rows[num21].Complexity = 1;
-                                rows[num21].CorrectPos = "";
-                                rows[num21].ContentType = 2;
-                                rows[num21].MCType = 2;
-                                rows[num21].AType = 2;
-                                rows[num21].StoreType = 2;
-                                rows[num21].Content = str9;
-                                str9 = "";
-                                rows[num21].MCAnswer = 1;
+                                // Example: parent i = 4 and subIndex = 6 give 2.
+                                rows[subIndex].QName = EncodedStrings.Get(4460) + Convert.ToString(subIndex - i);
+                                rows[subIndex].Complexity = 1;
+                                rows[subIndex].CorrectPos = "";
+                                rows[subIndex].ContentType = 2;
+                                rows[subIndex].MCType = 2;
+                                rows[subIndex].AType = 2;
+                                rows[subIndex].StoreType = 2;
+                                rows[subIndex].Content = contentRtf;
+                                contentRtf = "";
+                                rows[subIndex].MCAnswer = 1;
                                 if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                 {
-                                    rows[num21].QuestionType = 1;
+                                    rows[subIndex].QuestionType = 1;
                                 }
                                 else
                                 {
-                                    rows[num21].QuestionType = 2;
+                                    rows[subIndex].QuestionType = 2;
                                 }
-                                rows[num21].Timer = 1;
+                                rows[subIndex].Timer = 1;
                                 if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                 {
-                                    rows[num21].DLevel = 1;
+                                    rows[subIndex].DLevel = 1;
                                 }
                                 else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                 {
-                                    rows[num21].DLevel = 2;
+                                    rows[subIndex].DLevel = 2;
                                 }
                                 else
                                 {
-                                    rows[num21].DLevel = 3;
+                                    rows[subIndex].DLevel = 3;
                                 }
                                 txOneQuestionContent.SelStart = markerPositions[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length;
                                 txOneQuestionContent.SelLength = markerPositions[1] - (markerPositions[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
                                 // rtf is the empty string here, because it was cleared after the
                                 // last segment load.
-                                rows[num21].Answer = txOneQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
-                                rows[num21].Solution = "";
-                                rows[num21].Dmax = 0f;
-                                rows[num21].MediaFileName = "";
-                                rows[num21].FixSubQuestion = false;
-                                rows[num21].IsMedia = 0;
-                                rows[num21].FixApos1 = true;
-                                rows[num21].FixApos2 = true;
-                                rows[num21].FixApos3 = true;
-                                rows[num21].FixApos4 = true;
-                                rows[num21].FixApos5 = true;
-                                rows[num21].FixApos6 = true;
-                                rows[num21].FixApos7 = true;
-                                rows[num21].FixApos8 = true;
-                                rows[num21].FixApos9 = true;
+                                rows[subIndex].Answer = txOneQuestionContent.SaveToMemoryBuffer(rtf, 5, true).ToString();
+                                rows[subIndex].Solution = "";
+                                rows[subIndex].Dmax = 0f;
+                                rows[subIndex].MediaFileName = "";
+                                rows[subIndex].FixSubQuestion = false;
+                                rows[subIndex].IsMedia = 0;
+                                rows[subIndex].FixApos1 = true;
+                                rows[subIndex].FixApos2 = true;
+                                rows[subIndex].FixApos3 = true;
+                                rows[subIndex].FixApos4 = true;
+                                rows[subIndex].FixApos5 = true;
+                                rows[subIndex].FixApos6 = true;
+                                rows[subIndex].FixApos7 = true;
+                                rows[subIndex].FixApos8 = true;
+                                rows[subIndex].FixApos9 = true;
                                 if (G_Session.OptionProperties.SkillList.IDSkillList != 0)
                                 {
-                                    rows[num21].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
+                                    rows[subIndex].SkillID = new int?(G_Session.OptionProperties.SkillList.IDSkillList);
                                 }
                                 if (G_Session.OptionProperties.PhamViKienThuc.IDPvi != 0)
                                 {
-                                    rows[num21].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
+                                    rows[subIndex].CCMID = new int?(G_Session.OptionProperties.PhamViKienThuc.IDPvi);
                                 }
-                                rows[num21].Avalue1 = "";
-                                rows[num21].Avalue2 = "";
-                                rows[num21].Avalue3 = "";
-                                rows[num21].Avalue4 = "";
-                                rows[num21].Avalue5 = "";
-                                rows[num21].Avalue6 = "";
-                                rows[num21].Avalue7 = "";
-                                rows[num21].Avalue8 = "";
-                                rows[num21].Avalue9 = "";
-                                rows[num21].Acorrect1 = false;
-                                rows[num21].Acorrect2 = false;
-                                rows[num21].Acorrect3 = false;
-                                rows[num21].Acorrect4 = false;
-                                rows[num21].Acorrect5 = false;
-                                rows[num21].Acorrect6 = false;
-                                rows[num21].Acorrect7 = false;
-                                rows[num21].Acorrect8 = false;
-                                rows[num21].Acorrect9 = false;
+                                rows[subIndex].Avalue1 = "";
+                                rows[subIndex].Avalue2 = "";
+                                rows[subIndex].Avalue3 = "";
+                                rows[subIndex].Avalue4 = "";
+                                rows[subIndex].Avalue5 = "";
+                                rows[subIndex].Avalue6 = "";
+                                rows[subIndex].Avalue7 = "";
+                                rows[subIndex].Avalue8 = "";
+                                rows[subIndex].Avalue9 = "";
+                                rows[subIndex].Acorrect1 = false;
+                                rows[subIndex].Acorrect2 = false;
+                                rows[subIndex].Acorrect3 = false;
+                                rows[subIndex].Acorrect4 = false;
+                                rows[subIndex].Acorrect5 = false;
+                                rows[subIndex].Acorrect6 = false;
+                                rows[subIndex].Acorrect7 = false;
+                                rows[subIndex].Acorrect8 = false;
+                                rows[subIndex].Acorrect9 = false;
                                 txOneQuestionContent.ResetContents();
-                                txOneQuestionContent.LoadFromMemory(rows[num21].Answer, 5, false);
+                                txOneQuestionContent.LoadFromMemory(rows[subIndex].Answer, 5, false);
                                 if (txOneQuestionContent.CtlText.Trim() == "")
                                 {
                                     this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(new List<TempQuestionTable>(), new Exception(string.Format(EncodedStrings.Get(10498), Convert.ToString(i + 1))), true));
