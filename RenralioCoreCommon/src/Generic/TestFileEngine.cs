@@ -3032,7 +3032,7 @@ namespace Renralio.Core.Common.Generic
         /// </summary>
         public List<QuestionPosition> GetRandomQuestionList(List<int> posQuestionList, int numberTotal)
         {
-            List<QuestionPosition> list = new List<QuestionPosition>();
+            List<QuestionPosition> picked = new List<QuestionPosition>();
             try
             {
                 // The list holds Count - 1 segments, so the request is capped at that number. A
@@ -3044,67 +3044,67 @@ namespace Renralio.Core.Common.Generic
                 QuestionPosition item;
                 for (int i = 0; i < numberTotal; i++)
                 {
-                    int num2;
-                    bool flag;
+                    int segmentIndex;
+                    bool duplicate;
                     item = new QuestionPosition();
                     do
                     {
-                        flag = false;
-                        // Next(Count - 1) yields 0 to Count - 2, so num2 + 1 always indexes a
+                        duplicate = false;
+                        // Next(Count - 1) yields 0 to Count - 2, so segmentIndex + 1 always indexes a
                         // valid end position.
-                        num2 = this.rn2.Next(posQuestionList.Count - 1);
-                        if (num2 < posQuestionList.Count)
+                        segmentIndex = this.rn2.Next(posQuestionList.Count - 1);
+                        if (segmentIndex < posQuestionList.Count)
                         {
-                            foreach (QuestionPosition position2 in list)
+                            foreach (QuestionPosition earlier in picked)
                             {
                                 // Duplicates are detected by start position. Equal start values in
                                 // the input would therefore count as the same segment.
-                                if (position2.StartPos.Equals(posQuestionList[num2]))
+                                if (earlier.StartPos.Equals(posQuestionList[segmentIndex]))
                                 {
-                                    flag = true;
+                                    duplicate = true;
                                     break;
                                 }
                             }
                         }
                         else
                         {
-                            flag = true;
+                            duplicate = true;
                         }
                     }
-                    while (flag);
-                    item.StartPos = posQuestionList[num2];
+                    while (duplicate);
+                    item.StartPos = posQuestionList[segmentIndex];
                     // Segment length is the distance to the next entry. Example: [0, 120, 300,
-                    // 450] with num2 = 1 gives start 120 and length 180.
-                    item.LengthPosition = posQuestionList[num2 + 1] - posQuestionList[num2];
-                    list.Add(item);
+                    // 450] with segmentIndex = 1 gives start 120 and length 180.
+                    item.LengthPosition = posQuestionList[segmentIndex + 1] - posQuestionList[segmentIndex];
+                    picked.Add(item);
                 }
-                while (list.Count < numberTotal)
+                while (picked.Count < numberTotal)
                 {
-                    int num3 = this.rn2.Next(posQuestionList.Count - 1);
-                    bool flag2 = false;
-                    if (num3 < posQuestionList.Count)
+                    int segmentIndex = this.rn2.Next(posQuestionList.Count - 1);
+                    bool duplicate = false;
+                    if (segmentIndex < posQuestionList.Count)
                     {
                         item = new QuestionPosition();
-                        foreach (QuestionPosition position3 in list)
+                        foreach (QuestionPosition earlier in picked)
                         {
-                            if (position3.StartPos.Equals(posQuestionList[num3]))
+                            if (earlier.StartPos.Equals(posQuestionList[segmentIndex]))
                             {
-                                flag2 = true;
+                                duplicate = true;
                                 break;
                             }
                         }
-                        if (!flag2)
+                        if (!duplicate)
                         {
-                            list.Add(item);
+                            picked.Add(item);
                         }
                     }
                 }
             }
             catch (Exception)
             {
-                list = null;
+                picked = null;
             }
-            return list;
+            return picked;
         }
 
         /// <summary>
