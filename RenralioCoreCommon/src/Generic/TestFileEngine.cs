@@ -3153,32 +3153,32 @@ namespace Renralio.Core.Common.Generic
             try
             {
                 position = 0;
-                bool flag = true;
+                bool searching = true;
                 txtEditor.SelStart = 0;
-                List<int> list = new List<int>();
-                while (flag)
+                List<int> positions = new List<int>();
+                while (searching)
                 {
-                    if (list.Count > 0)
+                    if (positions.Count > 0)
                     {
                         // Progress is raised with the running match count on every pass after the
                         // first.
-                        this.OnTestFileEngineChanging(new RenralioChangedEventArgs(list.Count));
+                        this.OnTestFileEngineChanging(new RenralioChangedEventArgs(positions.Count));
                     }
                     // Searches forward from the last position. It advances by one after each hit,
                     // so overlapping occurrences are also visited.
                     position = txtEditor.Find(strFind, position, 0x10);
                     if (position != -1)
                     {
-                        int num2;
+                        int precedingPosition;
                         // Steps backward over characters matching string 4472 to reach the real
                         // preceding character.
-                        for (num2 = position - 1; txtEditor.Find(EncodedStrings.Get(4472), num2, 0x10) == num2; num2--)
+                        for (precedingPosition = position - 1; txtEditor.Find(EncodedStrings.Get(4472), precedingPosition, 0x10) == precedingPosition; precedingPosition--)
                         {
                         }
                         // Reaching the start of the text counts as a line start.
-                        if ((num2 == -1) || (num2 == -2))
+                        if ((precedingPosition == -1) || (precedingPosition == -2))
                         {
-                            list.Add(position);
+                            positions.Add(position);
                             position++;
                         }
                         else
@@ -3186,30 +3186,30 @@ namespace Renralio.Core.Common.Generic
                             int selStart = txtEditor.SelStart;
                             // A match also counts when the preceding character is a line end
                             // (character 10 or 11).
-                            if (txtEditor.Find(Convert.ToChar(10).ToString(), num2, 0x10) == num2)
+                            if (txtEditor.Find(Convert.ToChar(10).ToString(), precedingPosition, 0x10) == precedingPosition)
                             {
-                                list.Add(position);
+                                positions.Add(position);
                             }
                             else
                             {
                                 txtEditor.SelStart = selStart;
-                                if (txtEditor.Find(Convert.ToChar(11).ToString(), num2, 0x10) == num2)
+                                if (txtEditor.Find(Convert.ToChar(11).ToString(), precedingPosition, 0x10) == precedingPosition)
                                 {
-                                    list.Add(position);
+                                    positions.Add(position);
                                 }
                                 else if (strFind != MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.StartContentChar)
                                 {
                                     txtEditor.SelStart = selStart;
-                                    if (txtEditor.Find(MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.TrueAnswerChar, num2, 0x10) == num2)
+                                    if (txtEditor.Find(MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.TrueAnswerChar, precedingPosition, 0x10) == precedingPosition)
                                     {
-                                        list.Add(position);
+                                        positions.Add(position);
                                     }
                                     else
                                     {
                                         txtEditor.SelStart = selStart;
-                                        if (txtEditor.Find(MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.AnswerFixedPosChar, num2, 0x10) == num2)
+                                        if (txtEditor.Find(MainContexts.CurrentBatch.Settings.OptionSetting.EditorSpecial.AnswerFixedPosChar, precedingPosition, 0x10) == precedingPosition)
                                         {
-                                            list.Add(position);
+                                            positions.Add(position);
                                         }
                                     }
                                 }
@@ -3219,16 +3219,16 @@ namespace Renralio.Core.Common.Generic
                     }
                     else
                     {
-                        flag = false;
+                        searching = false;
                     }
                 }
-                if (list.Count != 0)
+                if (positions.Count != 0)
                 {
                     // The text length is appended as an end sentinel, so callers can compute each
                     // segment length as next - current.
-                    list.Add(txtEditor.CtlText.Length);
+                    positions.Add(txtEditor.CtlText.Length);
                 }
-                return list;
+                return positions;
             }
             catch (Exception)
             {
