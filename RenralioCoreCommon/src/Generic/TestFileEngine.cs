@@ -21,11 +21,11 @@ namespace Renralio.Core.Common.Generic
         /// <summary>
         /// Used for QID values in the short essay branch.
         /// </summary>
-        private Random rn = new Random();
+        private Random qidRandom = new Random();
         /// <summary>
         /// Used only by GetRandomQuestionList.
         /// </summary>
-        private Random rn2 = new Random();
+        private Random segmentRandom = new Random();
 
         public event TestFileEngineChanged TestFileEngineChanging;
 
@@ -2637,9 +2637,9 @@ namespace Renralio.Core.Common.Generic
                             }
                             rows.Add(new TempQuestionTable());
                             rows[i] = new TempQuestionTable();
-                            // QID uses the shared rn field, unlike the other branches, which
+                            // QID uses the shared qidRandom field, unlike the other branches, which
                             // create a fresh Random each time.
-                            rows[i].QID = ((i + 1) * this.rn.Next(200)) + 1;
+                            rows[i].QID = ((i + 1) * this.qidRandom.Next(200)) + 1;
                             rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
                             rows[i].Complexity = 1;
                             rows[i].CorrectPos = "";
@@ -3052,7 +3052,7 @@ namespace Renralio.Core.Common.Generic
                         duplicate = false;
                         // Next(Count - 1) yields 0 to Count - 2, so segmentIndex + 1 always indexes a
                         // valid end position.
-                        segmentIndex = this.rn2.Next(posQuestionList.Count - 1);
+                        segmentIndex = this.segmentRandom.Next(posQuestionList.Count - 1);
                         if (segmentIndex < posQuestionList.Count)
                         {
                             foreach (QuestionPosition earlier in picked)
@@ -3080,7 +3080,7 @@ namespace Renralio.Core.Common.Generic
                 }
                 while (picked.Count < numberTotal)
                 {
-                    int segmentIndex = this.rn2.Next(posQuestionList.Count - 1);
+                    int segmentIndex = this.segmentRandom.Next(posQuestionList.Count - 1);
                     bool duplicate = false;
                     if (segmentIndex < posQuestionList.Count)
                     {
