@@ -115,7 +115,7 @@ namespace Renralio.Core.Common.Generic
                         }
                         else
                         {
-                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(positionEngine, (object)null));
+                            this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(positionEngine, null));
                         }
                     }
                 }
@@ -287,7 +287,7 @@ namespace Renralio.Core.Common.Generic
                         // the engine built so far.
                         this.OnTestFileEngineChanging(new RenralioChangedEventArgs(positionEngine.ItemReport.NumberOfQuestion, positionEngine));
                     }
-                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(positionEngine, (object)null));
+                    this.OnQuestionCountCompleting(new RenralioCompletedEventArgs(positionEngine, null));
                 }
             }
             catch (Exception exception)
