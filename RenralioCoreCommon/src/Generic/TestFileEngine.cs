@@ -852,7 +852,7 @@ namespace Renralio.Core.Common.Generic
                                         {
                                             rows[i].QuestionType = 2;
                                         }
-                                        rows[i].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
+                                        rows[i].Timer = G_Session.OptionProperties.TimeExcute;
                                         if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
                                             rows[i].DLevel = 1;
@@ -1524,7 +1524,7 @@ namespace Renralio.Core.Common.Generic
                                             {
                                                 rows[subIndex].QuestionType = 2;
                                             }
-                                            rows[subIndex].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
+                                            rows[subIndex].Timer = G_Session.OptionProperties.TimeExcute;
                                             if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                             {
                                                 rows[subIndex].DLevel = 1;
@@ -1924,7 +1924,7 @@ namespace Renralio.Core.Common.Generic
                                         {
                                             rows[i].QuestionType = 2;
                                         }
-                                        rows[i].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
+                                        rows[i].Timer = G_Session.OptionProperties.TimeExcute;
                                         if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
                                             rows[i].DLevel = 1;
@@ -2327,7 +2327,7 @@ namespace Renralio.Core.Common.Generic
                                         {
                                             rows[i].QuestionType = 2;
                                         }
-                                        rows[i].Timer = (decimal)G_Session.OptionProperties.TimeExcute;
+                                        rows[i].Timer = G_Session.OptionProperties.TimeExcute;
                                         if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
                                             rows[i].DLevel = 1;
