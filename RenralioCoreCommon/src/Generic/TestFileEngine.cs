@@ -37,10 +37,10 @@ namespace Renralio.Core.Common.Generic
         {
             // The delegate is copied to a local first, so a handler removed on another thread
             // between the null check and the call cannot cause a null invocation.
-            TestFileEngineChanged testFileEngineChangedHelper = this.TestFileEngineChanging;
-            if (testFileEngineChangedHelper != null)
+            TestFileEngineChanged handler = this.TestFileEngineChanging;
+            if (handler != null)
             {
-                testFileEngineChangedHelper(this, e);
+                handler(this, e);
             }
         }
 
@@ -52,10 +52,10 @@ namespace Renralio.Core.Common.Generic
         /// </summary>
         public void OnQuestionCountCompleting(RenralioCompletedEventArgs e)
         {
-            TestFileEngine.QuestionCountCompleted questionCountCompletedHelper = this.QuestionCountCompleting;
-            if (questionCountCompletedHelper != null)
+            TestFileEngine.QuestionCountCompleted handler = this.QuestionCountCompleting;
+            if (handler != null)
             {
-                questionCountCompletedHelper(this, e);
+                handler(this, e);
             }
         }
 
