@@ -340,7 +340,7 @@ namespace Renralio.Core.Common.Generic
                 // reset for every question, because the outer index is advanced by it.
                 int subQuestionCount = 0;
                 string correctLabels = "";
-                bool noCorrectChoice = true;
+                bool noCorrect = true;
                 string rtf = "";
                 int num7 = 0;
                 for (int i = 0; i < reportEngine.Questions.Count; i++)
@@ -726,18 +726,18 @@ namespace Renralio.Core.Common.Generic
                                     }
                                 }
                             }
-                            noCorrectChoice = true;
+                            noCorrect = true;
                             for (int j = 0; j < labelPositions.Count; j++)
                             {
                                 if (correctFlags[j])
                                 {
-                                    noCorrectChoice = false;
+                                    noCorrect = false;
                                     break;
                                 }
                             }
                             // If no choice is marked as correct, the first choice is taken to be
                             // correct.
-                            if (noCorrectChoice)
+                            if (noCorrect)
                             {
                                 correctFlags[0] = true;
                             }
@@ -1117,19 +1117,19 @@ namespace Renralio.Core.Common.Generic
                             rows[i].Acorrect8 = false;
                             rows[i].Acorrect9 = false;
                             int subIndex = i;
-                            bool endReached = false;
+                            bool reachedEnd = false;
                             subQuestionCount = 0;
                             // Consumes the following segments as sub-questions for as long as each
                             // one has SubQuesContentChar on its first line. The first segment
                             // without it ends the run and is processed normally on the next outer
                             // pass.
-                            while (!endReached)
+                            while (!reachedEnd)
                             {
                                 subIndex++;
                                 // Stops after the last question segment.
                                 if (subIndex >= reportEngine.Questions.Count)
                                 {
-                                    endReached = true;
+                                    reachedEnd = true;
                                     break;
                                 }
                                 txMainQuestionContent.SelStart = reportEngine.Questions[subIndex].StartPosition;
@@ -1162,7 +1162,7 @@ namespace Renralio.Core.Common.Generic
                                 }
                                 else
                                 {
-                                    endReached = false;
+                                    reachedEnd = false;
                                     break;
                                 }
                                 if (G_Session.OptionProperties.AutoFindQuesContent)
@@ -1429,16 +1429,16 @@ namespace Renralio.Core.Common.Generic
                                         }
                                     }
                                 }
-                                noCorrectChoice = true;
+                                noCorrect = true;
                                 for (int j = 0; j < labelPositions.Count; j++)
                                 {
                                     if (correctFlags[j])
                                     {
-                                        noCorrectChoice = false;
+                                        noCorrect = false;
                                         break;
                                     }
                                 }
-                                if (noCorrectChoice)
+                                if (noCorrect)
                                 {
                                     correctFlags[0] = true;
                                 }
@@ -2848,16 +2848,16 @@ namespace Renralio.Core.Common.Generic
                             rows[i].Acorrect8 = false;
                             rows[i].Acorrect9 = false;
                             int subIndex = i;
-                            bool endReached = false;
+                            bool reachedEnd = false;
                             subQuestionCount = 0;
                             // Consumes the following sub-question segments, exactly as in the long
                             // multiple-choice branch.
-                            while (!endReached)
+                            while (!reachedEnd)
                             {
                                 subIndex++;
                                 if (subIndex >= reportEngine.Questions.Count)
                                 {
-                                    endReached = true;
+                                    reachedEnd = true;
                                     break;
                                 }
                                 txMainQuestionContent.SelStart = reportEngine.Questions[subIndex].StartPosition;
@@ -2887,7 +2887,7 @@ namespace Renralio.Core.Common.Generic
                                 }
                                 else
                                 {
-                                    endReached = false;
+                                    reachedEnd = false;
                                     break;
                                 }
                                 markerPositions = new List<int>();
