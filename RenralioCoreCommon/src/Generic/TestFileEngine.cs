@@ -204,7 +204,7 @@ namespace Renralio.Core.Common.Generic
                                 positionEngine.ItemReport.NumberOfLongQuestion += 1L;
                                 // Type codes stored here are 2 for a long question, 0 for a
                                 // sub-question and 1 for a short question.
-                                item.TestFileContent.Type = 2;
+                                item.TestFileContent.Type = (int)QuestionType.LONG_QUESTION;
                             }
                             txOneQuestionContent.SelStart = 0;
                             findResults[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.SubQuesContentChar, findResults[1], 0x10);
@@ -212,14 +212,14 @@ namespace Renralio.Core.Common.Generic
                             {
                                 markerCount += 1;
                                 G_Session.OptionProperties.QuesType = QuestionType.SUB_QUESTION;
-                                item.TestFileContent.Type = 0;
+                                item.TestFileContent.Type = (int)QuestionType.SUB_QUESTION;
                                 positionEngine.ItemReport.NumberOfSubQuestion += 1L;
                             }
                             // No structure marker means a short question.
                             if (markerCount == 0)
                             {
                                 G_Session.OptionProperties.QuesType = QuestionType.SHORT_QUESTION;
-                                item.TestFileContent.Type = 1;
+                                item.TestFileContent.Type = (int)QuestionType.SHORT_QUESTION;
                                 positionEngine.ItemReport.NumberOfShortQuestion += 1L;
                             }
                             else if (markerCount != 1)
@@ -238,7 +238,7 @@ namespace Renralio.Core.Common.Generic
                                 markerCount += 1;
                                 G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TracNghiem;
                                 positionEngine.ItemReport.NumberOfMCQuestion += 1L;
-                                item.TestFileContent.ContentType = 1;
+                                item.TestFileContent.ContentType = (int)QuestionContentTypeEnum.TracNghiem;
                             }
                             txOneQuestionContent.SelStart = 0;
                             findResults[1] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.DKQuesContentChar, findResults[1], 0x10);
@@ -247,7 +247,7 @@ namespace Renralio.Core.Common.Generic
                                 markerCount += 1;
                                 G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.DienKhuyet;
                                 positionEngine.ItemReport.NumberOfDKQuestion += 1L;
-                                item.TestFileContent.ContentType = 3;
+                                item.TestFileContent.ContentType = (int)QuestionContentTypeEnum.DienKhuyet;
                             }
                             txOneQuestionContent.SelStart = 0;
                             findResults[2] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.CDQuesContentChar, findResults[2], 0x10);
@@ -256,7 +256,7 @@ namespace Renralio.Core.Common.Generic
                                 markerCount += 1;
                                 G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.CapDoi;
                                 positionEngine.ItemReport.NumberOfCDQuestion += 1L;
-                                item.TestFileContent.ContentType = 4;
+                                item.TestFileContent.ContentType = (int)QuestionContentTypeEnum.CapDoi;
                             }
                             txOneQuestionContent.SelStart = 0;
                             findResults[3] = txOneQuestionContent.Find(G_Session.OptionProperties.TextEditorChar.TLQuesContentChar, findResults[3], 0x10);
@@ -265,7 +265,7 @@ namespace Renralio.Core.Common.Generic
                                 markerCount += 1;
                                 G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TuLuan;
                                 positionEngine.ItemReport.NumberOfUnMCQuestion += 1L;
-                                item.TestFileContent.ContentType = 2;
+                                item.TestFileContent.ContentType = (int)QuestionContentTypeEnum.TuLuan;
                             }
                             // No content marker means the question defaults to multiple choice
                             // (TracNghiem).
@@ -273,7 +273,7 @@ namespace Renralio.Core.Common.Generic
                             {
                                 G_Session.OptionProperties.QuesContentType = QuestionContentTypeEnum.TracNghiem;
                                 positionEngine.ItemReport.NumberOfMCQuestion += 1L;
-                                item.TestFileContent.ContentType = 1;
+                                item.TestFileContent.ContentType = (int)QuestionContentTypeEnum.TracNghiem;
                             }
                             else if (markerCount != 1)
                             {
@@ -830,40 +830,40 @@ namespace Renralio.Core.Common.Generic
                                         }
                                         if (G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.TracNghiem)
                                         {
-                                            rows[i].ContentType = 1;
+                                            rows[i].ContentType = (short)QuestionContentTypeEnum.TracNghiem;
                                         }
                                         else
                                         {
-                                            rows[i].ContentType = 2;
+                                            rows[i].ContentType = (short)QuestionContentTypeEnum.TuLuan;
                                         }
                                         rows[i].CategoryAnswer = Convert.ToByte(G_Session.OptionProperties.QuesCategoryContentType);
                                         rows[i].MCType = 2;
                                         rows[i].AType = 1;
                                         rows[i].NSubtask = 1;
-                                        rows[i].StoreType = 2;
+                                        rows[i].StoreType = (short)StoreTypeEnum.RTF_STORETYPE;
                                         rows[i].Content = stemRtf;
                                         stemRtf = "";
                                         rows[i].MCAnswer = 1;
                                         if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                         {
-                                            rows[i].QuestionType = 1;
+                                            rows[i].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                                         }
                                         else
                                         {
-                                            rows[i].QuestionType = 2;
+                                            rows[i].QuestionType = (short)QuestionQTypeEnum.BaiTap;
                                         }
                                         rows[i].Timer = G_Session.OptionProperties.TimeExcute;
                                         if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
-                                            rows[i].DLevel = 1;
+                                            rows[i].DLevel = (short)DifficultyEnum.EASY;
                                         }
                                         else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                         {
-                                            rows[i].DLevel = 2;
+                                            rows[i].DLevel = (short)DifficultyEnum.MEDIUM;
                                         }
                                         else
                                         {
-                                            rows[i].DLevel = 3;
+                                            rows[i].DLevel = (short)DifficultyEnum.DIFFICULT;
                                         }
                                         rows[i].Answer = "";
                                         rows[i].Solution = "";
@@ -1048,31 +1048,31 @@ namespace Renralio.Core.Common.Generic
                             rows[i].QID = ((i + 1) * random.Next(200)) + 1;
                             rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
                             rows[i].Complexity = 2;
-                            rows[i].ContentType = 1;
+                            rows[i].ContentType = (short)QuestionContentTypeEnum.TracNghiem;
                             rows[i].Content = contentRtf;
                             contentRtf = "";
-                            rows[i].StoreType = 2;
+                            rows[i].StoreType = (short)StoreTypeEnum.RTF_STORETYPE;
                             if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                             {
-                                rows[i].QuestionType = 1;
+                                rows[i].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                             }
                             else
                             {
-                                rows[i].QuestionType = 2;
+                                rows[i].QuestionType = (short)QuestionQTypeEnum.BaiTap;
                             }
                             // Long parent rows get Timer = 1 instead of the session TimeExcute.
                             rows[i].Timer = 1;
                             if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                             {
-                                rows[i].DLevel = 1;
+                                rows[i].DLevel = (short)DifficultyEnum.EASY;
                             }
                             else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                             {
-                                rows[i].DLevel = 2;
+                                rows[i].DLevel = (short)DifficultyEnum.MEDIUM;
                             }
                             else
                             {
-                                rows[i].DLevel = 3;
+                                rows[i].DLevel = (short)DifficultyEnum.DIFFICULT;
                             }
                             rows[i].Solution = "";
                             rows[i].Dmax = 0f;
@@ -1504,38 +1504,38 @@ namespace Renralio.Core.Common.Generic
                                             }
                                             if (G_Session.OptionProperties.QuesContentType == QuestionContentTypeEnum.TracNghiem)
                                             {
-                                                rows[subIndex].ContentType = 1;
+                                                rows[subIndex].ContentType = (short)QuestionContentTypeEnum.TracNghiem;
                                             }
                                             else
                                             {
-                                                rows[subIndex].ContentType = 2;
+                                                rows[subIndex].ContentType = (short)QuestionContentTypeEnum.TuLuan;
                                             }
                                             rows[subIndex].MCType = 2;
                                             rows[subIndex].AType = 1;
-                                            rows[subIndex].StoreType = 2;
+                                            rows[subIndex].StoreType = (short)StoreTypeEnum.RTF_STORETYPE;
                                             rows[subIndex].Content = contentRtf;
                                             contentRtf = "";
                                             rows[subIndex].MCAnswer = 1;
                                             if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                             {
-                                                rows[subIndex].QuestionType = 1;
+                                                rows[subIndex].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                                             }
                                             else
                                             {
-                                                rows[subIndex].QuestionType = 2;
+                                                rows[subIndex].QuestionType = (short)QuestionQTypeEnum.BaiTap;
                                             }
                                             rows[subIndex].Timer = G_Session.OptionProperties.TimeExcute;
                                             if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                             {
-                                                rows[subIndex].DLevel = 1;
+                                                rows[subIndex].DLevel = (short)DifficultyEnum.EASY;
                                             }
                                             else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                             {
-                                                rows[subIndex].DLevel = 2;
+                                                rows[subIndex].DLevel = (short)DifficultyEnum.MEDIUM;
                                             }
                                             else
                                             {
-                                                rows[subIndex].DLevel = 3;
+                                                rows[subIndex].DLevel = (short)DifficultyEnum.DIFFICULT;
                                             }
                                             rows[subIndex].Answer = "";
                                             rows[subIndex].Solution = "";
@@ -1908,34 +1908,34 @@ namespace Renralio.Core.Common.Generic
                                         rows[i].QID = ((i + 1) * random.Next(200)) + 1;
                                         rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
                                         rows[i].Complexity = 1;
-                                        rows[i].ContentType = 3;
+                                        rows[i].ContentType = (short)QuestionContentTypeEnum.DienKhuyet;
                                         rows[i].MCType = 2;
                                         rows[i].AType = 1;
                                         rows[i].NSubtask = 1;
-                                        rows[i].StoreType = 2;
+                                        rows[i].StoreType = (short)StoreTypeEnum.RTF_STORETYPE;
                                         rows[i].Content = partRtf;
                                         partRtf = "";
                                         rows[i].MCAnswer = 1;
                                         if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                         {
-                                            rows[i].QuestionType = 1;
+                                            rows[i].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                                         }
                                         else
                                         {
-                                            rows[i].QuestionType = 2;
+                                            rows[i].QuestionType = (short)QuestionQTypeEnum.BaiTap;
                                         }
                                         rows[i].Timer = G_Session.OptionProperties.TimeExcute;
                                         if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
-                                            rows[i].DLevel = 1;
+                                            rows[i].DLevel = (short)DifficultyEnum.EASY;
                                         }
                                         else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                         {
-                                            rows[i].DLevel = 2;
+                                            rows[i].DLevel = (short)DifficultyEnum.MEDIUM;
                                         }
                                         else
                                         {
-                                            rows[i].DLevel = 3;
+                                            rows[i].DLevel = (short)DifficultyEnum.DIFFICULT;
                                         }
                                         rows[i].Answer = "";
                                         rows[i].Solution = "";
@@ -2312,33 +2312,33 @@ namespace Renralio.Core.Common.Generic
                                         rows[i].QID = ((i + 1) * random.Next(200)) + 1;
                                         rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
                                         rows[i].Complexity = 1;
-                                        rows[i].ContentType = 4;
+                                        rows[i].ContentType = (short)QuestionContentTypeEnum.CapDoi;
                                         rows[i].MCType = 2;
                                         rows[i].AType = 1;
                                         rows[i].NSubtask = 1;
-                                        rows[i].StoreType = 2;
+                                        rows[i].StoreType = (short)StoreTypeEnum.RTF_STORETYPE;
                                         rows[i].Content = partRtf;
                                         rows[i].MCAnswer = 1;
                                         if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                         {
-                                            rows[i].QuestionType = 1;
+                                            rows[i].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                                         }
                                         else
                                         {
-                                            rows[i].QuestionType = 2;
+                                            rows[i].QuestionType = (short)QuestionQTypeEnum.BaiTap;
                                         }
                                         rows[i].Timer = G_Session.OptionProperties.TimeExcute;
                                         if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                         {
-                                            rows[i].DLevel = 1;
+                                            rows[i].DLevel = (short)DifficultyEnum.EASY;
                                         }
                                         else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                         {
-                                            rows[i].DLevel = 2;
+                                            rows[i].DLevel = (short)DifficultyEnum.MEDIUM;
                                         }
                                         else
                                         {
-                                            rows[i].DLevel = 3;
+                                            rows[i].DLevel = (short)DifficultyEnum.DIFFICULT;
                                         }
                                         rows[i].Answer = "";
                                         rows[i].Solution = "";
@@ -2643,33 +2643,33 @@ namespace Renralio.Core.Common.Generic
                             rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
                             rows[i].Complexity = 1;
                             rows[i].CorrectPos = "";
-                            rows[i].ContentType = 2;
+                            rows[i].ContentType = (short)QuestionContentTypeEnum.TuLuan;
                             rows[i].MCType = 2;
                             rows[i].AType = 2;
                             rows[i].NSubtask = 1;
-                            rows[i].StoreType = 2;
+                            rows[i].StoreType = (short)StoreTypeEnum.RTF_STORETYPE;
                             rows[i].Content = stemRtf;
                             rows[i].MCAnswer = 1;
                             if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                             {
-                                rows[i].QuestionType = 1;
+                                rows[i].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                             }
                             else
                             {
-                                rows[i].QuestionType = 2;
+                                rows[i].QuestionType = (short)QuestionQTypeEnum.BaiTap;
                             }
                             rows[i].Timer = 1;
                             if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                             {
-                                rows[i].DLevel = 1;
+                                rows[i].DLevel = (short)DifficultyEnum.EASY;
                             }
                             else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                             {
-                                rows[i].DLevel = 2;
+                                rows[i].DLevel = (short)DifficultyEnum.MEDIUM;
                             }
                             else
                             {
-                                rows[i].DLevel = 3;
+                                rows[i].DLevel = (short)DifficultyEnum.DIFFICULT;
                             }
                             // The model answer runs from after the first answer marker up to
                             // markerPositions[1], which is the next marker or the end sentinel.
@@ -2777,34 +2777,34 @@ namespace Renralio.Core.Common.Generic
                             rows[i].QName = EncodedStrings.Get(4460) + Convert.ToString(i + 1);
                             rows[i].Complexity = 2;
                             rows[i].CorrectPos = "";
-                            rows[i].ContentType = 2;
+                            rows[i].ContentType = (short)QuestionContentTypeEnum.TuLuan;
                             rows[i].MCType = 2;
                             rows[i].AType = 2;
                             rows[i].NSubtask = 1;
-                            rows[i].StoreType = 2;
+                            rows[i].StoreType = (short)StoreTypeEnum.RTF_STORETYPE;
                             rows[i].Content = contentRtf;
                             contentRtf = "";
                             rows[i].MCAnswer = 1;
                             if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                             {
-                                rows[i].QuestionType = 1;
+                                rows[i].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                             }
                             else
                             {
-                                rows[i].QuestionType = 2;
+                                rows[i].QuestionType = (short)QuestionQTypeEnum.BaiTap;
                             }
                             rows[i].Timer = 1;
                             if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                             {
-                                rows[i].DLevel = 1;
+                                rows[i].DLevel = (short)DifficultyEnum.EASY;
                             }
                             else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                             {
-                                rows[i].DLevel = 2;
+                                rows[i].DLevel = (short)DifficultyEnum.MEDIUM;
                             }
                             else
                             {
-                                rows[i].DLevel = 3;
+                                rows[i].DLevel = (short)DifficultyEnum.DIFFICULT;
                             }
                             rows[i].Answer = "";
                             rows[i].Solution = "";
@@ -2925,33 +2925,33 @@ namespace Renralio.Core.Common.Generic
                                 rows[subIndex].QName = EncodedStrings.Get(4460) + Convert.ToString(subIndex - i);
                                 rows[subIndex].Complexity = 1;
                                 rows[subIndex].CorrectPos = "";
-                                rows[subIndex].ContentType = 2;
+                                rows[subIndex].ContentType = (short)QuestionContentTypeEnum.TuLuan;
                                 rows[subIndex].MCType = 2;
                                 rows[subIndex].AType = 2;
-                                rows[subIndex].StoreType = 2;
+                                rows[subIndex].StoreType = (short)StoreTypeEnum.RTF_STORETYPE;
                                 rows[subIndex].Content = contentRtf;
                                 contentRtf = "";
                                 rows[subIndex].MCAnswer = 1;
                                 if (G_Session.OptionProperties.QuesQType == QuestionQTypeEnum.LyThuyet)
                                 {
-                                    rows[subIndex].QuestionType = 1;
+                                    rows[subIndex].QuestionType = (short)QuestionQTypeEnum.LyThuyet;
                                 }
                                 else
                                 {
-                                    rows[subIndex].QuestionType = 2;
+                                    rows[subIndex].QuestionType = (short)QuestionQTypeEnum.BaiTap;
                                 }
                                 rows[subIndex].Timer = 1;
                                 if (G_Session.OptionProperties.Difficulty == DifficultyEnum.EASY)
                                 {
-                                    rows[subIndex].DLevel = 1;
+                                    rows[subIndex].DLevel = (short)DifficultyEnum.EASY;
                                 }
                                 else if (G_Session.OptionProperties.Difficulty == DifficultyEnum.MEDIUM)
                                 {
-                                    rows[subIndex].DLevel = 2;
+                                    rows[subIndex].DLevel = (short)DifficultyEnum.MEDIUM;
                                 }
                                 else
                                 {
-                                    rows[subIndex].DLevel = 3;
+                                    rows[subIndex].DLevel = (short)DifficultyEnum.DIFFICULT;
                                 }
                                 txOneQuestionContent.SelStart = markerPositions[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length;
                                 txOneQuestionContent.SelLength = markerPositions[1] - (markerPositions[0] + G_Session.OptionProperties.TextEditorChar.StartQuesAnswerContentChar.Length);
