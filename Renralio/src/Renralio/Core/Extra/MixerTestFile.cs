@@ -370,7 +370,7 @@ namespace Renralio.Core.Extra
             this.btnTestOption.StyleController = this.layoutControlMain;
             this.btnTestOption.TabIndex = 30;
             this.btnTestOption.Text = "Thông tin đề thi...";
-            this.btnTestOption.Click += new System.EventHandler(this.btnSettingQuestion_Click);
+            this.btnTestOption.Click += new System.EventHandler(this.btnTestOption_Click);
             // 
             // btnContactUs
             // 
@@ -2012,7 +2012,7 @@ namespace Renralio.Core.Extra
             }
         }
 
-        private void btnSettingQuestion_Click(object sender, EventArgs e)
+        private void btnTestOption_Click(object sender, EventArgs e)
         {
             // The heading boxes are copied into OptionInfo first, so the dialog opens with what is
             // on screen. A confirmed change comes back through TestFileOption_OnProgressChanged,
